@@ -1,0 +1,31 @@
+using System.Reflection;
+
+namespace Lansaria.DataAccess;
+
+/// <summary>
+/// Reads JSON files embedded in this assembly as manifest resources under the
+/// Lansaria.DataAccess.Json namespace.
+/// </summary>
+public class DataLoader
+{
+    public static string GetJsonData(string filename)
+    {
+        try
+        {
+            string result = string.Empty;
+            string resourceName = "Lansaria.DataAccess.Json." + filename;
+
+            var assembly = typeof(DataLoader).GetTypeInfo().Assembly;
+            using System.IO.Stream stream = assembly.GetManifestResourceStream(resourceName);
+            using System.IO.StreamReader reader = new System.IO.StreamReader(stream);
+            result = reader.ReadToEnd();
+            return result;
+        }
+        catch
+        {
+            // Any failure, including a missing resource, yields an empty string rather than an
+            // exception.
+            return string.Empty;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Lansaria.Models.Enums;
+
+namespace Lansaria.Services;
+
+public interface IBillingService
+{
+    Task<bool> CheckIsProPurchased();
+    Task<PurchaseResult> PurchasePro();
+}

@@ -1,0 +1,8 @@
+using SQLite;
+
+namespace Lansaria.Services;
+
+public interface IDatabaseService
+{
+    SQLiteAsyncConnection Connection { get; }
+}

@@ -1,0 +1,8 @@
+using Lansaria.Models.Enums;
+
+namespace Lansaria.Services;
+
+public interface ISoundService
+{
+    void PlaySound(SoundType soundType);
+}
