@@ -1,5 +1,5 @@
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 
 namespace Lansaria.DataAccess.Repository;
 
@@ -16,18 +16,18 @@ public class SetRepository : BaseRepository, ISetRepository
 
     public async Task<List<SetEntity>> GetAll(Guid categoryId)
     {
-        // Only Common sets of the category are returned, never folder sets.
-        return await Connection.Table<SetEntity>().Where(x => x.CategoryId == categoryId && x.SetType == SetType.Common).ToListAsync();
+        // Only Application sets of the category are returned, never folder sets.
+        return await Connection.Table<SetEntity>().Where(x => x.CategoryId == categoryId && x.SetType == SetType.Application).ToListAsync();
     }
 
     /// <summary>
-    /// Both returns every set and ignores withoutFolders.
+    /// All returns every set and ignores withoutFolders.
     /// </summary>
     public async Task<List<SetEntity>> GetAll(SetType type, bool withoutFolders = false)
     {
         List<SetEntity> sets = new();
 
-        if (type != SetType.Both)
+        if (type != SetType.All)
         {
             Connection.Table<SetEntity>().ToListAsync();
 
@@ -48,13 +48,13 @@ public class SetRepository : BaseRepository, ISetRepository
     }
 
     /// <summary>
-    /// Only sets of type Folder in the given folder are returned; a query failure gives null.
+    /// Only sets of type Custom in the given folder are returned; a query failure gives null.
     /// </summary>
     public async Task<List<SetEntity>> GetAllByFolderId(Guid id)
     {
         try
         {
-            return await Connection.Table<SetEntity>().Where(x => x.FolderId == id && x.SetType == SetType.Folder).ToListAsync();
+            return await Connection.Table<SetEntity>().Where(x => x.FolderId == id && x.SetType == SetType.Custom).ToListAsync();
         }
         catch
         {

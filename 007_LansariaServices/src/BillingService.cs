@@ -1,7 +1,7 @@
 using Microsoft.Extensions.Logging;
 using Plugin.InAppBilling;
 using MvvmCross;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 
 namespace Lansaria.Services;
 
@@ -57,14 +57,14 @@ public class BillingService : IBillingService
 
     private async Task<PurchaseResult> PurchaseItem(string productId)
     {
-        var purchaseResult = PurchaseResult.Failed;
+        var purchaseResult = PurchaseResult.GeneralError;
         var billing = CrossInAppBilling.Current;
         try
         {
             var connected = await billing.ConnectAsync();
 
             if (!connected)
-                return PurchaseResult.ConnectionIssue;
+                return PurchaseResult.ServiceUnavailable;
 
             var purchase = await billing.PurchaseAsync(productId, ItemType.InAppPurchase);
 
@@ -91,8 +91,8 @@ public class BillingService : IBillingService
                 }
 
                 purchaseResult = isSuccessful
-                    ? PurchaseResult.Success
-                    : PurchaseResult.Failed;
+                    ? PurchaseResult.Purchased
+                    : PurchaseResult.GeneralError;
             }
         }
         catch (InAppBillingPurchaseException e)
@@ -101,28 +101,28 @@ public class BillingService : IBillingService
             switch (e.PurchaseError)
             {
                 case PurchaseError.BillingUnavailable:
-                    purchaseResult = PurchaseResult.BillingNotAvailable;
+                    purchaseResult = PurchaseResult.BillingUnavailable;
                     break;
                 case PurchaseError.UserCancelled:
                     purchaseResult = PurchaseResult.UserCancelled;
                     break;
                 case PurchaseError.AppStoreUnavailable:
-                    purchaseResult = PurchaseResult.AppStoreNotAvailable;
+                    purchaseResult = PurchaseResult.AppStoreUnavailable;
                     break;
                 case PurchaseError.PaymentNotAllowed:
-                    purchaseResult = PurchaseResult.PaymentIsNotAllowed;
+                    purchaseResult = PurchaseResult.PaymentNotAllowed;
                     break;
                 case PurchaseError.PaymentInvalid:
-                    purchaseResult = PurchaseResult.PaymentIsNotValid;
+                    purchaseResult = PurchaseResult.PaymentInvalid;
                     break;
                 case PurchaseError.ServiceUnavailable:
-                    purchaseResult = PurchaseResult.ConnectionIssue;
+                    purchaseResult = PurchaseResult.ServiceUnavailable;
                     break;
                 case PurchaseError.AlreadyOwned:
                     purchaseResult = PurchaseResult.AlreadyOwned;
                     break;
                 default:
-                    purchaseResult = PurchaseResult.Failed;
+                    purchaseResult = PurchaseResult.GeneralError;
                     break;
             }
         }

@@ -1,5 +1,5 @@
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 
 namespace Lansaria.Services
 {

@@ -1,4 +1,4 @@
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 
 namespace Lansaria.Services;
 
