@@ -1,6 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;

@@ -1,7 +1,7 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
 using Lansaria.Models.Common;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -124,8 +124,8 @@ public class FavoriteViewModel : BaseViewModel
         {
             try
             {
-                var result = await _setRepository.GetAll(SetType.Favorite, false);
-                // GetAll already asks for SetType.Favorite; the IsFavorite filter also drops
+                var result = await _setRepository.GetAll(SetType.All, false);
+                // GetAll already asks for SetType.All; the IsFavorite filter also drops
                 // entries whose flag was cleared.
                 allSets = result.Where(x=>x.IsFavorite).Select(x=>new FavoriteSetModel(x,messenger)).ToList();
                 // Sets is sorted by name, but allSets keeps repository order, which Search and

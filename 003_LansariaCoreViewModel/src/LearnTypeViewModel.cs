@@ -1,6 +1,6 @@
 using Lansaria.Core;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.DataAccess.Repository;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;

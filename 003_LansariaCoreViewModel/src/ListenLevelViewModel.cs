@@ -1,6 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -96,7 +96,7 @@ public class ListenLevelViewModel : BaseLevelViewModel
             levelWords[QuestionModel] = answer.IsCorrect;
             CurrentAnswer = answer.AnswerText;
             RefreshProgress(answer.IsCorrect);
-            _soundService.PlaySound(answer.IsCorrect ? SoundType.Correct : SoundType.Wrong);
+            _soundService.PlaySound(answer.IsCorrect ? SoundType.Correct : SoundType.Incorrect);
             Task.Run(async () =>
             {
                 // The short pause keeps the answer colours and sound visible before the next

@@ -1,6 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -33,7 +33,7 @@ namespace Lansaria.Core.ViewModel
         #region Public properties
 
         public List<ManageSetItemModel> Data { get; set; }
-        public SortType SelectedSortOption { get; set; } = SortType.FoldersDesc;
+        public SortType SelectedSortOption { get; set; } = SortType.TypeDesc;
         #endregion
 
         #region Settings
@@ -135,20 +135,20 @@ namespace Lansaria.Core.ViewModel
                 case SortType.NameDesc:
                     this.allData = this.allData.OrderByDescending(x => x.Name).ToList();
                     break;
-                case SortType.SetsDesc:
+                case SortType.TypeAsc:
                     // Puts sets first, since false orders before true, then sorts by name. For
                     // example, folder "A" and set "B" come out as B, A.
                     this.allData = this.allData.OrderBy(x => x.IsFolder).ThenBy(x => x.Name).ToList();
                     break;
-                case SortType.FoldersDesc:
+                case SortType.TypeDesc:
                     // Negating IsFolder puts folders first, then sorts by name. This is the
                     // default order.
                     this.allData = this.allData.OrderBy(x => !x.IsFolder).ThenBy(x => x.Name).ToList();
                     break;
-                case SortType.DateAddedAsc:
+                case SortType.DateAsc:
                     this.allData = this.allData.OrderBy(x => x.CreatedDate).ThenBy(x => x.Name).ToList();
                     break;
-                case SortType.DateAddedDesc:
+                case SortType.DateDesc:
                     this.allData = this.allData.OrderByDescending(x => x.CreatedDate).ThenBy(x => x.Name).ToList();
                     break;
             }
@@ -446,10 +446,10 @@ namespace Lansaria.Core.ViewModel
             {
                 new RadioModel("Nazwa [A-Z]", (int)SortType.NameAsc, false),
                 new RadioModel("Nazwa [Z-A]", (int)SortType.NameDesc, false),
-                new RadioModel("Najnowsze", (int)SortType.DateAddedDesc, false),
-                new RadioModel("Najstarsze", (int)SortType.DateAddedAsc, false),
-                new RadioModel("Zestawy", (int)SortType.SetsDesc, false),
-                new RadioModel("Foldery", (int)SortType.FoldersDesc, true)
+                new RadioModel("Najnowsze", (int)SortType.DateDesc, false),
+                new RadioModel("Najstarsze", (int)SortType.DateAsc, false),
+                new RadioModel("Zestawy", (int)SortType.TypeAsc, false),
+                new RadioModel("Foldery", (int)SortType.TypeDesc, true)
             };
         }
 

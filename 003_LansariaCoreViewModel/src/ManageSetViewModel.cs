@@ -97,7 +97,7 @@ namespace Lansaria.Core.ViewModel
                     _set = new SetEntity
                     {
                         Id = Guid.NewGuid(),
-                        SetType = Models.Enums.SetType.User
+                        SetType = Models.Enums.SetType.Custom
                     };
 
                     Words = new MvxObservableCollection<WordModel>();
@@ -263,12 +263,12 @@ namespace Lansaria.Core.ViewModel
             {
                 // The results of Update and Add are not checked; the success toast and close
                 // happen whatever the outcome.
-                await _setRepository.Update(_set, saveChanges: true);
+                await _setRepository.Update(_set, updateWords: true);
                 ShowToast("Zestaw został zapisany", false);
             }
             else
             {
-                await _setRepository.Add(_set, saveChanges: true);
+                await _setRepository.Add(_set, includeWords: true);
                 ShowToast("Zestaw został dodany", false);
             }
 

@@ -1,11 +1,10 @@
 using Lansaria.DataAccess;
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross;
-using MvvmCross.Base;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
@@ -115,7 +114,7 @@ namespace Lansaria.Core.ViewModel
             {
                 // The removed set is written back under its original entity and Id, so it returns
                 // as the same set.
-                if (await _setRepository.Add(deletedItem.Entity, saveChanges: true))
+                if (await _setRepository.Add(deletedItem.Entity, includeWords: true))
                 {
                     allSets.Add(deletedItem);
 
@@ -136,10 +135,10 @@ namespace Lansaria.Core.ViewModel
             // so sets created at the same time keep a stable order.
             switch (SelectedSortOption)
             {
-                case SortType.TitleAsc:
+                case SortType.NameAsc:
                     allSets = allSets.OrderBy(x => x.Name).ToList();
                     break;
-                case SortType.TitleDesc:
+                case SortType.NameDesc:
                     allSets = allSets.OrderByDescending(x => x.Name).ToList();
                     break;
                 case SortType.DateAsc:
@@ -179,11 +178,11 @@ namespace Lansaria.Core.ViewModel
         private List<RadioModel> GetDefaultSortOptions()
         {
             // The first option is preselected to match the default SelectedSortOption, assuming
-            // TitleAsc is the enum's default value.
+            // NameAsc is the enum's default value.
             return new List<RadioModel>
             {
-                new RadioModel("Nazwa [A-Z]", (int)SortType.TitleAsc, true),
-                new RadioModel("Nazwa [Z-A]", (int)SortType.TitleDesc),
+                new RadioModel("Nazwa [A-Z]", (int)SortType.NameAsc, true),
+                new RadioModel("Nazwa [Z-A]", (int)SortType.NameDesc),
                 new RadioModel("Najnowsze", (int)SortType.DateDesc),
                 new RadioModel("Najstarsze", (int)SortType.DateAsc),
             };
@@ -235,7 +234,7 @@ namespace Lansaria.Core.ViewModel
 
         public IMvxAsyncCommand ShowSetManagerCommand => _showSetManagerCommand ?? (_showSetManagerCommand = new MvxAsyncCommand(async () =>
         {
-            var userSets = await _setRepository.GetAll(SetType.User);
+            var userSets = await _setRepository.GetAll(SetType.Custom);
 
             // Free users may own at most 10 sets of type User across all folders, not just this
             // one.

@@ -1,6 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -94,7 +94,7 @@ public class QuizLevelViewModel : BaseLevelViewModel
             levelWords[QuestionModel] = answer.IsCorrect;
             CurrentAnswer = answer.AnswerText;
             RefreshProgress(answer.IsCorrect);
-            _soundService.PlaySound(answer.IsCorrect ? SoundType.Correct : SoundType.Wrong);
+            _soundService.PlaySound(answer.IsCorrect ? SoundType.Correct : SoundType.Incorrect);
             Task.Run(async () =>
             {
                 // A 300 ms pause lets the feedback colours and sound finish before moving on.

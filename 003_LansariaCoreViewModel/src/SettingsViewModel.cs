@@ -1,5 +1,5 @@
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -32,34 +32,34 @@ namespace Lansaria.Core.ViewModel
                                 this.logger.LogTrace("RateApp");
                                 this.helperService.ShowMarket();
                                 break;
-                            case Setting.AppVersion:
+                            case Setting.About:
                                 this.popupService.ShowPopup("Lansaria", $"\r\nWersja aplikacji: {this.helperService.VersionName}", "OK", () =>
                                 {
-                                }, centerTitle: true);
+                                });
                                 break;
-                            case Setting.BuyPro:
+                            case Setting.RemoveAds:
                                 await this.NavigationService.Navigate<ProViewModel>();
                                 break;
                             case Setting.PrivacyPolicy:
                                 await this.NavigationService.Navigate<BrowserViewModel>();
                                 break;
-                            case Setting.InstallTTS:
+                            case Setting.TtsInfo:
                                 await this.NavigationService.Navigate<TtsInfoViewModel>();
                                 break;
                             case Setting.Contact:
                                 this.logger.LogTrace("Contact");
                                 this.helperService.SendMail("contact@mail.example", "LANSARIA");
                                 break;
-                            case Setting.RestorePro:
+                            case Setting.RestorePurchase:
                                 await RestorePurchase();
                                 break;
                             // Night mode and sounds change through the on and off callbacks of
                             // their menu items, so selecting them does nothing here.
-                            case Setting.SoundsInApp:
+                            case Setting.Sound:
                                 break;
                             case Setting.NightMode:
                                 break;
-                            case Setting.FaceGroup:
+                            case Setting.FacebookGroup:
                                 helperService.ShowWebsite("https://www.facebook.com/groups/000000000000000");
                                 break;
                             default:
@@ -84,23 +84,23 @@ namespace Lansaria.Core.ViewModel
                     {
                         new SettingsButtonModel.SettingsHeaderModel("Aplikacja"),
                         new SettingsButtonModel("Tryb nocny", "ic_moon", Setting.NightMode, SettingsService.IsNightMode, () => this.IsNightMode = true, () => this.IsNightMode = false, false),
-                        new SettingsButtonModel("Dźwięki w aplikacji", "{fa_volume_up}", Setting.SoundsInApp, SettingsService.IsSoundsEnabled, () => SettingsService.IsSoundsEnabled = true, () => SettingsService.IsSoundsEnabled = false, true),
-                        new SettingsButtonModel("Instalacja lektora", "{fa_microphone}", Setting.InstallTTS, true),
-                        new SettingsButtonModel("O aplikacji", "{fa_info}", Setting.AppVersion, true),
+                        new SettingsButtonModel("Dźwięki w aplikacji", "{fa_volume_up}", Setting.Sound, SettingsService.IsSoundsEnabled, () => SettingsService.IsSoundsEnabled = true, () => SettingsService.IsSoundsEnabled = false, true),
+                        new SettingsButtonModel("Instalacja lektora", "{fa_microphone}", Setting.TtsInfo, true),
+                        new SettingsButtonModel("O aplikacji", "{fa_info}", Setting.About, true),
                     };
 
                     // Upgrade and restore purchase are shown only to users who are not PRO.
                     if (!SettingsService.IsPro)
                     {
                         this._menuItems.Add(new SettingsButtonModel.SettingsHeaderModel("Lansaria PRO"));
-                        this._menuItems.Add(new SettingsButtonModel("Odblokuj PRO", "ic_star", Setting.BuyPro, false));
-                        this._menuItems.Add(new SettingsButtonModel("Odnów zakup", "ic_restore", Setting.RestorePro, false));
+                        this._menuItems.Add(new SettingsButtonModel("Odblokuj PRO", "ic_star", Setting.RemoveAds, false));
+                        this._menuItems.Add(new SettingsButtonModel("Odnów zakup", "ic_restore", Setting.RestorePurchase, false));
                     }
 
                     this._menuItems.Add(new SettingsButtonModel.SettingsHeaderModel("Inne"));
                     this._menuItems.Add(new SettingsButtonModel("Polityka Prywatności", "{fa_lock}", Setting.PrivacyPolicy, true));
                     this._menuItems.Add(new SettingsButtonModel.SettingsHeaderModel("Kontakt"));
-                    this._menuItems.Add(new SettingsButtonModel("Grupa na Facebooku", "ic_fb", Setting.FaceGroup, false));
+                    this._menuItems.Add(new SettingsButtonModel("Grupa na Facebooku", "ic_fb", Setting.FacebookGroup, false));
                     this._menuItems.Add(new SettingsButtonModel("Kontakt", "{fa_envelope}", Setting.Contact, true));
                 }
 

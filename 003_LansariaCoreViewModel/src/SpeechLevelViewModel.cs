@@ -1,6 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -101,7 +101,7 @@ public class SpeechLevelViewModel : BaseLevelViewModel
 
         Answer = answer;
         RefreshProgress(isCorrect);
-        _soundService.PlaySound(isCorrect ? SoundType.Correct : SoundType.Wrong);
+        _soundService.PlaySound(isCorrect ? SoundType.Correct : SoundType.Incorrect);
         if (isCorrect)
         {
             Task.Run(async () =>
@@ -128,7 +128,7 @@ public class SpeechLevelViewModel : BaseLevelViewModel
     {
         var isCorrect = CheckIsCorrect(answer);
         Answer = answer;
-        _soundService.PlaySound(isCorrect ? SoundType.Correct : SoundType.Wrong);
+        _soundService.PlaySound(isCorrect ? SoundType.Correct : SoundType.Incorrect);
         if (isCorrect)
         {
             Task.Run(async () =>

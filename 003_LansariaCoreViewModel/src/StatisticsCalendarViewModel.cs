@@ -1,5 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
+using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;

@@ -1,6 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Models.ViewModel;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -165,13 +165,13 @@ namespace Lansaria.Core.ViewModel
         {
             switch (statisticLearnType)
             {
-                case StatisticLearnType.Quiz:
+                case StatisticLearnType.QuizLearn:
                     return "Quiz:";
-                case StatisticLearnType.ListeningStudy:
+                case StatisticLearnType.ListenLearn:
                     return "Nauka ze słuchu:";
-                case StatisticLearnType.WritingStudy:
+                case StatisticLearnType.WriteLearn:
                     return "Nauka pisania:";
-                case StatisticLearnType.PronunciationStudy:
+                case StatisticLearnType.SpeechLearn:
                     return "Nauka wymowy";
                 default:
                     return "Wszystkie nauki:";
@@ -182,16 +182,16 @@ namespace Lansaria.Core.ViewModel
         {
             switch (type)
             {
-                case StatisticLearnType.All:
+                case StatisticLearnType.AllLearn:
                     return levelResults.Sum(x => x.CorrectAnswers);
-                case StatisticLearnType.Quiz:
+                case StatisticLearnType.QuizLearn:
                     return levelResults.Where(x => x.LearnType == LearnType.Quiz).Sum(x => x.CorrectAnswers);
-                case StatisticLearnType.ListeningStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.ListeningStudy).Sum(x => x.CorrectAnswers);
-                case StatisticLearnType.WritingStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.WritingStudy).Sum(x => x.CorrectAnswers);
-                case StatisticLearnType.PronunciationStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.PronunciationStudy).Sum(x => x.CorrectAnswers);
+                case StatisticLearnType.ListenLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Listen).Sum(x => x.CorrectAnswers);
+                case StatisticLearnType.WriteLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Write).Sum(x => x.CorrectAnswers);
+                case StatisticLearnType.SpeechLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Speech).Sum(x => x.CorrectAnswers);
                 default:
                     return 0;
             }
@@ -201,16 +201,16 @@ namespace Lansaria.Core.ViewModel
         {
             switch (type)
             {
-                case StatisticLearnType.All:
+                case StatisticLearnType.AllLearn:
                     return levelResults.Sum(x => x.IncorrectAnswers);
-                case StatisticLearnType.Quiz:
+                case StatisticLearnType.QuizLearn:
                     return levelResults.Where(x => x.LearnType == LearnType.Quiz).Sum(x => x.IncorrectAnswers);
-                case StatisticLearnType.ListeningStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.ListeningStudy).Sum(x => x.IncorrectAnswers);
-                case StatisticLearnType.WritingStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.WritingStudy).Sum(x => x.IncorrectAnswers);
-                case StatisticLearnType.PronunciationStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.PronunciationStudy).Sum(x => x.IncorrectAnswers);
+                case StatisticLearnType.ListenLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Listen).Sum(x => x.IncorrectAnswers);
+                case StatisticLearnType.WriteLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Write).Sum(x => x.IncorrectAnswers);
+                case StatisticLearnType.SpeechLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Speech).Sum(x => x.IncorrectAnswers);
                 default:
                     return 0;
             }
@@ -220,19 +220,19 @@ namespace Lansaria.Core.ViewModel
         {
             switch (type)
             {
-                case StatisticLearnType.All:
+                case StatisticLearnType.AllLearn:
                     // For All this counts every result in the filtered list, whatever its
                     // LearnType, so it can exceed the sum of the per-type rows if other LearnType
                     // values exist.
                     return levelResults.Count;
-                case StatisticLearnType.Quiz:
+                case StatisticLearnType.QuizLearn:
                     return levelResults.Where(x => x.LearnType == LearnType.Quiz).Count();
-                case StatisticLearnType.ListeningStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.ListeningStudy).Count();
-                case StatisticLearnType.WritingStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.WritingStudy).Count();
-                case StatisticLearnType.PronunciationStudy:
-                    return levelResults.Where(x => x.LearnType == LearnType.PronunciationStudy).Count();
+                case StatisticLearnType.ListenLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Listen).Count();
+                case StatisticLearnType.WriteLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Write).Count();
+                case StatisticLearnType.SpeechLearn:
+                    return levelResults.Where(x => x.LearnType == LearnType.Speech).Count();
                 default:
                     return 0;
             }
@@ -250,22 +250,22 @@ namespace Lansaria.Core.ViewModel
 
                 switch (type)
                 {
-                    case StatisticLearnType.All:
+                    case StatisticLearnType.AllLearn:
                         // Sums seconds as doubles and rebuilds a TimeSpan; TimeSpan.FromSeconds
                         // throws on overflow, which the catch turns into "-".
                         timeSpan = TimeSpan.FromSeconds(levelResults.Sum(x => x.LevelTime.TotalSeconds));
                         break;
-                    case StatisticLearnType.Quiz:
+                    case StatisticLearnType.QuizLearn:
                         timeSpan = TimeSpan.FromSeconds(levelResults.Where(x => x.LearnType == LearnType.Quiz).Sum(x => x.LevelTime.TotalSeconds));
                         break;
-                    case StatisticLearnType.ListeningStudy:
-                        timeSpan = TimeSpan.FromSeconds(levelResults.Where(x => x.LearnType == LearnType.ListeningStudy).Sum(x => x.LevelTime.TotalSeconds));
+                    case StatisticLearnType.ListenLearn:
+                        timeSpan = TimeSpan.FromSeconds(levelResults.Where(x => x.LearnType == LearnType.Listen).Sum(x => x.LevelTime.TotalSeconds));
                         break;
-                    case StatisticLearnType.WritingStudy:
-                        timeSpan = TimeSpan.FromSeconds(levelResults.Where(x => x.LearnType == LearnType.WritingStudy).Sum(x => x.LevelTime.TotalSeconds));
+                    case StatisticLearnType.WriteLearn:
+                        timeSpan = TimeSpan.FromSeconds(levelResults.Where(x => x.LearnType == LearnType.Write).Sum(x => x.LevelTime.TotalSeconds));
                         break;
-                    case StatisticLearnType.PronunciationStudy:
-                        timeSpan = TimeSpan.FromSeconds(levelResults.Where(x => x.LearnType == LearnType.PronunciationStudy).Sum(x => x.LevelTime.TotalSeconds));
+                    case StatisticLearnType.SpeechLearn:
+                        timeSpan = TimeSpan.FromSeconds(levelResults.Where(x => x.LearnType == LearnType.Speech).Sum(x => x.LevelTime.TotalSeconds));
                         break;
                     default:
                         return "-";

@@ -190,7 +190,7 @@ namespace Lansaria.Core.ViewModel
         /// </summary>
         private async Task ValidatePurchase()
         {
-            Log.LogTrace(TAG + ".ValidatePurchase");
+            logger.LogTrace(TAG + ".ValidatePurchase");
 
             try
             {
@@ -211,7 +211,7 @@ namespace Lansaria.Core.ViewModel
             }
             catch (Exception ex)
             {
-                Log.LogError(ex, "");
+                logger.LogError(ex, "");
             }
         }
     }

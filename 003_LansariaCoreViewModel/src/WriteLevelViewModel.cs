@@ -1,6 +1,6 @@
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
@@ -126,7 +126,7 @@ public class WriteLevelViewModel : BaseLevelViewModel
             // The timer stops on each check and is restarted by SetQuestion for the next word.
             levelTimer.Stop();
             RefreshProgress(isCorrect);
-            _soundService.PlaySound(isCorrect ? SoundType.Correct : SoundType.Wrong);
+            _soundService.PlaySound(isCorrect ? SoundType.Correct : SoundType.Incorrect);
             if (isCorrect)
             {
                 Task.Run(async () =>

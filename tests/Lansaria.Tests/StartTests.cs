@@ -1,0 +1,83 @@
+using Lansaria.Core;
+using Lansaria.Core.ViewModel;
+using Lansaria.DataAccess.Repository;
+using Lansaria.Models;
+using Lansaria.Services;
+using MvvmCross.ViewModels;
+
+namespace Lansaria.Tests;
+
+public class StartTests
+{
+    [Fact]
+    public async Task FirstStartImportsTheVocabularyShowsPrivacyThenMainAndASecondStartImportsNothing()
+    {
+        using var app = new TestApp();
+        await app.Resolve<IMvxAppStart>().StartAsync();
+        (await app.Shown<UpdateViewModel>()).StartUpdate();
+        var privacy = await app.Shown<PrivacyViewModel>();
+
+        var categories = await app.Resolve<ICategoryRepository>().GetAll();
+        Assert.Equal(3, categories.Count);
+        Assert.Equal(7, (await app.Resolve<ISetRepository>().GetAll(Enums.SetType.Application)).Count);
+        Assert.Equal(49, await app.Connection.Table<WordEntity>().CountAsync());
+        Assert.Equal(Constants.REQUIRED_VERSION, SettingsService.CurrentVersion);
+        Assert.Equal(1, SettingsService.AppRunCount);
+        Assert.True(SettingsService.IsPurchaseValidated);
+        Assert.False(SettingsService.IsPro);
+
+        await privacy.ContinueCommand.ExecuteAsync();
+        Assert.Contains("Zatwierdź politykę prywatności aby kontynuować.", app.Popups.Toasts);
+        privacy.IsPrivacyPolicyConfirmed = true;
+        await privacy.ContinueCommand.ExecuteAsync();
+        var main = app.Presenter.Shown.Single(x => x.ViewModel is MainViewModel);
+        Assert.Equal("True", main.Bundle.Data["ClearBackStack"]);
+
+        var word = (await app.Connection.Table<WordEntity>().ToListAsync()).First();
+        word.QuizCorrectAnswers = 3;
+        await app.Connection.UpdateAsync(word);
+        app.Helper.IsConnected = false;
+        await app.Resolve<IMvxAppStart>().StartAsync();
+        app.Presenter.Shown.Last().ViewModel.As<UpdateViewModel>().StartUpdate();
+        await TestApp.Until(() => app.Popups.Popups.Any());
+        Assert.Equal("Błąd połączenia", app.Popups.Popups.Single().Title);
+        app.Helper.IsConnected = true;
+        app.Popups.Popups.Single().First();
+
+        await TestApp.Until(() => app.Presenter.Shown.Count(x => x.ViewModel is MainViewModel) == 2);
+        Assert.Equal(3, (await app.Connection.GetAsync<WordEntity>(word.Id)).QuizCorrectAnswers);
+        Assert.Equal(2, SettingsService.AppRunCount);
+    }
+
+    [Fact]
+    public async Task PrivacyOpensThePolicy()
+    {
+        using var app = new TestApp();
+        await app.Navigation.Navigate<PrivacyViewModel>();
+        await (await app.Shown<PrivacyViewModel>()).ShowPrivacyPolicyCommand.ExecuteAsync();
+
+        await app.Shown<BrowserViewModel>();
+    }
+
+    [Fact]
+    public async Task MainOpensTheFiveTabsAndWarnsFreeUsersOffline()
+    {
+        using var app = new TestApp();
+        app.Helper.IsConnected = false;
+        await app.Navigation.Navigate<MainViewModel>();
+        Assert.Equal("Błąd połączenia", app.Popups.Popups.Single().Title);
+
+        SettingsService.IsPro = true;
+        await app.Navigation.Navigate<MainViewModel>();
+        Assert.Single(app.Popups.Popups);
+
+        await (await app.Shown<MainViewModel>()).ShowInitialViewModelsCommand.ExecuteAsync();
+        Assert.Equal(new[] { "MainViewModel", "MainViewModel", "CategoryViewModel", "ManageFolderSetsViewModel", "FavoriteViewModel", "StatisticsViewModel", "SettingsViewModel" },
+            app.Presenter.Shown.Select(x => x.ViewModel.GetType().Name));
+    }
+}
+
+internal static class ViewModelExtensions
+{
+    public static T As<T>(this IMvxViewModel viewModel) => (T)viewModel;
+}
