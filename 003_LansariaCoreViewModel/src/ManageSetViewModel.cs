@@ -249,14 +249,14 @@ namespace Lansaria.Core.ViewModel
             // the "Najnowsze" sort.
             _set.CreatedDate = DateTime.UtcNow;
             _set.WordsCount = Words.Count;
-            // The words list is rebuilt from the form, keeping each word's Id so existing words
-            // stay linked to their records.
-            _set.Words = Words.Select(x => new WordEntity
+            // The words list is rebuilt from the form; stored words keep their entity, so they stay
+            // linked to their records with their answer counters.
+            _set.Words = Words.Select(x =>
             {
-                Id = x.Id,
-                ValueEN = x.EnglishValue,
-                ValuePL = x.PolishValue,
-                SetId = _set.Id
+                var word = x.Entity ?? new WordEntity { Id = x.Id, SetId = _set.Id };
+                word.ValueEN = x.EnglishValue;
+                word.ValuePL = x.PolishValue;
+                return word;
             }).ToList();
 
             if (IsEdit)

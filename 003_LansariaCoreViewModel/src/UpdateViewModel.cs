@@ -80,6 +80,11 @@ namespace Lansaria.Core.ViewModel
                                 {
                                     favoriteSetsIds.Add(set.Id);
                                 }
+
+                                if (set.IsStarred)
+                                {
+                                    starredSetsIds.Add(set.Id);
+                                }
                             }
                         }
 

@@ -29,8 +29,6 @@ public class SetRepository : BaseRepository, ISetRepository
 
         if (type != SetType.All)
         {
-            Connection.Table<SetEntity>().ToListAsync();
-
             if (withoutFolders)
                 sets = await Connection.Table<SetEntity>().Where(x => x.SetType == type && x.FolderId == null).ToListAsync();
             else
@@ -130,10 +128,10 @@ public class SetRepository : BaseRepository, ISetRepository
     /// </summary>
     public async Task<bool> DeleteAll(List<SetEntity> sets)
     {
-        Connection.RunInTransactionAsync(async (x) =>
+        await Connection.RunInTransactionAsync(x =>
         {
             string ids = string.Join(",", sets.Select(w => "?"));
-            var data = await Connection.ExecuteAsync($"DELETE FROM Sets WHERE Id IN ({ids})", sets.Select(w => (object)w.Id).ToArray());
+            var data = x.Execute($"DELETE FROM Sets WHERE Id IN ({ids})", sets.Select(w => (object)w.Id).ToArray());
         });
 
         return true;

@@ -31,10 +31,10 @@ public class WordRepository : BaseRepository, IWordRepository
     /// </summary>
     public async Task<bool> DeleteAll(List<WordEntity> words)
     {
-        await Connection.RunInTransactionAsync(async (x) =>
+        await Connection.RunInTransactionAsync(x =>
         {
             string ids = string.Join(",", words.Select(w => "?"));
-            var data = await Connection.ExecuteAsync($"DELETE FROM Words WHERE Id IN ({ids})", words.Select(w => (object)w.Id).ToArray());
+            var data = x.Execute($"DELETE FROM Words WHERE Id IN ({ids})", words.Select(w => (object)w.Id).ToArray());
         });
 
         return true;

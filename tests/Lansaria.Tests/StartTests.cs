@@ -50,6 +50,37 @@ public class StartTests
     }
 
     [Fact]
+    public async Task ReImportKeepsTheDataOnceAndTheFavouriteAndStarredFlags()
+    {
+        using var app = new TestApp();
+        await app.Resolve<IMvxAppStart>().StartAsync();
+        (await app.Shown<UpdateViewModel>()).StartUpdate();
+        await app.Shown<PrivacyViewModel>();
+        var sets = app.Resolve<ISetRepository>();
+        var all = await sets.GetAll(Enums.SetType.Application);
+        all[0].IsFavorite = true;
+        all[1].IsStarred = true;
+        await sets.Update(all[0]);
+        await sets.Update(all[1]);
+        var category = (await app.Resolve<ICategoryRepository>().GetAll())[2];
+        category.IsStarred = true;
+        await app.Resolve<ICategoryRepository>().Update(category);
+        SettingsService.CurrentVersion = 0;
+
+        await app.Resolve<IMvxAppStart>().StartAsync();
+        app.Presenter.Shown.Last().ViewModel.As<UpdateViewModel>().StartUpdate();
+        await TestApp.Until(() => app.Presenter.Shown.Count(x => x.ViewModel is PrivacyViewModel) == 2);
+
+        Assert.Equal(3, (await app.Resolve<ICategoryRepository>().GetAll()).Count);
+        Assert.Equal(49, await app.Connection.Table<WordEntity>().CountAsync());
+        Assert.Equal(Constants.REQUIRED_VERSION, SettingsService.CurrentVersion);
+        Assert.True((await sets.GetById(all[0].Id)).IsFavorite);
+        Assert.True((await sets.GetById(all[1].Id)).IsStarred);
+        Assert.Equal(2, (await sets.GetAll(Enums.SetType.All)).Count(x => x.IsFavorite || x.IsStarred));
+        Assert.Equal(new[] { category.Id }, (await app.Resolve<ICategoryRepository>().GetAll()).Where(x => x.IsStarred).Select(x => x.Id));
+    }
+
+    [Fact]
     public async Task PrivacyOpensThePolicy()
     {
         using var app = new TestApp();

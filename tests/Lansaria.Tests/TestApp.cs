@@ -1,11 +1,13 @@
 using System.Collections.Concurrent;
 using Lansaria.Core;
+using Lansaria.Core.ViewModel;
 using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using MvvmCross;
+using MvvmCross.Commands;
 using MvvmCross.IoC;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
@@ -81,7 +83,31 @@ public class TestApp : IDisposable
         return set;
     }
 
-    public static readonly (string, string)[] Animals = { ("pies", "dog"), ("kot", "cat"), ("koń", "horse"), ("krowa", "cow"), ("słoń", "elephant"), ("lody", "ice-cream") };
+    public async Task<T> OpenLevel<T>(SetEntity set, Func<LearnTypeViewModel, IMvxCommand> command) where T : BaseLevelViewModel
+    {
+        await Navigation.Navigate<LearnTypeViewModel, LearnTypeParameter>(new LearnTypeParameter { SetModel = new SetModel(set, Resolve<IMvxMessenger>()) });
+        command(await Shown<LearnTypeViewModel>()).Execute();
+        return await Shown<T>();
+    }
+
+    /// <summary>
+    /// Plays a level's view: each time the level asks for the next question it sets it, and while
+    /// there is one, answers it.
+    /// </summary>
+    public static async Task Play(BaseLevelViewModel level, Func<bool> setQuestion, Action answer)
+    {
+        var next = new SemaphoreSlim(0);
+        level.SetNextQuestionEvent += (sender, e) => next.Release();
+        level.InitData();
+
+        while (true)
+        {
+            Assert.True(await next.WaitAsync(10000));
+            if (!setQuestion())
+                return;
+            answer();
+        }
+    }
 
     public void Dispose()
     {
