@@ -73,5 +73,5 @@ public static class CrossInAppBilling
 {
     public static bool IsSupported => true;
 
-    public static IInAppBilling Current { get; } = new InAppBillingStandIn();
+    public static IInAppBilling Current { get; set; } = new InAppBillingStandIn();
 }

@@ -13,6 +13,7 @@ using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
+using Plugin.InAppBilling;
 using Plugin.Settings;
 using SQLite;
 using static Lansaria.Models.Enums;
@@ -32,12 +33,14 @@ public class TestApp : IDisposable
     public readonly TestPopupService Popups = new();
     public readonly TestHelperService Helper = new();
     public readonly TestSoundService Sounds = new();
+    public readonly InAppBillingStandIn Billing = new();
     public readonly SQLiteAsyncConnection Connection;
 
     public TestApp()
     {
         Directory.CreateDirectory(Folder);
         CrossSettings.FilePath = Path.Combine(Folder, "settings.json");
+        CrossInAppBilling.Current = Billing;
         Connection = new SQLiteAsyncConnection(Path.Combine(Folder, "lansaria.sqlite"), true);
 
         Mvx.IoCProvider = new MvxIoCProvider();
