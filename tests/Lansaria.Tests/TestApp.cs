@@ -112,9 +112,13 @@ public class TestApp : IDisposable
         }
     }
 
+    /// <summary>
+    /// The connection stays open, as in the app, for the screens' background work that may still
+    /// run; the files go.
+    /// </summary>
     public void Dispose()
     {
-        Connection.CloseAsync().Wait();
+        Directory.Delete(Folder, true);
     }
 }
 
