@@ -125,7 +125,7 @@ public class FavoriteViewModel : BaseViewModel
             try
             {
                 var result = await _setRepository.GetAll(SetType.All, false);
-                // GetAll already asks for SetType.All; the IsFavorite filter also drops
+                // GetAll asks for every set; the IsFavorite filter keeps the favourites and drops
                 // entries whose flag was cleared.
                 allSets = result.Where(x=>x.IsFavorite).Select(x=>new FavoriteSetModel(x,messenger)).ToList();
                 // Sets is sorted by name, but allSets keeps repository order, which Search and

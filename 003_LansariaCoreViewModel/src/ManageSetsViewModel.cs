@@ -236,7 +236,7 @@ namespace Lansaria.Core.ViewModel
         {
             var userSets = await _setRepository.GetAll(SetType.Custom);
 
-            // Free users may own at most 10 sets of type User across all folders, not just this
+            // Free users may own at most 10 sets of type Custom across all folders, not just this
             // one.
             if(userSets.Count >= 10 && !SettingsService.IsPro)
             {
