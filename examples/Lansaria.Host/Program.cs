@@ -33,13 +33,15 @@ Mvx.IoCProvider.RegisterSingleton<ISpeakService>(new ConsoleSpeakService());
 Mvx.IoCProvider.RegisterSingleton<ISoundService>(new ConsoleSoundService());
 
 Console.WriteLine($"Lansaria, data in {dataFolder}");
+var storedVersion = SettingsService.CurrentVersion;
 new App().Initialize();
 await Mvx.IoCProvider.Resolve<IMvxAppStart>().StartAsync();
 var waitingScreen = await presenter.WaitingForUser.Task;
 
 var categories = await Mvx.IoCProvider.Resolve<ICategoryRepository>().GetAll();
 var sets = await Mvx.IoCProvider.Resolve<ISetRepository>().GetAll(SetType.All);
-Console.WriteLine($"[data] version {SettingsService.CurrentVersion}: {categories.Count} categories, {sets.Count} sets, {sets.Sum(x => x.WordsCount)} words");
+Console.WriteLine((storedVersion < SettingsService.CurrentVersion ? "[import] vocabulary" : "[data] stored vocabulary")
+    + $" version {SettingsService.CurrentVersion}: {categories.Count} categories, {sets.Count} sets, {sets.Sum(x => x.WordsCount)} words");
 Console.WriteLine($"[waiting] {waitingScreen.GetType().Name} waits for the user");
 
 /// <summary>
