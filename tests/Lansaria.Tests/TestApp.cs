@@ -158,6 +158,7 @@ public class TestPopupService : IPopupService
     public readonly ConcurrentQueue<(string Title, string Content, Action First, Action Second)> Popups = new();
     public Action InputAction;
     public Action RadioSave;
+    public List<RadioModel> RadioItems;
 
     public string InputText { get; set; }
 
@@ -181,8 +182,6 @@ public class TestPopupService : IPopupService
         RadioItems = items;
         RadioSave = actionSave;
     }
-
-    public List<RadioModel> RadioItems;
 }
 
 public class TestHelperService : IHelperService
