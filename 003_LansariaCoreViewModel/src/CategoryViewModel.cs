@@ -50,8 +50,8 @@ public class CategoryViewModel : BaseViewModel
             var result = await _categoryRepository.Update(category);
             if (result)
             {
-                // Only the visible collection is reordered; allCategories keeps its load-time
-                // order, so clearing the search brings back the old starring order.
+                // The full list is reordered too, so clearing the search keeps the new order.
+                allCategories = allCategories.OrderByDescending(x => x.IsStarred).ThenBy(x => x.Name).ToList();
                 Categories = new MvxObservableCollection<CategoryModel>(Categories
                     .OrderByDescending(x => x.IsStarred)
                     .ThenBy(x => x.Name));

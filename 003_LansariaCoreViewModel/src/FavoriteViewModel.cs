@@ -102,8 +102,8 @@ public class FavoriteViewModel : BaseViewModel
             if (result)
             {
                 allSets.Add(new FavoriteSetModel(deletedItem,messenger));
-                // Rebuilt from allSets without sorting, so the restored set comes last and any
-                // active search filter is dropped.
+                // allSets is kept sorted by name; any active search filter is dropped.
+                allSets = allSets.OrderBy(x=>x.Name).ToList();
                 Sets = new MvxObservableCollection<FavoriteSetModel>(allSets);
                 IsNoAddedItemsVisible = !Sets.Any();
             }
@@ -127,9 +127,8 @@ public class FavoriteViewModel : BaseViewModel
                 var result = await _setRepository.GetAll(SetType.All, false);
                 // GetAll asks for every set; the IsFavorite filter keeps the favourites and drops
                 // entries whose flag was cleared.
-                allSets = result.Where(x=>x.IsFavorite).Select(x=>new FavoriteSetModel(x,messenger)).ToList();
-                // Sets is sorted by name, but allSets keeps repository order, which Search and
-                // restore show.
+                allSets = result.Where(x=>x.IsFavorite).Select(x=>new FavoriteSetModel(x,messenger)).OrderBy(x=>x.Name).ToList();
+                // Sets and allSets are sorted by name, which Search and restore show.
                 Sets = new MvxObservableCollection<FavoriteSetModel>(allSets.OrderBy(x=>x.Name));
                 IsNoAddedItemsVisible = !Sets.Any();
                 isDataInitialized = true;

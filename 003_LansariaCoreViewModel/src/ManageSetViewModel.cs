@@ -179,17 +179,15 @@ namespace Lansaria.Core.ViewModel
 
         public IMvxCommand AddWordCommand => _addWordCommand ?? (_addWordCommand = new MvxCommand(() =>
         {
-            // Checks for null or empty only; whitespace-only input gets past this check and is
-            // stored trimmed, as an empty string.
-            if (string.IsNullOrEmpty(PolishValue) || string.IsNullOrEmpty(EnglishValue))
+            // Whitespace-only input counts as empty.
+            if (string.IsNullOrWhiteSpace(PolishValue) || string.IsNullOrWhiteSpace(EnglishValue))
             {
                 ShowToast("Wypełnij wszystkie pola.", false);
                 return;
             }
 
-            // This duplicate check also matches the word being edited, so saving an edit with both
-            // values unchanged is rejected as a duplicate.
-            if (Words.Any(x => x.PolishValue.RemoveSpecialChars() == PolishValue.RemoveSpecialChars() && x.EnglishValue.RemoveSpecialChars() == EnglishValue.RemoveSpecialChars()))
+            // The word being edited is not its own duplicate.
+            if (Words.Any(x => x != selectedWord && x.PolishValue.RemoveSpecialChars() == PolishValue.RemoveSpecialChars() && x.EnglishValue.RemoveSpecialChars() == EnglishValue.RemoveSpecialChars()))
             {
                 ShowToast("Wprowadzone tłumaczenie zostało już dodane.", false);
                 return;

@@ -119,6 +119,7 @@ namespace Lansaria.Core.ViewModel
                     allSets.Add(deletedItem);
 
                     SetData();
+                    messenger.Publish(new RefreshFoldersAndSetsMessage(this));
                 }
                 else
                 {

@@ -45,8 +45,8 @@ public class SetViewModel : BaseViewModel<CategoryModel>
                 var success = await _setRepository.Update(set, false);
                 if (success)
                 {
-                    // Re-sorts the visible list so a newly starred set moves to the top; allSets
-                    // keeps its original order.
+                    // Re-sorts the visible list and allSets so a newly starred set moves to the top.
+                    allSets = allSets.OrderByDescending(x => x.IsStarred).ThenBy(x => x.Name).ToList();
                     Sets = new MvxObservableCollection<SetModel>(Sets.OrderByDescending(x => x.IsStarred).ThenBy(x => x.Name));
                     return;
                 }

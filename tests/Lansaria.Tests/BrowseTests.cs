@@ -35,7 +35,7 @@ public class BrowseTests
         categories.Categories[0].UpdateStarredCommand.Execute();
         await TestApp.Until(() => (repository.GetAll().Result).Count(x => x.IsStarred) == 2);
         categories.Search("");
-        Assert.Equal(new[] { "Jedzenie", "Dom", "Zwierzęta" }, categories.Categories.Select(x => x.Name));
+        Assert.Equal(new[] { "Jedzenie", "Zwierzęta", "Dom" }, categories.Categories.Select(x => x.Name));
 
         await categories.SelectCategoryCommand.ExecuteAsync(categories.Categories[0]);
         Assert.Equal("Jedzenie", (await app.Shown<SetViewModel>()).CategoryModel.Name);
@@ -63,6 +63,8 @@ public class BrowseTests
         sets.Search("Dzi");
         sets.Sets[0].UpdateStarredCommand.Execute();
         await TestApp.Until(() => app.Resolve<ISetRepository>().GetAll(category.Id).Result.Count(x => x.IsStarred) == 2);
+        sets.Search("");
+        Assert.Equal(new[] { "Dzikie", "Ptaki", "Domowe" }, sets.Sets.Select(x => x.Name));
 
         await sets.SelectSetCommand.ExecuteAsync(sets.Sets[0]);
         Assert.Equal("Dzikie", (await app.Shown<LearnTypeViewModel>()).Model.Name);
@@ -107,12 +109,13 @@ public class BrowseTests
         await TestApp.Until(() => favorites.Sets != null);
         Assert.Equal(new[] { "Meble", "Owoce" }, favorites.Sets.Select(x => x.Name));
 
-        favorites.Search("Owo");
+        favorites.Search("Meb");
         favorites.Sets[0].DeleteCommand.Execute();
-        await TestApp.Until(() => removed == "Owoce");
+        await TestApp.Until(() => removed == "Meble");
         Assert.Single(await repository.GetAll(SetType.All), x => x.IsFavorite);
         favorites.RestoreRemovedItem();
         await TestApp.Until(() => favorites.Sets.Count == 2);
+        Assert.Equal(new[] { "Meble", "Owoce" }, favorites.Sets.Select(x => x.Name));
         Assert.Equal(2, (await repository.GetAll(SetType.All)).Count(x => x.IsFavorite));
 
         await favorites.SelectSetCommand.ExecuteAsync(favorites.Sets.First(x => x.Name == "Meble"));

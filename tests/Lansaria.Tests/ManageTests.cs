@@ -151,6 +151,21 @@ public class ManageTests
     }
 
     [Fact]
+    public async Task UndoOnTheFolderScreenRefreshesTheFolderCountOnTheManageTab()
+    {
+        var (app, _, manage) = await OpenManageTab();
+        using var _app = app;
+        await manage.ItemClickCommand.ExecuteAsync(manage.Data.Single(x => x.Name == "Zwierzęta"));
+        var folderScreen = await app.Shown<ManageSetsViewModel>();
+        await TestApp.Until(() => folderScreen.Sets?.Count == 1);
+
+        await folderScreen.DeleteCommand.ExecuteAsync(folderScreen.Sets[0]);
+        await TestApp.Until(() => manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription == "Liczba zestawów: 0");
+        folderScreen.RestoreRemovedItem();
+        await TestApp.Until(() => manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription == "Liczba zestawów: 1");
+    }
+
+    [Fact]
     public async Task FreeUsersOwnAtMostTenSets()
     {
         var (app, folder, manage) = await OpenManageTab();
@@ -188,6 +203,7 @@ public class ManageTests
         }
 
         Add("pies", "");
+        Add(" ", "dog ");
         foreach (var (polish, english) in Words.Take(4))
             Add(polish, english);
         Add("kot!", "cat");
@@ -198,11 +214,13 @@ public class ManageTests
         editor.Edit(editor.Words.Last());
         editor.EnglishValue = "sheep";
         editor.AddWordCommand.Execute();
+        editor.Edit(editor.Words.First());
+        editor.AddWordCommand.Execute();
         Add("lis", "fox");
         editor.Delete(editor.Words.Last().Id);
         await editor.SaveCommand.ExecuteAsync();
 
-        Assert.Equal(new[] { "Wypełnij wszystkie pola.", "Wprowadzone tłumaczenie zostało już dodane.", "Wprowadź nazwę zestawu.", "Dodaj przynajmniej 5 tłumaczeń.", "Zestaw został dodany" }, app.Popups.Toasts);
+        Assert.Equal(new[] { "Wypełnij wszystkie pola.", "Wypełnij wszystkie pola.", "Wprowadzone tłumaczenie zostało już dodane.", "Wprowadź nazwę zestawu.", "Dodaj przynajmniej 5 tłumaczeń.", "Zestaw został dodany" }, app.Popups.Toasts);
         Assert.Contains(editor, app.Presenter.Closed);
         var set = Assert.Single(await app.Resolve<ISetRepository>().GetAllByFolderId(folder.Id));
         Assert.Equal(("Moje zwierzęta", 5), (set.Name, set.WordsCount));
