@@ -76,3 +76,11 @@ public class MvxMessengerHub : IMvxMessenger
             action(message);
     }
 }
+
+/// <summary>
+/// The messenger plugin: loading it registers the messenger hub.
+/// </summary>
+public class Plugin : MvvmCross.Plugin.IMvxPlugin
+{
+    public void Load() => Mvx.IoCProvider.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
+}

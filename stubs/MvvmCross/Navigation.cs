@@ -22,6 +22,14 @@ namespace MvvmCross.Navigation
 
     public class MvxNavigationService : IMvxNavigationService
     {
+        public MvxNavigationService()
+        {
+        }
+
+        public MvxNavigationService(IMvxViewModelLoader viewModelLoader, MvvmCross.Views.IMvxViewDispatcher viewDispatcher, MvvmCross.IoC.IMvxIoCProvider iocProvider)
+        {
+        }
+
         public event EventHandler<IMvxNavigateEventArgs> WillNavigate;
 
         public Task<bool> Navigate<TViewModel>(IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)

@@ -10,24 +10,16 @@ namespace Lansaria.Tests;
 public class StartTests
 {
     [Fact]
-    public async Task FirstStartImportsTheVocabularyShowsPrivacyThenMainAndASecondStartImportsNothing()
+    public async Task FirstStartGoesToMainWithTheBackStackClearedAndASecondStartRetriesTheConnectionAndImportsNothing()
     {
         using var app = new TestApp();
         await app.Resolve<IMvxAppStart>().StartAsync();
         (await app.Shown<UpdateViewModel>()).StartUpdate();
         var privacy = await app.Shown<PrivacyViewModel>();
-
-        var categories = await app.Resolve<ICategoryRepository>().GetAll();
-        Assert.Equal(3, categories.Count);
-        Assert.Equal(7, (await app.Resolve<ISetRepository>().GetAll(Enums.SetType.Application)).Count);
-        Assert.Equal(49, await app.Connection.Table<WordEntity>().CountAsync());
-        Assert.Equal(Constants.REQUIRED_VERSION, SettingsService.CurrentVersion);
         Assert.Equal(1, SettingsService.AppRunCount);
         Assert.True(SettingsService.IsPurchaseValidated);
         Assert.False(SettingsService.IsPro);
 
-        await privacy.ContinueCommand.ExecuteAsync();
-        Assert.Contains("Zatwierdź politykę prywatności aby kontynuować.", app.Popups.Toasts);
         privacy.IsPrivacyPolicyConfirmed = true;
         await privacy.ContinueCommand.ExecuteAsync();
         var main = app.Presenter.Shown.Single(x => x.ViewModel is MainViewModel);
@@ -78,16 +70,6 @@ public class StartTests
         Assert.True((await sets.GetById(all[1].Id)).IsStarred);
         Assert.Equal(2, (await sets.GetAll(Enums.SetType.All)).Count(x => x.IsFavorite || x.IsStarred));
         Assert.Equal(new[] { category.Id }, (await app.Resolve<ICategoryRepository>().GetAll()).Where(x => x.IsStarred).Select(x => x.Id));
-    }
-
-    [Fact]
-    public async Task PrivacyOpensThePolicy()
-    {
-        using var app = new TestApp();
-        await app.Navigation.Navigate<PrivacyViewModel>();
-        await (await app.Shown<PrivacyViewModel>()).ShowPrivacyPolicyCommand.ExecuteAsync();
-
-        await app.Shown<BrowserViewModel>();
     }
 
     [Fact]

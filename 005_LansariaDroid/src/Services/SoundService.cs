@@ -1,6 +1,6 @@
 using Android.App;
 using Android.Media;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Lansaria.Services;
 using Microsoft.Extensions.Logging;
 using System;
@@ -41,11 +41,11 @@ namespace Lansaria.Droid.Services
                 // stopped.
                 switch (soundType)
                 {
-                    case SoundType.Pop:
+                    case SoundType.Correct:
                         soundPlayer = MediaPlayer.Create(Context, Resource.Raw.pop);
                         soundPlayer.Start();
                         break;
-                    case SoundType.Remove:
+                    case SoundType.Incorrect:
                         soundPlayer = MediaPlayer.Create(Context, Resource.Raw.remove);
                         soundPlayer.Start();
                         break;

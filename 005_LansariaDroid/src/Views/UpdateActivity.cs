@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Runtime;
-using Lansaria.Core.Resources;
 using Lansaria.Core.ViewModel;
 using Xamarin.Google.Android.Play.Core.AppUpdate;
 using Xamarin.Google.Android.Play.Core.Tasks;

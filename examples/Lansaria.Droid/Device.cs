@@ -1,0 +1,206 @@
+// The device's part of the example start: the data folder as the app's files dir, the app's
+// Application and launcher through the Android stand-in, the screen as text and the user's input.
+using System.Reflection;
+using Android.App;
+using Android.Content.Res;
+using Android.Speech.Tts;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+using MvvmCross;
+using MvvmCross.IoC;
+using Plugin.Settings;
+
+namespace Lansaria.Example;
+
+public class Device
+{
+    private readonly TextWriter output;
+    private string shownScreen = "";
+    private int shownToasts, shownIntents, shownSpoken;
+
+    public Device(string dataFolder, TextWriter output)
+    {
+        DataFolder = Path.GetFullPath(dataFolder);
+        this.output = output;
+    }
+
+    public string DataFolder { get; }
+
+    /// <summary>
+    /// Starts the app on its data folder: the Application, then the launcher activity.
+    /// </summary>
+    public void Start()
+    {
+        Directory.CreateDirectory(DataFolder);
+        CrossSettings.FilePath = Path.Combine(DataFolder, "settings.json");
+        Mvx.IoCProvider = new MvxIoCProvider();
+        output.WriteLine($"Lansaria, data in {DataFolder}");
+        AndroidHost.Start(typeof(Lansaria.Droid.MainApplication).Assembly, DataFolder);
+    }
+
+    /// <summary>
+    /// Runs on the UI thread and gives the result.
+    /// </summary>
+    public T Ui<T>(Func<T> func)
+    {
+        var done = new TaskCompletionSource<T>();
+        AndroidHost.Post(() =>
+        {
+            try
+            {
+                done.SetResult(func());
+            }
+            catch (Exception e)
+            {
+                done.SetException(e);
+            }
+        });
+        return done.Task.Result;
+    }
+
+    /// <summary>
+    /// One line of the device's input: click ID, text ID WORDS, button N, back.
+    /// </summary>
+    public void Run(string command)
+    {
+        var words = command.Split(' ', 3);
+        var done = Ui(() =>
+        {
+            switch (words[0])
+            {
+                case "click" when Find(words[1]) is { } view:
+                    view.PerformClick();
+                    return true;
+                case "text" when Find(words[1]) is TextView text:
+                    text.Text = words.Length > 2 ? words[2] : "";
+                    return true;
+                case "button" when AndroidHost.Dialogs.LastOrDefault() is AndroidX.AppCompat.App.AlertDialog dialog:
+                    dialog.Press(int.Parse(words[1]));
+                    return true;
+                case "button" when AndroidHost.Snackbars.LastOrDefault()?.Action is { } action:
+                    AndroidHost.Snackbars.Clear();
+                    action();
+                    return true;
+                case "back":
+                    AndroidHost.Back();
+                    return true;
+                default:
+                    return false;
+            }
+        });
+        if (!done)
+            output.WriteLine("? " + command);
+    }
+
+    /// <summary>
+    /// A view by its id's name: in the shown dialog first, then on the screen.
+    /// </summary>
+    private static View Find(string id)
+    {
+        var dialogView = (AndroidHost.Dialogs.LastOrDefault() as AndroidX.AppCompat.App.AlertDialog)?.View;
+        return new[] { dialogView, AndroidHost.Top?.Content }.Where(x => x != null)
+            .SelectMany(x => x.Tree()).FirstOrDefault(x => x.Id != 0 && Resources.Instance.GetName(x.Id).Name == id);
+    }
+
+    /// <summary>
+    /// Waits until the app settles: nothing queued on the UI thread and the screen unchanged for
+    /// the given time. Each change is printed.
+    /// </summary>
+    public void WaitIdle(int quietMilliseconds = 1500, int timeoutMilliseconds = 30000)
+    {
+        var quietSince = DateTime.UtcNow;
+        var until = DateTime.UtcNow.AddMilliseconds(timeoutMilliseconds);
+        while (DateTime.UtcNow < until && DateTime.UtcNow - quietSince < TimeSpan.FromMilliseconds(quietMilliseconds))
+        {
+            Thread.Sleep(100);
+            // The launcher moves on by itself: while it is shown with no dialog, the app is busy.
+            if (Print() || AndroidHost.Pending > 0 || Ui(() => AndroidHost.Top?.GetType().GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true && !AndroidHost.Dialogs.Any()))
+                quietSince = DateTime.UtcNow;
+        }
+    }
+
+    /// <summary>
+    /// The app's files dir, as the device's file manager shows it.
+    /// </summary>
+    public void PrintFiles() =>
+        output.WriteLine("[files] " + string.Join(", ", new DirectoryInfo(DataFolder).GetFiles().OrderBy(x => x.Name).Select(x => $"{x.Name} ({x.Length} B)")));
+
+    /// <summary>
+    /// Waits until the condition, read on the UI thread, holds; each change is printed.
+    /// </summary>
+    public void Until(Func<bool> condition, int timeoutMilliseconds = 30000)
+    {
+        var until = DateTime.UtcNow.AddMilliseconds(timeoutMilliseconds);
+        while (!Ui(condition))
+        {
+            Print();
+            if (DateTime.UtcNow > until)
+                throw new TimeoutException("The app did not come to the expected state:\n" + shownScreen);
+            Thread.Sleep(50);
+        }
+        Print();
+    }
+
+    /// <summary>
+    /// Prints what is new: the screen when it changed, toasts, intents for other apps and speech.
+    /// </summary>
+    private bool Print()
+    {
+        var (screen, news) = Ui(() =>
+        {
+            var lines = new List<string>();
+            lines.AddRange(AndroidHost.Toasts.Skip(shownToasts).Select(x => "[toast] " + x));
+            lines.AddRange(AndroidHost.OtherApps.Skip(shownIntents).Select(x => "[intent] " + x));
+            lock (TextToSpeech.Spoken)
+                lines.AddRange(TextToSpeech.Spoken.Skip(shownSpoken).Select(x => "[speak] " + x));
+            (shownToasts, shownIntents, shownSpoken) = (AndroidHost.Toasts.Count, AndroidHost.OtherApps.Count, TextToSpeech.Spoken.Count);
+            return (Screen(), lines);
+        });
+        news.ForEach(output.WriteLine);
+        if (screen == shownScreen)
+            return news.Count > 0;
+        shownScreen = screen;
+        output.WriteLine(screen);
+        return true;
+    }
+
+    /// <summary>
+    /// The shown activity's views (id, type, text, state; gone ones marked), then any dialog and
+    /// snackbar with their buttons.
+    /// </summary>
+    public static string Screen()
+    {
+        var text = new List<string> { $"== {AndroidHost.Top?.GetType().Name ?? "(no screen)"} ==" };
+        if (AndroidHost.Top?.Content is { } content)
+            Views(content, 0, text);
+        foreach (var dialog in AndroidHost.Dialogs.OfType<AndroidX.AppCompat.App.AlertDialog>())
+        {
+            text.Add($"[dialog] {dialog.Title}{(dialog.Message == null ? "" : ": " + dialog.Message.Trim())}");
+            if (dialog.View != null)
+                Views(dialog.View, 1, text);
+            text.AddRange((dialog.Items ?? []).Select((x, i) => $"  ({(dialog.CheckedItems?[i] == true ? "x" : " ")}) {x}"));
+            text.Add("  " + string.Join("  ", dialog.Buttons.Select((x, i) => $"[{i + 1}: {x}]")));
+        }
+        foreach (var snackbar in AndroidHost.Snackbars)
+            text.Add($"[snackbar] {snackbar.Text}" + (snackbar.ActionText == null ? "" : $"  [1: {snackbar.ActionText}]"));
+        return string.Join(Environment.NewLine, text);
+    }
+
+    private static void Views(View view, int depth, List<string> text)
+    {
+        var id = view.Id == 0 ? null : Resources.Instance.GetName(view.Id).Name;
+        var line = (id ?? "-") + " " + view.GetType().Name
+            + (view is TextView { Text.Length: > 0 } textView ? $" \"{textView.Text}\"" : "")
+            + (view is EditText { Text.Length: 0, Hint: not null } edit ? $" ({edit.Hint})" : "")
+            + (view is CompoundButton button ? (button.Checked ? " [x]" : " [ ]") : "")
+            + (view is WebView { Url: not null } web ? " " + web.Url : "")
+            + (view.Visibility == ViewStates.Gone ? " (gone)" : view.Visibility == ViewStates.Invisible ? " (hidden)" : "")
+            + (view.Enabled ? "" : " (disabled)");
+        if (id != null || view is TextView { Text.Length: > 0 })
+            text.Add(new string(' ', depth * 2) + line);
+        if (view is ViewGroup group)
+            foreach (var child in group.Children)
+                Views(child, id != null ? depth + 1 : depth, text);
+    }
+}

@@ -1,0 +1,110 @@
+// Plain stand-in of the Java side of Android (no Java VM here): every Java.Lang.Object peer has a
+// handle that maps back to it.
+using System.Collections.Concurrent;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    public class Object : IDisposable
+    {
+        private static readonly ConcurrentDictionary<IntPtr, Object> Peers = new();
+        private static long lastHandle;
+
+        public Object()
+        {
+            Handle = new IntPtr(Interlocked.Increment(ref lastHandle));
+            Peers[Handle] = this;
+        }
+
+        public Object(IntPtr handle, JniHandleOwnership transfer) : this()
+        {
+        }
+
+        public IntPtr Handle { get; }
+
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class =>
+            Peers.TryGetValue(handle, out var peer) ? peer as T : null;
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class =>
+            GetObject<T>(handle, transfer);
+
+        public void Dispose() => Peers.TryRemove(Handle, out _);
+    }
+
+    public class Throwable : System.Exception
+    {
+        public Throwable(string message) : base(message)
+        {
+        }
+    }
+
+    public class Exception : Throwable
+    {
+        public Exception(string message) : base(message)
+        {
+        }
+    }
+
+    public class Class : Object
+    {
+        public Type Type { get; private init; }
+
+        public static Class FromType(Type type) => new() { Type = type };
+    }
+}
+
+namespace Java.Util
+{
+    public class Locale : Java.Lang.Object
+    {
+        public static Locale English { get; } = new("en");
+
+        public Locale(string language)
+        {
+            Language = language;
+        }
+
+        public string Language { get; }
+
+        public string DisplayName => new System.Globalization.CultureInfo(Language).DisplayName;
+    }
+}
+
+namespace Java.Interop
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    public class ExportAttribute : Attribute
+    {
+    }
+}
+
+namespace Android.Runtime
+{
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer,
+        TransferLocalRef,
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public class PreserveAttribute : Attribute
+    {
+        public bool AllMembers { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public class RegisterAttribute(string name, string signature = null, string connector = null) : Attribute
+    {
+        public string Name { get; } = name;
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public class GeneratedEnumAttribute : Attribute
+    {
+    }
+
+    public static class JNINativeWrapper
+    {
+        public static Delegate CreateDelegate(Delegate dlg) => dlg;
+    }
+}

@@ -1,0 +1,243 @@
+// Plain stand-in of Android's views (no Android here): the layout XML is built into view objects
+// (element name to type, ids from the app's Resource class); text, visibility, checked state and
+// clicks work; nothing is drawn.
+using System.Collections.Concurrent;
+using System.Xml.Linq;
+using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.Util;
+
+namespace Android.Views
+{
+    public enum ViewStates
+    {
+        Visible = 0,
+        Invisible = 4,
+        Gone = 8,
+    }
+
+    [Flags]
+    public enum GravityFlags
+    {
+        Left = 3,
+        Right = 5,
+        Center = 17,
+    }
+
+    public interface IMenuItem
+    {
+        int ItemId { get; }
+    }
+
+    public class MotionEvent : Java.Lang.Object
+    {
+    }
+
+    public class View : Java.Lang.Object
+    {
+        public View(Context context)
+        {
+            Context = context;
+        }
+
+        public View(Context context, IAttributeSet attrs) : this(context)
+        {
+            Attributes = attrs;
+        }
+
+        public Context Context { get; }
+        public IAttributeSet Attributes { get; internal set; }
+        public int Id { get; set; }
+        public ViewGroup Parent { get; internal set; }
+        public virtual ViewStates Visibility { get; set; }
+        public bool Enabled { get; set; } = true;
+        public string ContentDescription { get; set; }
+        public object WindowToken => this;
+        public Color BackgroundColor { get; private set; }
+
+        public event EventHandler Click;
+        public event EventHandler<LongClickEventArgs> LongClick;
+
+        public virtual bool PerformClick()
+        {
+            if (!Enabled)
+                return false;
+            Click?.Invoke(this, EventArgs.Empty);
+            return Click != null;
+        }
+
+        public bool PerformLongClick()
+        {
+            LongClick?.Invoke(this, new LongClickEventArgs(true));
+            return LongClick != null;
+        }
+
+        /// <summary>
+        /// This view and the views under it, in layout order.
+        /// </summary>
+        public virtual IEnumerable<View> Tree() => new[] { this };
+
+        public T FindViewById<T>(int id) where T : View => Tree().FirstOrDefault(x => x.Id == id) as T;
+
+        public View FindViewById(int id) => FindViewById<View>(id);
+
+        public void SetBackgroundColor(Color color) => BackgroundColor = color;
+
+        public bool RequestFocus()
+        {
+            if (Context is App.Activity activity)
+                activity.CurrentFocus = this;
+            return true;
+        }
+
+        public void ClearFocus()
+        {
+            if (Context is App.Activity activity && activity.CurrentFocus == this)
+                activity.CurrentFocus = null;
+        }
+
+        /// <summary>
+        /// Takes the layout attributes the stand-in knows: id, visibility and enabled.
+        /// </summary>
+        protected internal virtual void Inflated(IAttributeSet attrs)
+        {
+            Attributes = attrs;
+            var id = attrs.GetAttributeValue(null, "id");
+            if (id != null)
+                Id = Resources.Instance.GetId("Id", id.Substring(id.IndexOf('/') + 1));
+            Visibility = attrs.GetAttributeValue(null, "visibility") switch
+            {
+                "gone" => ViewStates.Gone,
+                "invisible" => ViewStates.Invisible,
+                _ => ViewStates.Visible,
+            };
+            Enabled = attrs.GetAttributeValue(null, "enabled") != "false";
+        }
+
+        public class LongClickEventArgs(bool handled) : EventArgs
+        {
+            public bool Handled { get; set; } = handled;
+        }
+    }
+
+    public class ViewGroup : View
+    {
+        private readonly List<View> children = new();
+
+        public ViewGroup(Context context) : base(context)
+        {
+        }
+
+        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public IReadOnlyList<View> Children => children;
+
+        public virtual void AddView(View child)
+        {
+            child.Parent = this;
+            children.Add(child);
+        }
+
+        public void RemoveAllViews() => children.Clear();
+
+        public override IEnumerable<View> Tree() => base.Tree().Concat(children.ToList().SelectMany(x => x.Tree()));
+    }
+
+    /// <summary>
+    /// Builds a layout file into views: each element's type is the view type of that simple name.
+    /// </summary>
+    public class LayoutInflater
+    {
+        private static readonly ConcurrentDictionary<string, Type> Types = new();
+        private readonly Context context;
+
+        private LayoutInflater(Context context)
+        {
+            this.context = context;
+        }
+
+        public static LayoutInflater From(Context context) => new(context);
+
+        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
+
+        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
+        {
+            var view = Build(XDocument.Load(Resources.Instance.LayoutFile(resource)).Root);
+            if (root != null && attachToRoot)
+                root.AddView(view);
+            return view;
+        }
+
+        private View Build(XElement element)
+        {
+            var attrs = new XmlAttributes(element);
+            var type = Types.GetOrAdd(element.Name.LocalName.Split('.').Last(), ViewType);
+            var view = (View)(type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) != null
+                ? Activator.CreateInstance(type, context, attrs)
+                : Activator.CreateInstance(type, context));
+            view.Inflated(attrs);
+            foreach (var child in element.Elements())
+                ((ViewGroup)view).AddView(Build(child));
+            return view;
+        }
+
+        private static Type ViewType(string name) =>
+            AppDomain.CurrentDomain.GetAssemblies().SelectMany(x => x.GetTypes())
+                .FirstOrDefault(x => x.Name == name && typeof(View).IsAssignableFrom(x))
+            ?? throw new InvalidOperationException($"Error inflating class {name}");
+
+        private class XmlAttributes(XElement element) : IAttributeSet
+        {
+            public string GetAttributeValue(string namespaceUri, string name) => element.Attributes().FirstOrDefault(x => x.Name.LocalName == name)?.Value;
+        }
+    }
+}
+
+namespace Android.Views.InputMethods
+{
+    public enum ShowFlags
+    {
+        Implicit = 1,
+        Forced = 2,
+    }
+
+    public enum HideSoftInputFlags
+    {
+        None = 0,
+        ImplicitOnly = 1,
+    }
+
+    /// <summary>
+    /// There is no keyboard to show or hide.
+    /// </summary>
+    public class InputMethodManager : Java.Lang.Object
+    {
+        public bool HideSoftInputFromWindow(object windowToken, HideSoftInputFlags flags) => true;
+        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) { }
+        public bool ShowSoftInput(View view, ShowFlags flags) => true;
+    }
+}
+
+namespace Android.Webkit
+{
+    /// <summary>
+    /// Keeps the address it is asked to load and loads nothing.
+    /// </summary>
+    public class WebView(Context context) : Views.View(context)
+    {
+        public string Url { get; private set; }
+
+        public void LoadUrl(string url) => Url = url;
+
+        public void SetWebViewClient(WebViewClient client)
+        {
+        }
+    }
+
+    public class WebViewClient : Java.Lang.Object
+    {
+    }
+}

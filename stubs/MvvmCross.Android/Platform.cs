@@ -1,0 +1,249 @@
+// Working replacement of MvvmCross' Android platform (MvvmCross isn't served here): the
+// application runs the setup and the app, the presenter starts the activity of a view model, and
+// activities get their view model from the navigation request, drive its lifecycle and bind their
+// layout to it.
+using System.Collections.Concurrent;
+using System.Reflection;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using AndroidX.AppCompat.App;
+using Microsoft.Extensions.Logging;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.Bindings.Target.Construction;
+using MvvmCross.Converters;
+using MvvmCross.IoC;
+using MvvmCross.Navigation;
+using MvvmCross.Platforms.Android.Presenters;
+using MvvmCross.Plugin;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
+
+namespace MvvmCross.Platforms.Android.Views
+{
+    public abstract class MvxAndroidApplication<TMvxAndroidSetup, TApplication> : Application
+        where TMvxAndroidSetup : Core.MvxAndroidSetup<TApplication>, new()
+        where TApplication : MvxApplication, new()
+    {
+        protected MvxAndroidApplication()
+        {
+        }
+
+        protected MvxAndroidApplication(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public override void OnCreate()
+        {
+            base.OnCreate();
+            new TMvxAndroidSetup().Initialize();
+        }
+    }
+
+    /// <summary>
+    /// Keeps a view model across a recreated activity.
+    /// </summary>
+    public interface IMvxSingleViewModelCache
+    {
+        void Cache(IMvxViewModel toCache, Bundle bundle);
+        IMvxViewModel GetAndClear(Bundle bundle);
+    }
+
+    public abstract class MvxActivity : AppCompatActivity
+    {
+        public IMvxViewModel ViewModel { get; set; }
+        public MvxBindingContext BindingContext { get; } = new();
+
+        /// <summary>
+        /// The view model comes with the navigation request; the launcher, which no request
+        /// started, loads the view model it shows.
+        /// </summary>
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            ViewModel = MvxAndroidViewPresenter.Take(Intent);
+            if (ViewModel == null)
+            {
+                var type = GetType();
+                while (!type.IsGenericType || type.GetGenericTypeDefinition() != typeof(MvxActivity<>))
+                    type = type.BaseType;
+                ViewModel = (IMvxViewModel)Mvx.IoCProvider.IoCConstruct(type.GetGenericArguments()[0]);
+                ViewModel.Prepare();
+                _ = ViewModel.Initialize();
+            }
+
+            BindingContext.DataContext = ViewModel;
+            ViewModel.ViewCreated();
+        }
+
+        public override void SetContentView(int layoutResId)
+        {
+            var view = LayoutInflater.Inflate(layoutResId, null);
+            BindingContext.Bind(view);
+            base.SetContentView(view);
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            ViewModel?.ViewAppearing();
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            ViewModel?.ViewAppeared();
+        }
+
+        protected override void OnPause()
+        {
+            ViewModel?.ViewDisappearing();
+            base.OnPause();
+        }
+
+        protected override void OnDestroy()
+        {
+            BindingContext.Dispose();
+            ViewModel?.ViewDestroy(IsFinishing);
+            base.OnDestroy();
+        }
+    }
+
+    public abstract class MvxActivity<TViewModel> : MvxActivity where TViewModel : class, IMvxViewModel
+    {
+        public new TViewModel ViewModel
+        {
+            get => (TViewModel)base.ViewModel;
+            set => base.ViewModel = value;
+        }
+    }
+}
+
+namespace MvvmCross.Platforms.Android.Core
+{
+    public abstract class MvxAndroidSetup<TApplication> where TApplication : MvxApplication, new()
+    {
+        /// <summary>
+        /// The assemblies whose views layouts may name and whose activities show view models.
+        /// </summary>
+        protected virtual IEnumerable<Assembly> AndroidViewAssemblies => [typeof(global::Android.Views.View).Assembly, GetType().Assembly];
+
+        internal void Initialize()
+        {
+            var iocProvider = Mvx.IoCProvider;
+            var logFactory = CreateLogFactory();
+            logFactory.AddProvider(CreateLogProvider());
+            iocProvider.RegisterSingleton(logFactory);
+            InitializeFirstChance(iocProvider);
+            iocProvider.RegisterSingleton<IMvxNavigationService>(new MvxNavigationService());
+            iocProvider.RegisterSingleton<IMvxViewPresenter>(CreateViewPresenter());
+            LoadPlugins(new MvxPluginManager());
+            var registry = new MvxTargetBindingFactoryRegistry();
+            FillTargetFactories(registry);
+            iocProvider.RegisterSingleton<IMvxTargetBindingFactoryRegistry>(registry);
+            var converters = new MvxValueConverterRegistry();
+            FillValueConverters(converters);
+            iocProvider.RegisterSingleton(converters);
+            new TApplication().Initialize();
+        }
+
+        protected virtual void InitializeFirstChance(IMvxIoCProvider iocProvider)
+        {
+        }
+
+        protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
+        {
+        }
+
+        /// <summary>
+        /// The app's converters, each under its class name less "ValueConverter" or "Converter".
+        /// </summary>
+        protected virtual void FillValueConverters(MvxValueConverterRegistry registry)
+        {
+            foreach (var type in GetType().Assembly.GetTypes().Where(x => !x.IsAbstract && typeof(IMvxValueConverter).IsAssignableFrom(x)))
+                registry.AddOrOverwrite(type.Name.Replace("ValueConverter", "").Replace("Converter", ""), (IMvxValueConverter)Activator.CreateInstance(type));
+        }
+
+        public virtual void LoadPlugins(IMvxPluginManager pluginManager)
+        {
+        }
+
+        protected abstract ILoggerProvider CreateLogProvider();
+
+        protected abstract ILoggerFactory CreateLogFactory();
+
+        protected virtual IMvxAndroidViewPresenter CreateViewPresenter() => new MvxAndroidViewPresenter(AndroidViewAssemblies);
+    }
+}
+
+namespace MvvmCross.Platforms.Android.Presenters
+{
+    using MvvmCross.Platforms.Android.Views;
+
+    public interface IMvxAndroidViewPresenter : IMvxViewPresenter
+    {
+    }
+
+    /// <summary>
+    /// Shows a view model by starting its activity, and closes it by finishing that activity.
+    /// </summary>
+    public class MvxAndroidViewPresenter(IEnumerable<Assembly> androidViewAssemblies) : IMvxAndroidViewPresenter
+    {
+        private const string RequestKey = "MvxViewModelRequest";
+        private static readonly ConcurrentDictionary<string, MvxViewModelRequest> Requests = new();
+
+        public Task<bool> Show(IMvxViewModel viewModel, IMvxBundle presentationBundle)
+        {
+            var shown = new TaskCompletionSource<bool>();
+            AndroidHost.Post(() =>
+            {
+                var request = new MvxViewModelRequest(viewModel, presentationBundle?.Data);
+                if (ViewType(viewModel.GetType()) == null)
+                {
+                    Mvx.IoCProvider.Resolve<ILoggerFactory>().CreateLogger(GetType().Name).LogError($"No view for {viewModel.GetType().Name}");
+                    shown.SetResult(false);
+                    return;
+                }
+
+                var intent = CreateIntentForRequest(request);
+                (AndroidHost.Top ?? Application.Context).StartActivity(intent);
+                shown.SetResult(true);
+            });
+            return shown.Task;
+        }
+
+        public Task<bool> Close(IMvxViewModel viewModel)
+        {
+            var activity = AndroidHost.Activities.OfType<MvxActivity>().LastOrDefault(x => x.ViewModel == viewModel);
+            activity?.Finish();
+            return Task.FromResult(activity != null);
+        }
+
+        protected virtual Intent CreateIntentForRequest(MvxViewModelRequest request)
+        {
+            var key = Guid.NewGuid().ToString();
+            Requests[key] = request;
+            var intent = new Intent(Application.Context, ViewType(request.ViewModelType));
+            intent.PutExtra(RequestKey, key);
+            return intent;
+        }
+
+        internal static IMvxViewModel Take(Intent intent) =>
+            intent.GetStringExtra(RequestKey) is string key && Requests.TryRemove(key, out var request) ? request.ViewModelInstance : null;
+
+        private Type ViewType(Type viewModelType) =>
+            androidViewAssemblies.SelectMany(x => x.GetTypes())
+                .FirstOrDefault(x => !x.IsAbstract && typeof(MvxActivity<>).MakeGenericType(viewModelType).IsAssignableFrom(x));
+    }
+}
+
+namespace MvvmCross.ViewModels
+{
+    public class MvxViewModelRequest(IMvxViewModel viewModelInstance, IDictionary<string, string> presentationValues)
+    {
+        public IMvxViewModel ViewModelInstance { get; } = viewModelInstance;
+        public Type ViewModelType => ViewModelInstance.GetType();
+        public IDictionary<string, string> PresentationValues { get; } = presentationValues;
+    }
+}

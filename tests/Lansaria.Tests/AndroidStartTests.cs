@@ -1,0 +1,48 @@
+using Android.App;
+using Android.Webkit;
+using Lansaria.Core;
+using Lansaria.DataAccess.Repository;
+using Lansaria.Droid.Views;
+using Lansaria.Example;
+using Lansaria.Services;
+using MvvmCross;
+using MvvmCross.Navigation;
+using Plugin.InAppBilling;
+
+namespace Lansaria.Tests;
+
+/// <summary>
+/// The Android app from its own Application and launcher, on the Android stand-in, as the example
+/// start runs it.
+/// </summary>
+public class AndroidStartTests
+{
+    [Fact]
+    public async Task FirstRunImportsTheVocabularyAndThePrivacyScreenNeedsItsBoxTickedToGoOn()
+    {
+        var folder = Path.Combine(Path.GetTempPath(), "lansaria-" + Guid.NewGuid());
+        CrossInAppBilling.Current = new InAppBillingStandIn();
+        var device = new Device(folder, TextWriter.Null);
+        device.Start();
+        device.Until(() => AndroidHost.Top is PrivacyActivity);
+        Assert.Equal(Constants.REQUIRED_VERSION, SettingsService.CurrentVersion);
+        Assert.Equal(3, (await Mvx.IoCProvider.Resolve<ICategoryRepository>().GetAll()).Count);
+        Assert.Equal(49, (await Mvx.IoCProvider.Resolve<ISetRepository>().GetAll(Models.Enums.SetType.All)).Sum(x => x.WordsCount));
+
+        device.Run("click continueButton");
+        device.Until(() => AndroidHost.Toasts.Contains("Zatwierdź politykę prywatności aby kontynuować."));
+        device.Run("click showPrivacyPolicy");
+        device.Until(() => AndroidHost.Top is BrowserActivity);
+        Assert.Equal("https://app-maker.example/apps/lansaria/privacy-policy.html", device.Ui(() => AndroidHost.Top.Content.Tree().OfType<WebView>().Single().Url));
+        device.Run("back");
+        device.Until(() => AndroidHost.Top is PrivacyActivity);
+
+        var navigated = new List<string>();
+        Mvx.IoCProvider.Resolve<IMvxNavigationService>().WillNavigate += (sender, e) => navigated.Add(e.ViewModel.GetType().Name);
+        device.Run("click privacyCheckBox");
+        device.Run("click continueButton");
+        device.Until(() => navigated.Contains("MainViewModel"));
+        Assert.True(SettingsService.IsPrivacyConfirmed);
+        Assert.Equal(["Zatwierdź politykę prywatności aby kontynuować."], AndroidHost.Toasts);
+    }
+}
