@@ -7,6 +7,10 @@ using Android.Speech.Tts;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
+using AndroidX.AppCompat.Widget;
+using AndroidX.Fragment.App;
+using AndroidX.RecyclerView.Widget;
+using AndroidX.ViewPager.Widget;
 using MvvmCross;
 using MvvmCross.IoC;
 using Plugin.Settings;
@@ -60,21 +64,41 @@ public class Device
     }
 
     /// <summary>
-    /// One line of the device's input: click ID, text ID WORDS, button N, back.
+    /// One line of the device's input: click ID [N] (the N-th view of that id, as in a list's
+    /// rows), text ID WORDS (a text field or a menu item's search view), item LIST_ID N (a list's
+    /// N-th row, or a drop-down's N-th entry), swipe LIST_ID N, menu ITEM_ID (of the shown popup
+    /// menu or the options menu), button N (of the shown dialog, or the snackbar's action), back.
     /// </summary>
     public void Run(string command)
     {
         var words = command.Split(' ', 3);
+        var number = words.Length > 2 && int.TryParse(words[2], out var n) ? n : 1;
         var done = Ui(() =>
         {
             switch (words[0])
             {
-                case "click" when Find(words[1]) is { } view:
+                case "click" when Find(words[1], number) is { } view:
                     view.PerformClick();
+                    return true;
+                case "text" when MenuItem(words[1])?.ActionView is SearchView search:
+                    search.SetQuery(words.Length > 2 ? words[2] : "", false);
                     return true;
                 case "text" when Find(words[1]) is TextView text:
                     text.Text = words.Length > 2 ? words[2] : "";
                     return true;
+                case "item" when Find(words[1]) is RecyclerView list && number <= list.Holders.Count:
+                    list.Holders[number - 1].ItemView.PerformClick();
+                    return true;
+                case "item" when Find(words[1]) is AutoCompleteTextView dropDown && number <= dropDown.Adapter?.Count:
+                    dropDown.PerformItemClick(number - 1);
+                    return true;
+                case "swipe" when Find(words[1]) is RecyclerView { TouchHelper: { } touchHelper } list && number <= list.Holders.Count:
+                    touchHelper.Swipe(list.Holders[number - 1], ItemTouchHelper.Left);
+                    return true;
+                case "menu" when AndroidHost.PopupMenu?.Menu.FindItem(Id(words[1])) is { } item:
+                    return AndroidHost.PopupMenu.Choose(item) || true;
+                case "menu" when MenuItem(words[1]) is { } item:
+                    return ((FragmentActivity)AndroidHost.Top).SelectMenuItem(item) || true;
                 case "button" when AndroidHost.Dialogs.LastOrDefault() is AndroidX.AppCompat.App.AlertDialog dialog:
                     dialog.Press(int.Parse(words[1]));
                     return true;
@@ -94,14 +118,18 @@ public class Device
     }
 
     /// <summary>
-    /// A view by its id's name: in the shown dialog first, then on the screen.
+    /// The n-th view of an id's name: in the shown dialog first, then on the screen.
     /// </summary>
-    private static View Find(string id)
+    private static View Find(string id, int number = 1)
     {
         var dialogView = (AndroidHost.Dialogs.LastOrDefault() as AndroidX.AppCompat.App.AlertDialog)?.View;
         return new[] { dialogView, AndroidHost.Top?.Content }.Where(x => x != null)
-            .SelectMany(x => x.Tree()).FirstOrDefault(x => x.Id != 0 && Resources.Instance.GetName(x.Id).Name == id);
+            .SelectMany(x => x.Tree()).Where(x => x.Id != 0 && x.Id == Id(id)).Skip(number - 1).FirstOrDefault();
     }
+
+    private static int Id(string name) => Resources.Instance.GetId("Id", name);
+
+    private static IMenuItem MenuItem(string id) => (AndroidHost.Top as FragmentActivity)?.Menu.FindItem(Id(id));
 
     /// <summary>
     /// Waits until the app settles: nothing queued on the UI thread and the screen unchanged for
@@ -182,25 +210,38 @@ public class Device
             text.AddRange((dialog.Items ?? []).Select((x, i) => $"  ({(dialog.CheckedItems?[i] == true ? "x" : " ")}) {x}"));
             text.Add("  " + string.Join("  ", dialog.Buttons.Select((x, i) => $"[{i + 1}: {x}]")));
         }
+        if (AndroidHost.Top is FragmentActivity { Menu: { } menu } && menu.Size() > 0)
+            text.Add("[menu] " + MenuText(menu));
+        if (AndroidHost.PopupMenu != null)
+            text.Add("[popup menu] " + MenuText(AndroidHost.PopupMenu.Menu));
         foreach (var snackbar in AndroidHost.Snackbars)
             text.Add($"[snackbar] {snackbar.Text}" + (snackbar.ActionText == null ? "" : $"  [1: {snackbar.ActionText}]"));
         return string.Join(Environment.NewLine, text);
     }
 
+    private static string MenuText(Menu menu) =>
+        string.Join("  ", menu.All.Select(x => $"{Resources.Instance.GetName(x.ItemId).Name} ({x.Title})" + (x.ActionView is SearchView { Query.Length: > 0 } search ? $" \"{search.Query}\"" : "")));
+
     private static void Views(View view, int depth, List<string> text)
     {
         var id = view.Id == 0 ? null : Resources.Instance.GetName(view.Id).Name;
-        var line = (id ?? "-") + " " + view.GetType().Name
+        var line = (view.Parent is RecyclerView list ? $"#{list.Children.ToList().IndexOf(view) + 1} " : "")
+            + (id ?? "-") + " " + view.GetType().Name
             + (view is TextView { Text.Length: > 0 } textView ? $" \"{textView.Text}\"" : "")
+            + (view is Toolbar { Title: not null } toolbar ? $" \"{toolbar.Title}\"" : "")
+            + (view is ImageView { Drawable: not null } image ? $" <{image.Drawable}>" : "")
             + (view is EditText { Text.Length: 0, Hint: not null } edit ? $" ({edit.Hint})" : "")
             + (view is CompoundButton button ? (button.Checked ? " [x]" : " [ ]") : "")
             + (view is WebView { Url: not null } web ? " " + web.Url : "")
             + (view.Visibility == ViewStates.Gone ? " (gone)" : view.Visibility == ViewStates.Invisible ? " (hidden)" : "")
             + (view.Enabled ? "" : " (disabled)");
-        if (id != null || view is TextView { Text.Length: > 0 })
+        if (id != null || view is TextView { Text.Length: > 0 } || view.Parent is RecyclerView)
             text.Add(new string(' ', depth * 2) + line);
+        if (view is AutoCompleteTextView { Adapter: { } adapter } dropDown)
+            for (var i = 0; i < adapter.Count; i++)
+                text.Add(new string(' ', depth * 2 + 2) + $"({i + 1}) " + string.Join(" ", adapter.GetView(i, null, null)?.Tree().OfType<TextView>().Select(x => x.Text) ?? []));
         if (view is ViewGroup group)
-            foreach (var child in group.Children)
+            foreach (var child in view is ViewPager pager ? group.Children.Skip(pager.CurrentItem).Take(1) : group.Children)
                 Views(child, id != null ? depth + 1 : depth, text);
     }
 }

@@ -9,6 +9,7 @@ using Android.Content.Res;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
+using Android.Widget;
 
 namespace Android.App
 {
@@ -27,6 +28,8 @@ namespace Android.App
         public static readonly List<Intent> OtherApps = new();
         public static readonly List<System.Exception> Crashes = new();
 
+        public static PopupMenu PopupMenu { get; set; }
+
         public static string FilesDir { get; private set; }
         public static Application Application { get; private set; }
         public static Activity Top => Activities.LastOrDefault();
@@ -44,6 +47,7 @@ namespace Android.App
             Dialogs.Clear();
             Toasts.Clear();
             Snackbars.Clear();
+            PopupMenu = null;
             OtherApps.Clear();
             Crashes.Clear();
             AndroidX.Lifecycle.ProcessLifecycleOwner.Get().Lifecycle.Observers.Clear();
@@ -134,6 +138,19 @@ namespace Android.App
                 activity.Caller.ActivityResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
         }
 
+        /// <summary>
+        /// A new instance of the activity takes its place, with the same intent.
+        /// </summary>
+        internal static void Recreate(Activity activity)
+        {
+            var index = Activities.IndexOf(activity);
+            Destroy(activity);
+            var created = (Activity)Activator.CreateInstance(activity.GetType());
+            created.Intent = activity.Intent;
+            Activities.Insert(index, created);
+            created.Create();
+        }
+
         private static void Destroy(Activity activity)
         {
             Activities.Remove(activity);
@@ -149,6 +166,12 @@ namespace Android.App
         /// </summary>
         public static void Back()
         {
+            if (PopupMenu != null)
+            {
+                PopupMenu = null;
+                return;
+            }
+
             var dialog = Dialogs.LastOrDefault();
             if (dialog != null)
             {
@@ -337,6 +360,12 @@ namespace Android.App
         public void StartActivityForResult(Intent intent, int requestCode) => RunOnUiThread(() => AndroidHost.StartActivity(intent, requestCode, this));
 
         public override void StartActivity(Intent intent) => RunOnUiThread(() => AndroidHost.StartActivity(intent, -1, this));
+
+        public void Recreate() => RunOnUiThread(() => AndroidHost.Recreate(this));
+
+        public void RegisterForContextMenu(View view)
+        {
+        }
 
         public void OverridePendingTransition(int enterAnim, int exitAnim)
         {

@@ -89,6 +89,11 @@ namespace Android.Graphics
 
 namespace Android.Graphics.Drawables
 {
+    public class ColorDrawable(Color color) : Drawable
+    {
+        public Color Color { get; } = color;
+    }
+
     public class Drawable : Java.Lang.Object
     {
         public ColorFilter ColorFilter { get; private set; }

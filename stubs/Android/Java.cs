@@ -103,6 +103,11 @@ namespace Android.Runtime
     {
     }
 
+    public static class Extensions
+    {
+        public static TResult JavaCast<TResult>(this Java.Lang.Object instance) where TResult : class => (TResult)(object)instance;
+    }
+
     public static class JNINativeWrapper
     {
         public static Delegate CreateDelegate(Delegate dlg) => dlg;

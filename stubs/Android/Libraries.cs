@@ -4,6 +4,9 @@
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
+using Android.Content.Res;
+using Android.OS;
+using Android.Runtime;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Util;
@@ -13,7 +16,7 @@ using Java.Lang;
 
 namespace AndroidX.AppCompat.App
 {
-    public class AppCompatActivity : Activity
+    public class AppCompatActivity : Fragment.App.FragmentActivity
     {
         public ActionBar SupportActionBar { get; private set; }
 
@@ -171,8 +174,13 @@ namespace AndroidX.Lifecycle
 
 namespace AndroidX.RecyclerView.Widget
 {
+    /// <summary>
+    /// Creates and binds a holder per item of its adapter; the rows are its children.
+    /// </summary>
     public class RecyclerView : ViewGroup
     {
+        private Adapter adapter;
+
         public RecyclerView(Context context) : base(context)
         {
         }
@@ -182,9 +190,376 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public bool HasFixedSize { get; set; }
+        public IReadOnlyList<ViewHolder> Holders { get; private set; } = new List<ViewHolder>();
+        public ItemTouchHelper TouchHelper { get; internal set; }
 
         public void SetItemViewCacheSize(int size)
         {
+        }
+
+        public void SetLayoutManager(LayoutManager layout)
+        {
+        }
+
+        public Adapter GetAdapter() => adapter;
+
+        public void SetAdapter(Adapter adapter)
+        {
+            this.adapter = adapter;
+            adapter.Owner = this;
+            Populate();
+        }
+
+        internal void Populate()
+        {
+            RemoveAllViews();
+            var holders = new List<ViewHolder>();
+            for (var position = 0; position < adapter.ItemCount; position++)
+            {
+                var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
+                holder.AdapterPosition = position;
+                adapter.OnBindViewHolder(holder, position);
+                holders.Add(holder);
+                AddView(holder.ItemView);
+            }
+            Holders = holders;
+        }
+
+        public abstract class Adapter : Java.Lang.Object
+        {
+            internal RecyclerView Owner;
+
+            public abstract int ItemCount { get; }
+
+            public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+
+            public virtual int GetItemViewType(int position) => 0;
+
+            public void NotifyDataSetChanged() => Owner?.Populate();
+        }
+
+        public abstract class ViewHolder(View itemView) : Java.Lang.Object
+        {
+            public View ItemView { get; } = itemView;
+            public int AdapterPosition { get; internal set; }
+        }
+
+        public abstract class LayoutManager : Java.Lang.Object
+        {
+        }
+    }
+
+    public class LinearLayoutManager(Context context) : RecyclerView.LayoutManager
+    {
+    }
+
+    /// <summary>
+    /// Keeps its callback; a swipe of a row reaches the callback's OnSwiped.
+    /// </summary>
+    public class ItemTouchHelper(ItemTouchHelper.Callback callback) : Java.Lang.Object
+    {
+        public const int Left = 4;
+        public const int Right = 8;
+
+        public void AttachToRecyclerView(RecyclerView recyclerView) => recyclerView.TouchHelper = this;
+
+        public void Swipe(RecyclerView.ViewHolder viewHolder, int direction) => callback.OnSwiped(viewHolder, direction);
+
+        public abstract class Callback : Java.Lang.Object
+        {
+            public abstract void OnSwiped(RecyclerView.ViewHolder viewHolder, int direction);
+        }
+
+        public abstract class SimpleCallback : Callback
+        {
+            protected SimpleCallback(int dragDirs, int swipeDirs)
+            {
+            }
+
+            protected SimpleCallback(IntPtr javaReference, JniHandleOwnership transfer)
+            {
+            }
+
+            public abstract bool OnMove(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, RecyclerView.ViewHolder target);
+        }
+    }
+}
+
+namespace AndroidX.Core.View
+{
+    public interface IMenuProvider
+    {
+        void OnCreateMenu(IMenu menu, MenuInflater menuInflater);
+        bool OnMenuItemSelected(IMenuItem menuItem);
+    }
+}
+
+namespace AndroidX.Fragment.App
+{
+    using AndroidX.Core.View;
+
+    /// <summary>
+    /// An activity with fragments and an options menu made by its menu providers.
+    /// </summary>
+    public class FragmentActivity : Activity
+    {
+        private readonly List<IMenuProvider> menuProviders = new();
+        internal readonly List<Fragment> Fragments = new();
+
+        public Menu Menu { get; private set; } = new();
+
+        public void AddMenuProvider(IMenuProvider provider)
+        {
+            menuProviders.Add(provider);
+            InvalidateMenu();
+        }
+
+        public void RemoveMenuProvider(IMenuProvider provider)
+        {
+            menuProviders.Remove(provider);
+            InvalidateMenu();
+        }
+
+        public void InvalidateMenu()
+        {
+            Menu = new Menu();
+            foreach (var provider in menuProviders.ToList())
+                provider.OnCreateMenu(Menu, new MenuInflater(this));
+        }
+
+        /// <summary>
+        /// A chosen options menu item goes to the menu providers, then to OnOptionsItemSelected.
+        /// </summary>
+        public bool SelectMenuItem(IMenuItem item) => menuProviders.ToList().Any(x => x.OnMenuItemSelected(item)) || OnOptionsItemSelected(item);
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            foreach (var fragment in Fragments.ToList())
+                fragment.Destroy();
+        }
+    }
+
+    public class Fragment : Java.Lang.Object
+    {
+        public FragmentActivity Activity { get; private set; }
+        public View View { get; private set; }
+        public virtual bool UserVisibleHint { get; set; } = true;
+
+        public FragmentActivity RequireActivity() => Activity ?? throw new InvalidOperationException($"Fragment {this} not attached to an activity.");
+
+        public void RegisterForContextMenu(View view)
+        {
+        }
+
+        public virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+
+        public virtual void OnStart()
+        {
+        }
+
+        public virtual void OnResume()
+        {
+        }
+
+        public virtual void OnDestroyView()
+        {
+        }
+
+        public virtual void OnDestroy()
+        {
+        }
+
+        /// <summary>
+        /// The fragment is created in its activity and its view is made.
+        /// </summary>
+        internal View Create(FragmentActivity activity, ViewGroup container)
+        {
+            Activity = activity;
+            activity.Fragments.Add(this);
+            OnCreate(null);
+            View = OnCreateView(LayoutInflater.From(activity), container, null);
+            OnStart();
+            OnResume();
+            return View;
+        }
+
+        internal void Destroy()
+        {
+            OnDestroyView();
+            OnDestroy();
+            Activity.Fragments.Remove(this);
+        }
+    }
+}
+
+namespace AndroidX.ViewPager.Widget
+{
+    /// <summary>
+    /// Holds its pages (fragments); only the current one is shown, the others are kept.
+    /// </summary>
+    public class ViewPager : ViewGroup
+    {
+        private readonly List<IOnPageChangeListener> listeners = new();
+        private readonly List<Fragment.App.Fragment> pages = new();
+
+        public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public int OffscreenPageLimit { get; set; }
+        public int CurrentItem { get; private set; }
+
+        public void AddOnPageChangeListener(IOnPageChangeListener listener) => listeners.Add(listener);
+
+        /// <summary>
+        /// A page adapter's work: the fragment is created in this pager's activity.
+        /// </summary>
+        public void AddPage(Fragment.App.Fragment fragment)
+        {
+            pages.Add(fragment);
+            AddView(fragment.Create((Fragment.App.FragmentActivity)Context, this));
+            fragment.UserVisibleHint = pages.Count - 1 == CurrentItem;
+        }
+
+        public void SetCurrentItem(int item, bool smoothScroll)
+        {
+            if (item == CurrentItem || item >= pages.Count)
+                return;
+            pages[CurrentItem].UserVisibleHint = false;
+            CurrentItem = item;
+            pages[item].UserVisibleHint = true;
+            listeners.ForEach(x => x.OnPageSelected(item));
+        }
+
+        public virtual bool OnTouchEvent(MotionEvent e) => true;
+
+        public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
+
+        public override IEnumerable<View> Tree() => new View[] { this }.Concat(CurrentItem < Children.Count ? Children[CurrentItem].Tree() : []);
+
+        public interface IOnPageChangeListener
+        {
+            void OnPageScrollStateChanged(int state);
+            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
+            void OnPageSelected(int position);
+        }
+    }
+}
+
+namespace AndroidX.CoordinatorLayout.Widget
+{
+    public class CoordinatorLayout : ViewGroup
+    {
+        public CoordinatorLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+}
+
+namespace AndroidX.AppCompat.Widget
+{
+    public class SearchView(Context context) : LinearLayout(context)
+    {
+        public int MaxWidth { get; set; }
+        public string Query { get; private set; } = "";
+
+        public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
+
+        public void SetQuery(string query, bool submit)
+        {
+            Query = query ?? "";
+            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, Query));
+        }
+
+        public class QueryTextChangeEventArgs(bool handled, string newText) : EventArgs
+        {
+            public bool Handled { get; set; } = handled;
+            public string NewText { get; } = newText;
+        }
+    }
+}
+
+namespace Google.Android.Material.Navigation
+{
+    /// <summary>
+    /// Its menu's items are its children; a click on one selects it.
+    /// </summary>
+    public class NavigationBarView : FrameLayout
+    {
+        private IOnItemSelectedListener listener;
+
+        public NavigationBarView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public Menu Menu { get; } = new();
+
+        public void SetOnItemSelectedListener(IOnItemSelectedListener listener) => this.listener = listener;
+
+        protected internal override void Inflated(IAttributeSet attrs)
+        {
+            base.Inflated(attrs);
+            var menu = attrs.GetAttributeValue(null, "menu");
+            new MenuInflater(Context).Inflate(Resources.Instance.GetId("Menu", menu.Substring(menu.IndexOf('/') + 1)), Menu);
+            foreach (var item in Menu.All)
+            {
+                var view = new TextView(Context) { Id = item.ItemId, Text = item.Title };
+                view.Click += (s, e) =>
+                {
+                    if (listener?.OnNavigationItemSelected(item) != false)
+                        item.SetChecked(true);
+                };
+                AddView(view);
+            }
+        }
+
+        public interface IOnItemSelectedListener
+        {
+            bool OnNavigationItemSelected(IMenuItem item);
+        }
+    }
+}
+
+namespace Google.Android.Material.BottomNavigation
+{
+    public class BottomNavigationView(Context context, IAttributeSet attrs) : Navigation.NavigationBarView(context, attrs)
+    {
+    }
+}
+
+namespace Google.Android.Material.Tabs
+{
+    public class TabLayout(Context context) : LinearLayout(context)
+    {
+    }
+}
+
+namespace Google.Android.Material.FloatingActionButton
+{
+    /// <summary>
+    /// Expanding it shows, in its place, the views beside it that its transformation behaviour
+    /// names (layout_behavior); collapsing hides them again.
+    /// </summary>
+    public class FloatingActionButton(Context context) : ImageView(context)
+    {
+        public bool IsExpanded { get; private set; }
+
+        public bool SetExpanded(bool expanded)
+        {
+            if (IsExpanded == expanded)
+                return false;
+            IsExpanded = expanded;
+            Visibility = expanded ? ViewStates.Gone : ViewStates.Visible;
+            foreach (var sheet in Parent.Children.Where(x => x.Attributes?.GetAttributeValue(null, "layout_behavior")?.Contains("transformation") == true))
+                sheet.Visibility = expanded ? ViewStates.Visible : ViewStates.Gone;
+            return true;
         }
     }
 }

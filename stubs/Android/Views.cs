@@ -20,6 +20,7 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
+        NoGravity = 0,
         Left = 3,
         Right = 5,
         Center = 17,
@@ -28,6 +29,75 @@ namespace Android.Views
     public interface IMenuItem
     {
         int ItemId { get; }
+        string Title { get; }
+        Graphics.Drawables.Drawable Icon { get; }
+        View ActionView { get; }
+        bool IsChecked { get; }
+        IMenuItem SetChecked(bool @checked);
+    }
+
+    public interface IMenu
+    {
+        IMenuItem FindItem(int id);
+        IMenuItem GetItem(int index);
+        int Size();
+    }
+
+    public interface IContextMenu : IMenu
+    {
+    }
+
+    public interface IContextMenuContextMenuInfo
+    {
+    }
+
+    /// <summary>
+    /// A menu built from a menu XML file: items with id, title, icon and action view.
+    /// </summary>
+    public class Menu : Java.Lang.Object, IContextMenu
+    {
+        internal readonly List<MenuItem> Items = new();
+
+        public IMenuItem FindItem(int id) => Items.FirstOrDefault(x => x.ItemId == id);
+
+        public IMenuItem GetItem(int index) => Items[index];
+
+        public int Size() => Items.Count;
+
+        public IReadOnlyList<IMenuItem> All => Items;
+    }
+
+    public class MenuItem : Java.Lang.Object, IMenuItem
+    {
+        public int ItemId { get; internal init; }
+        public string Title { get; internal init; }
+        public Graphics.Drawables.Drawable Icon { get; internal init; }
+        public View ActionView { get; internal init; }
+        public bool IsChecked { get; private set; }
+
+        public IMenuItem SetChecked(bool @checked)
+        {
+            IsChecked = @checked;
+            return this;
+        }
+    }
+
+    public class MenuInflater(Context context) : Java.Lang.Object
+    {
+        public void Inflate(int menuRes, IMenu menu)
+        {
+            foreach (var item in XDocument.Load(Resources.Instance.LayoutFile(menuRes, "menu")).Root.Descendants("item"))
+            {
+                var attrs = item.Attributes().ToDictionary(x => x.Name.LocalName, x => x.Value);
+                ((Menu)menu).Items.Add(new MenuItem
+                {
+                    ItemId = Resources.Instance.GetId("Id", attrs["id"].Substring(attrs["id"].IndexOf('/') + 1)),
+                    Title = Resources.Instance.Text(attrs.GetValueOrDefault("title")),
+                    Icon = attrs.ContainsKey("icon") ? new Graphics.Drawables.Drawable() : null,
+                    ActionView = attrs.TryGetValue("actionViewClass", out var view) ? (View)Activator.CreateInstance(LayoutInflater.ViewType(view.Split('.').Last()), context) : null,
+                });
+            }
+        }
     }
 
     public class MotionEvent : Java.Lang.Object
@@ -58,6 +128,16 @@ namespace Android.Views
 
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;
+
+        public bool HasOnClickListeners => Click != null;
+
+        public void SetOnCreateContextMenuListener(IOnCreateContextMenuListener l)
+        {
+        }
+
+        public void ScheduleLayoutAnimation()
+        {
+        }
 
         public virtual bool PerformClick()
         {
@@ -119,6 +199,11 @@ namespace Android.Views
         {
             public bool Handled { get; set; } = handled;
         }
+
+        public interface IOnCreateContextMenuListener
+        {
+            void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo);
+        }
     }
 
     public class ViewGroup : View
@@ -174,7 +259,7 @@ namespace Android.Views
         private View Build(XElement element)
         {
             var attrs = new XmlAttributes(element);
-            var type = Types.GetOrAdd(element.Name.LocalName.Split('.').Last(), ViewType);
+            var type = ViewType(element.Name.LocalName.Split('.').Last());
             var view = (View)(type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) != null
                 ? Activator.CreateInstance(type, context, attrs)
                 : Activator.CreateInstance(type, context));
@@ -184,10 +269,10 @@ namespace Android.Views
             return view;
         }
 
-        private static Type ViewType(string name) =>
+        internal static Type ViewType(string name) => Types.GetOrAdd(name, x =>
             AppDomain.CurrentDomain.GetAssemblies().SelectMany(x => x.GetTypes())
-                .FirstOrDefault(x => x.Name == name && typeof(View).IsAssignableFrom(x))
-            ?? throw new InvalidOperationException($"Error inflating class {name}");
+                .FirstOrDefault(type => type.Name == x && typeof(View).IsAssignableFrom(type))
+            ?? throw new InvalidOperationException($"Error inflating class {x}"));
 
         private class XmlAttributes(XElement element) : IAttributeSet
         {

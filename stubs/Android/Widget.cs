@@ -131,9 +131,12 @@ namespace Android.Widget
 
         public void SetColorFilter(Color color) => ColorFilter = new PorterDuffColorFilter(color);
 
-        public void SetImageResource(int resId)
-        {
-        }
+        /// <summary>
+        /// The name of the drawable shown; nothing is drawn.
+        /// </summary>
+        public string Drawable { get; private set; }
+
+        public void SetImageResource(int resId) => Drawable = resId == 0 ? null : Resources.Instance.GetName(resId).Name;
     }
 
     public class ProgressBar(Context context) : View(context)
@@ -201,6 +204,99 @@ namespace Android.Widget
         public class CheckedChangeEventArgs(int checkedId) : EventArgs
         {
             public int CheckedId { get; } = checkedId;
+        }
+    }
+
+    public abstract class AdapterView(Context context) : ViewGroup(context)
+    {
+        public class ItemClickEventArgs(int position) : EventArgs
+        {
+            public int Position { get; } = position;
+        }
+    }
+
+    /// <summary>
+    /// A text field with a drop-down list of its adapter's items; choosing one raises ItemClick.
+    /// </summary>
+    public class AutoCompleteTextView(Context context) : EditText(context)
+    {
+        public BaseAdapter Adapter { get; set; }
+
+        public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
+
+        public void SetDropDownBackgroundDrawable(Graphics.Drawables.Drawable d)
+        {
+        }
+
+        public void PerformItemClick(int position) => ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(position));
+    }
+
+    public abstract class BaseAdapter : Java.Lang.Object
+    {
+        public abstract int Count { get; }
+
+        public abstract Java.Lang.Object GetItem(int position);
+
+        public abstract long GetItemId(int position);
+
+        public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+        public void NotifyDataSetChanged()
+        {
+        }
+    }
+
+    public interface IFilterable
+    {
+        Filter Filter { get; }
+    }
+
+    public abstract class Filter : Java.Lang.Object
+    {
+        protected abstract FilterResults PerformFiltering(Java.Lang.ICharSequence constraint);
+
+        protected abstract void PublishResults(Java.Lang.ICharSequence constraint, FilterResults results);
+
+        public class FilterResults : Java.Lang.Object
+        {
+            public Java.Lang.Object Values { get; set; }
+            public int Count { get; set; }
+        }
+    }
+
+    /// <summary>
+    /// A menu shown at a view; the shown one is kept until an item is chosen.
+    /// </summary>
+    public class PopupMenu(Context context, View anchor, GravityFlags gravity, int popupStyleAttr, int popupStyleRes) : Java.Lang.Object
+    {
+        private IOnMenuItemClickListener listener;
+
+        public Menu Menu { get; } = new();
+
+        public void Inflate(int menuRes) => new MenuInflater(context).Inflate(menuRes, Menu);
+
+        public void SetOnMenuItemClickListener(IOnMenuItemClickListener listener) => this.listener = listener;
+
+        public void Show() => AndroidHost.PopupMenu = this;
+
+        public void Dismiss()
+        {
+            if (AndroidHost.PopupMenu == this)
+                AndroidHost.PopupMenu = null;
+        }
+
+        /// <summary>
+        /// Chooses an item: the menu closes and the listener is told.
+        /// </summary>
+        public bool Choose(IMenuItem item)
+        {
+            Dismiss();
+            return listener?.OnMenuItemClick(item) == true;
+        }
+
+        public interface IOnMenuItemClickListener
+        {
+            bool OnMenuItemClick(IMenuItem item);
         }
     }
 

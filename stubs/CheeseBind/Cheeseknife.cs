@@ -1,5 +1,5 @@
 // Working replacement of CheeseBind (not served here): Bind sets each [BindView(id)] field from
-// FindViewById and joins each [OnClick(id)] method to the view's click.
+// FindViewById and joins each [OnClick(id)] method to the view's click; Reset clears the fields.
 using System.Reflection;
 using Android.App;
 using Android.Views;
@@ -37,6 +37,15 @@ public static class Cheeseknife
                 if (method.GetCustomAttribute<OnClickAttribute>() is { } onClick && view.FindViewById(onClick.Id) is { } clicked)
                     clicked.Click += (s, e) => method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { s, e });
             }
+        }
+    }
+
+    public static void Reset(object target)
+    {
+        for (var type = target.GetType(); type != null; type = type.BaseType)
+        {
+            foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(x => x.IsDefined(typeof(BindViewAttribute))))
+                field.SetValue(target, null);
         }
     }
 }

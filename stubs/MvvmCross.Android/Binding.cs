@@ -313,8 +313,115 @@ namespace MvvmCross.Plugin.Color.Platforms.Android
 
 namespace MvvmCross.DroidX.RecyclerView
 {
-    public class MvxRecyclerView(Android.Content.Context context, Android.Util.IAttributeSet attrs) : AndroidX.RecyclerView.Widget.RecyclerView(context, attrs)
+    using System.Collections;
+    using System.Collections.Specialized;
+    using Android.Content.Res;
+    using AndroidX.RecyclerView.Widget;
+    using MvvmCross.Binding.BindingContext;
+    using MvvmCross.DroidX.RecyclerView.ItemTemplates;
+
+    /// <summary>
+    /// Shows its ItemsSource: each item inflated from the item template (or the one its template
+    /// selector gives) and bound to the item; a click on an item runs ItemClick with it.
+    /// </summary>
+    public class MvxRecyclerView : AndroidX.RecyclerView.Widget.RecyclerView
     {
+        private IEnumerable itemsSource;
+
+        public MvxRecyclerView(Android.Content.Context context, Android.Util.IAttributeSet attrs) : base(context, attrs)
+        {
+            var template = attrs.GetAttributeValue(null, "MvxItemTemplate");
+            ItemTemplateId = template == null ? 0 : Resources.Instance.GetId("Layout", template.Substring(template.IndexOf('/') + 1));
+            if (attrs.GetAttributeValue(null, "MvxTemplateSelector") is { } selector)
+            {
+                ItemTemplateSelector = (IMvxTemplateSelector)Activator.CreateInstance(Type.GetType(selector, true));
+                ItemTemplateSelector.ItemTemplateId = ItemTemplateId;
+            }
+        }
+
+        public int ItemTemplateId { get; set; }
+        public IMvxTemplateSelector ItemTemplateSelector { get; set; }
+        public object ItemClick { get; set; }
+        public object ItemLongClick { get; set; }
+
+        public IEnumerable ItemsSource
+        {
+            get => itemsSource;
+            set
+            {
+                if (itemsSource is INotifyCollectionChanged old)
+                    old.CollectionChanged -= ItemsSource_CollectionChanged;
+                itemsSource = value;
+                if (itemsSource is INotifyCollectionChanged changed)
+                    changed.CollectionChanged += ItemsSource_CollectionChanged;
+                SetAdapter(new MvxRecyclerAdapter(this));
+            }
+        }
+
+        private void ItemsSource_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (AndroidHost.IsUiThread)
+                SetAdapter(new MvxRecyclerAdapter(this));
+            else
+                AndroidHost.Post(() => SetAdapter(new MvxRecyclerAdapter(this)));
+        }
+
+        private class MvxRecyclerAdapter(MvxRecyclerView recyclerView) : Adapter
+        {
+            private readonly List<object> items = recyclerView.itemsSource?.Cast<object>().ToList() ?? new List<object>();
+
+            public override int ItemCount => items.Count;
+
+            public override int GetItemViewType(int position) => recyclerView.ItemTemplateSelector?.GetItemViewType(items[position]) ?? 0;
+
+            public override ViewHolder OnCreateViewHolder(Android.Views.ViewGroup parent, int viewType)
+            {
+                var layout = recyclerView.ItemTemplateSelector?.GetItemLayoutId(viewType) ?? recyclerView.ItemTemplateId;
+                var holder = new MvxRecyclerViewHolder(Android.Views.LayoutInflater.From(parent.Context).Inflate(layout, parent, false));
+                holder.ItemView.Click += (s, e) => MvxBindingContext.Execute(recyclerView.ItemClick, holder.DataContext);
+                holder.ItemView.LongClick += (s, e) => MvxBindingContext.Execute(recyclerView.ItemLongClick, holder.DataContext);
+                return holder;
+            }
+
+            public override void OnBindViewHolder(ViewHolder holder, int position) => ((MvxRecyclerViewHolder)holder).DataContext = items[position];
+        }
+    }
+
+    public class MvxRecyclerViewHolder(Android.Views.View itemView) : AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder(itemView)
+    {
+        private MvxBindingContext bindingContext;
+
+        public object DataContext
+        {
+            get => bindingContext?.DataContext;
+            set
+            {
+                bindingContext?.Dispose();
+                bindingContext = new MvxBindingContext { DataContext = value };
+                bindingContext.Bind(ItemView);
+            }
+        }
+    }
+}
+
+namespace MvvmCross.DroidX.RecyclerView.ItemTemplates
+{
+    public interface IMvxTemplateSelector
+    {
+        int ItemTemplateId { get; set; }
+        int GetItemViewType(object forItemObject);
+        int GetItemLayoutId(int fromViewType);
+    }
+}
+
+namespace MvvmCross.Binding.Bindings.Target
+{
+    /// <summary>
+    /// "DrawableId": the image view shows the drawable of the bound resource id.
+    /// </summary>
+    public class MvxImageViewDrawableTargetBinding(ImageView target) : MvxTargetBinding<ImageView, int>(target)
+    {
+        protected override void SetValue(int value) => Target.SetImageResource(value);
     }
 }
 

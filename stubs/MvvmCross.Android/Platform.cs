@@ -140,6 +140,7 @@ namespace MvvmCross.Platforms.Android.Core
             iocProvider.RegisterSingleton<IMvxViewPresenter>(CreateViewPresenter());
             LoadPlugins(new MvxPluginManager());
             var registry = new MvxTargetBindingFactoryRegistry();
+            registry.RegisterCustomBindingFactory<global::Android.Widget.ImageView>("DrawableId", view => new MvvmCross.Binding.Bindings.Target.MvxImageViewDrawableTargetBinding(view));
             FillTargetFactories(registry);
             iocProvider.RegisterSingleton<IMvxTargetBindingFactoryRegistry>(registry);
             var converters = new MvxValueConverterRegistry();
@@ -199,6 +200,12 @@ namespace MvvmCross.Platforms.Android.Presenters
             AndroidHost.Post(() =>
             {
                 var request = new MvxViewModelRequest(viewModel, presentationBundle?.Data);
+                if (FragmentType(viewModel.GetType()) is { } fragmentType)
+                {
+                    shown.SetResult(ShowTab(fragmentType, viewModel));
+                    return;
+                }
+
                 if (ViewType(viewModel.GetType()) == null)
                 {
                     Mvx.IoCProvider.Resolve<ILoggerFactory>().CreateLogger(GetType().Name).LogError($"No view for {viewModel.GetType().Name}");
@@ -211,6 +218,26 @@ namespace MvvmCross.Platforms.Android.Presenters
                 shown.SetResult(true);
             });
             return shown.Task;
+        }
+
+        /// <summary>
+        /// A tab fragment goes into the view pager of the activity that its presentation names.
+        /// </summary>
+        private static bool ShowTab(Type fragmentType, IMvxViewModel viewModel)
+        {
+            foreach (var attribute in fragmentType.GetCustomAttributes<Attributes.MvxTabLayoutPresentationAttribute>())
+            {
+                var host = AndroidHost.Activities.OfType<MvxActivity>().LastOrDefault(x => x.GetType() == attribute.FragmentHostViewType || x.ViewModel?.GetType() == attribute.ActivityHostViewModelType);
+                if (host?.FindViewById<global::AndroidX.ViewPager.Widget.ViewPager>(attribute.ViewPagerResourceId) is { } viewPager)
+                {
+                    var fragment = (Views.Fragments.MvxFragment)Activator.CreateInstance(fragmentType);
+                    fragment.ViewModel = viewModel;
+                    viewPager.AddPage(fragment);
+                    return true;
+                }
+            }
+
+            return false;
         }
 
         public Task<bool> Close(IMvxViewModel viewModel)
@@ -232,9 +259,79 @@ namespace MvvmCross.Platforms.Android.Presenters
         internal static IMvxViewModel Take(Intent intent) =>
             intent.GetStringExtra(RequestKey) is string key && Requests.TryRemove(key, out var request) ? request.ViewModelInstance : null;
 
+        private Type FragmentType(Type viewModelType) =>
+            androidViewAssemblies.SelectMany(x => x.GetTypes())
+                .FirstOrDefault(x => !x.IsAbstract && typeof(Views.Fragments.MvxFragment).IsAssignableFrom(x) && x.BaseType.GetGenericArguments().Contains(viewModelType));
+
         private Type ViewType(Type viewModelType) =>
             androidViewAssemblies.SelectMany(x => x.GetTypes())
                 .FirstOrDefault(x => !x.IsAbstract && typeof(MvxActivity<>).MakeGenericType(viewModelType).IsAssignableFrom(x));
+    }
+}
+
+namespace MvvmCross.Platforms.Android.Presenters.Attributes
+{
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class MvxTabLayoutPresentationAttribute : Attribute
+    {
+        public int TabLayoutResourceId { get; set; }
+        public int ViewPagerResourceId { get; set; }
+        public Type ActivityHostViewModelType { get; set; }
+        public Type FragmentHostViewType { get; set; }
+    }
+}
+
+namespace MvvmCross.Platforms.Android.Views.Fragments
+{
+    /// <summary>
+    /// A fragment showing a view model: it drives the view model's lifecycle from its own.
+    /// </summary>
+    public abstract class MvxFragment : global::AndroidX.Fragment.App.Fragment
+    {
+        public IMvxViewModel ViewModel { get; set; }
+        public MvxBindingContext BindingContext { get; } = new();
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            BindingContext.DataContext = ViewModel;
+            ViewModel.ViewCreated();
+        }
+
+        public override void OnStart()
+        {
+            base.OnStart();
+            ViewModel.ViewAppearing();
+        }
+
+        public override void OnResume()
+        {
+            base.OnResume();
+            ViewModel.ViewAppeared();
+        }
+
+        public override void OnDestroy()
+        {
+            BindingContext.Dispose();
+            ViewModel.ViewDestroy();
+            base.OnDestroy();
+        }
+    }
+}
+
+namespace MvvmCross.Platforms.Android.Binding.BindingContext
+{
+    public static class MvxBindingContextOwnerExtensions
+    {
+        /// <summary>
+        /// Inflates the layout and binds it to the fragment's view model.
+        /// </summary>
+        public static global::Android.Views.View BindingInflate(this Views.Fragments.MvxFragment fragment, int resourceId, global::Android.Views.ViewGroup viewGroup)
+        {
+            var view = global::Android.Views.LayoutInflater.From(fragment.Activity).Inflate(resourceId, viewGroup);
+            fragment.BindingContext.Bind(view);
+            return view;
+        }
     }
 }
 

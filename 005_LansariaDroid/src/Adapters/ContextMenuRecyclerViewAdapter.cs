@@ -7,7 +7,7 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using CheeseBind;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 
 namespace Lansaria.Droid.Adapters
 {
@@ -52,7 +52,7 @@ namespace Lansaria.Droid.Adapters
                 SetModel set = Items[position] as SetModel;
                 switch (_adapterType)
                 {
-                    case AndroidAdapterType.CategoryDetails:
+                    case AndroidAdapterType.FavoriteSets:
                         myHolder.nameTextView.Text = set.Name;
                         myHolder.wordsCountTextView.Text = set.WordsCountText;
                         break;
@@ -63,7 +63,7 @@ namespace Lansaria.Droid.Adapters
                 ManageSetItemModel item = Items[position] as ManageSetItemModel;
                 switch (_adapterType)
                 {
-                    case AndroidAdapterType.SetsToAdd:
+                    case AndroidAdapterType.ManageFolderSets:
                         myHolder.nameTextView.Text = item.Name;
                         // A folder with sets gets its own icon, so an empty folder can be told
                         // apart at a glance.
@@ -85,7 +85,7 @@ namespace Lansaria.Droid.Adapters
                 WordModel word = Items[position] as WordModel;
                 switch (_adapterType)
                 {
-                    case AndroidAdapterType.WordList:
+                    case AndroidAdapterType.ManageWords:
                         myHolder.englishValueTextView.Text = word.EnglishValue;
                         myHolder.polishValueTextView.Text = word.PolishValue;
                         break;

@@ -3,7 +3,7 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using CheeseBind;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,7 +49,7 @@ namespace Lansaria.Droid.Adapters
             // pair leaves the recycled views showing whatever they held before.
             if (Items[position] is SetModel set)
             {
-                if (_adapterType == AndroidAdapterType.Main)
+                if (_adapterType == AndroidAdapterType.FavoriteSets)
                 {
                     viewHolder.nameTextView.Text = set.Name;
                     viewHolder.wordsCountTextView.Text = set.WordsCountText;
@@ -57,7 +57,7 @@ namespace Lansaria.Droid.Adapters
             }
             else if (Items[position] is ManageSetItemModel folderOrSet)
             {
-                if (_adapterType == AndroidAdapterType.ManageSetsAndWords)
+                if (_adapterType == AndroidAdapterType.ManageFolderSets || _adapterType == AndroidAdapterType.ManageSets)
                 {
                     viewHolder.nameTextView.Text = folderOrSet.Name;
                     if (folderOrSet.IsFolder)
@@ -76,7 +76,7 @@ namespace Lansaria.Droid.Adapters
             }
             else if (Items[position] is WordModel word)
             {
-                if (_adapterType == AndroidAdapterType.Word)
+                if (_adapterType == AndroidAdapterType.ManageWords)
                 {
                     viewHolder.englishValueTextView.Text = word.EnglishValue;
                     viewHolder.polishValueTextView.Text = word.PolishValue;

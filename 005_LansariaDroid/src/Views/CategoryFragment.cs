@@ -4,7 +4,7 @@ using AndroidX.Core.View;
 using Lansaria.Core.ViewModel;
 using MvvmCross.DroidX.RecyclerView;
 using CheeseBind;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Android.OS;
 using Android.Runtime;
 using Lansaria.Services;

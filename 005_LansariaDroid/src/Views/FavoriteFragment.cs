@@ -5,7 +5,7 @@ using Lansaria.Core.ViewModel;
 using MvvmCross.DroidX.RecyclerView;
 using CheeseBind;
 using Lansaria.Droid.Listeners;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;

@@ -12,7 +12,7 @@ using Lansaria.Core.ViewModel;
 using Lansaria.Droid.Adapters;
 using Lansaria.Droid.Listeners;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using MvvmCross.Commands;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using Google.Android.Material.Snackbar;
@@ -197,7 +197,7 @@ public class ManageFolderSetsFragment : BaseFragment<ManageFolderSetsViewModel>,
                 recyclerView.SetLayoutManager(new LinearLayoutManager(Activity as Context));
                 // The position callback stores the row whose popup was opened, for use in
                 // OnMenuItemClick.
-                adapter = new PopupMenuRecyclerViewAdapter<ManageSetItemModel>(AndroidAdapterType.List, ViewModel.Data.ToList(), Resource.Layout.ListManageSetItem, ItemClickEvent, (int pos) => { _contextMenuItemPosition = pos; }, Resource.Menu.popupMenuSets, this);
+                adapter = new PopupMenuRecyclerViewAdapter<ManageSetItemModel>(AndroidAdapterType.ManageFolderSets, ViewModel.Data.ToList(), Resource.Layout.ListManageSetItem, ItemClickEvent, (int pos) => { _contextMenuItemPosition = pos; }, Resource.Menu.popupMenuSets, this);
                 recyclerView.SetAdapter(adapter);
                 RegisterForContextMenu(recyclerView);
             }

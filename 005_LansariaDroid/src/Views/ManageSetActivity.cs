@@ -15,7 +15,7 @@ using Google.Android.Material.TextField;
 using Lansaria.Core.ViewModel;
 using Lansaria.Droid.Adapters;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using System;
 using System.Linq;
 
@@ -189,7 +189,7 @@ namespace Lansaria.Droid.Views
                 if (this.adapter == null)
                 {
                     this.recyclerView.SetLayoutManager(new LinearLayoutManager(this));
-                    this.adapter = new PopupMenuRecyclerViewAdapter<WordModel>(AndroidAdapterType.ManageSets,
+                    this.adapter = new PopupMenuRecyclerViewAdapter<WordModel>(AndroidAdapterType.ManageWords,
                         this.ViewModel.Words.ToList(), Resource.Layout.independent_popup_menu_item,
                         ItemClickEvent, (pos) =>
                         {

@@ -11,11 +11,10 @@ using AndroidX.RecyclerView.Widget;
 using CheeseBind;
 using Google.Android.Material.Snackbar;
 using Java.Lang;
-using Lansaria.Core.Resources;
 using Lansaria.Core.ViewModel;
 using Lansaria.Droid.Adapters;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using System;
 using System.Linq;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;
@@ -135,7 +134,7 @@ namespace Lansaria.Droid.Views
                 if (this.adapter == null)
                 {
                     this.recyclerView.SetLayoutManager(new LinearLayoutManager(this));
-                    this.adapter = new PopupMenuRecyclerViewAdapter<CustomSetModel>(AndroidAdapterType.CustomSets,
+                    this.adapter = new PopupMenuRecyclerViewAdapter<CustomSetModel>(AndroidAdapterType.ManageSets,
                         this.ViewModel.Sets.ToList(), Resource.Layout.item_set,
                         ItemClickEvent, (pos) =>
                         {

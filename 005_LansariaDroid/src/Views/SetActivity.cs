@@ -10,7 +10,7 @@ using AndroidX.RecyclerView.Widget;
 using CheeseBind;
 using Lansaria.Core.ViewModel;
 using Lansaria.Droid.Listeners;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using MvvmCross.DroidX.RecyclerView;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;
 

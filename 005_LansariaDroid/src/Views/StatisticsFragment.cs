@@ -4,7 +4,7 @@ using Lansaria.Core.ViewModel;
 using MvvmCross.DroidX.RecyclerView;
 using CheeseBind;
 using Android.OS;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Android.Graphics;
 using AndroidX.Core.View;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
@@ -54,9 +54,9 @@ public class StatisticsFragment : BaseFragment<StatisticsViewModel>, IMenuProvid
             {
                 if (value)
                 {
-                    // Each visit resets to the knowledge statistics, with the second argument
+                    // Each visit resets to the daily statistics, with the second argument
                     // false; menu choices pass true.
-                    ViewModel.InitData(StatisticType.Knowledge, false);
+                    ViewModel.InitData(StatisticType.Daily, false);
 
                     RequireActivity().AddMenuProvider(this);
                 }
@@ -100,16 +100,16 @@ public class StatisticsFragment : BaseFragment<StatisticsViewModel>, IMenuProvid
                 ViewModel.ShowCalendarCommand.Execute();
                 return true;
             case Resource.Id.menu_knowledge:
-                ViewModel.InitData(StatisticType.Knowledge, true);
+                ViewModel.InitData(StatisticType.Daily, true);
                 return true;
             case Resource.Id.menu_mistakes:
-                ViewModel.InitData(StatisticType.Mistakes, true);
+                ViewModel.InitData(StatisticType.Weekly, true);
                 return true;
             case Resource.Id.menu_recently_learned:
-                ViewModel.InitData(StatisticType.Recently, true);
+                ViewModel.InitData(StatisticType.Monthly, true);
                 return true;
             case Resource.Id.menu_favorite:
-                ViewModel.InitData(StatisticType.Favorite, true);
+                ViewModel.InitData(StatisticType.All, true);
                 return true;
             default:
                 return false;

@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Content.PM;
-using Lansaria.Core.Resources;
 using Lansaria.Core.ViewModel;
 
 namespace Lansaria.Droid.Views
