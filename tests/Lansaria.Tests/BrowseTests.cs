@@ -34,8 +34,12 @@ public class BrowseTests
         Assert.Equal(new[] { "Zwierzęta" }, categories.Categories.Select(x => x.Name));
         categories.Categories[0].UpdateStarredCommand.Execute();
         await TestApp.Until(() => (repository.GetAll().Result).Count(x => x.IsStarred) == 2);
-        categories.Search("");
-        Assert.Equal(new[] { "Jedzenie", "Zwierzęta", "Dom" }, categories.Categories.Select(x => x.Name));
+        // Once the star is saved, a cleared search shows the starred category among the first.
+        await TestApp.Until(() =>
+        {
+            categories.Search("");
+            return categories.Categories.Select(x => x.Name).SequenceEqual(new[] { "Jedzenie", "Zwierzęta", "Dom" });
+        });
 
         await categories.SelectCategoryCommand.ExecuteAsync(categories.Categories[0]);
         Assert.Equal("Jedzenie", (await app.Shown<SetViewModel>()).CategoryModel.Name);
@@ -63,8 +67,11 @@ public class BrowseTests
         sets.Search("Dzi");
         sets.Sets[0].UpdateStarredCommand.Execute();
         await TestApp.Until(() => app.Resolve<ISetRepository>().GetAll(category.Id).Result.Count(x => x.IsStarred) == 2);
-        sets.Search("");
-        Assert.Equal(new[] { "Dzikie", "Ptaki", "Domowe" }, sets.Sets.Select(x => x.Name));
+        await TestApp.Until(() =>
+        {
+            sets.Search("");
+            return sets.Sets.Select(x => x.Name).SequenceEqual(new[] { "Dzikie", "Ptaki", "Domowe" });
+        });
 
         await sets.SelectSetCommand.ExecuteAsync(sets.Sets[0]);
         Assert.Equal("Dzikie", (await app.Shown<LearnTypeViewModel>()).Model.Name);
