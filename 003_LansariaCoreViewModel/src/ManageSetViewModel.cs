@@ -112,6 +112,9 @@ namespace Lansaria.Core.ViewModel
                 {
                     SelectedFolder = Folders.First();
                 }
+
+                // The view builds its lists from the loaded data.
+                RefreshAdapterEvent?.Invoke(this, EventArgs.Empty);
             });
         }
 

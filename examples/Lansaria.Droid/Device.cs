@@ -100,9 +100,11 @@ public class Device
                 case "menu" when MenuItem(words[1]) is { } item:
                     return ((FragmentActivity)AndroidHost.Top).SelectMenuItem(item) || true;
                 case "button" when AndroidHost.Dialogs.LastOrDefault() is AndroidX.AppCompat.App.AlertDialog dialog:
-                    dialog.Press(int.Parse(words[1]));
+                    if (!int.TryParse(words[1], out var button) || button < 1 || button > dialog.Buttons.Count())
+                        return false;
+                    dialog.Press(button);
                     return true;
-                case "button" when AndroidHost.Snackbars.LastOrDefault()?.Action is { } action:
+                case "button" when words[1] == "1" && AndroidHost.Snackbars.LastOrDefault()?.Action is { } action:
                     AndroidHost.Snackbars.Clear();
                     action();
                     return true;
@@ -118,14 +120,16 @@ public class Device
     }
 
     /// <summary>
-    /// The n-th view of an id's name: in the shown dialog first, then on the screen.
+    /// The views of an id's name: in the shown dialog first, then on the screen.
     /// </summary>
-    private static View Find(string id, int number = 1)
+    public static IEnumerable<View> All(string id)
     {
         var dialogView = (AndroidHost.Dialogs.LastOrDefault() as AndroidX.AppCompat.App.AlertDialog)?.View;
         return new[] { dialogView, AndroidHost.Top?.Content }.Where(x => x != null)
-            .SelectMany(x => x.Tree()).Where(x => x.Id != 0 && x.Id == Id(id)).Skip(number - 1).FirstOrDefault();
+            .SelectMany(x => x.Tree()).Where(x => x.Id != 0 && x.Id == Id(id));
     }
+
+    private static View Find(string id, int number = 1) => All(id).Skip(number - 1).FirstOrDefault();
 
     private static int Id(string name) => Resources.Instance.GetId("Id", name);
 
@@ -208,7 +212,8 @@ public class Device
             if (dialog.View != null)
                 Views(dialog.View, 1, text);
             text.AddRange((dialog.Items ?? []).Select((x, i) => $"  ({(dialog.CheckedItems?[i] == true ? "x" : " ")}) {x}"));
-            text.Add("  " + string.Join("  ", dialog.Buttons.Select((x, i) => $"[{i + 1}: {x}]")));
+            if (dialog.Buttons.Any())
+                text.Add("  " + string.Join("  ", dialog.Buttons.Select((x, i) => $"[{i + 1}: {x}]")));
         }
         if (AndroidHost.Top is FragmentActivity { Menu: { } menu } && menu.Size() > 0)
             text.Add("[menu] " + MenuText(menu));

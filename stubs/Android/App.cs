@@ -159,6 +159,7 @@ namespace Android.App
             activity.Stop();
             activity.Destroy();
             Dialogs.RemoveAll(x => x.Context == activity);
+            Snackbars.RemoveAll(x => x.Anchor.Context == activity);
         }
 
         /// <summary>

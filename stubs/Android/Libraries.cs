@@ -651,12 +651,13 @@ namespace Google.Android.Material.Snackbar
         public string ActionText { get; private set; }
         public Action Action { get; private set; }
         public View View { get; private set; }
+        internal View Anchor { get; private set; }
 
         public static Snackbar Make(View view, string text, int duration)
         {
             var layout = new FrameLayout(view.Context);
             layout.AddView(new TextView(view.Context) { Id = view.Context.Resources.GetId("Id", "snackbar_text"), Text = text });
-            return new Snackbar { Text = text, View = layout };
+            return new Snackbar { Text = text, View = layout, Anchor = view };
         }
 
         public Snackbar SetAction(string text, Action<View> listener)

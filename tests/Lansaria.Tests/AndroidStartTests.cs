@@ -17,14 +17,22 @@ namespace Lansaria.Tests;
 /// </summary>
 public class AndroidStartTests
 {
+    /// <summary>
+    /// Starts the app on a new data folder, with the billing stand-in unpaid.
+    /// </summary>
+    internal static Device Start()
+    {
+        CrossInAppBilling.Current = new InAppBillingStandIn();
+        var device = new Device(Path.Combine(Path.GetTempPath(), "lansaria-" + Guid.NewGuid()), TextWriter.Null);
+        device.Start();
+        device.Until(() => AndroidHost.Top is PrivacyActivity);
+        return device;
+    }
+
     [Fact]
     public async Task FirstRunImportsTheVocabularyAndThePrivacyScreenNeedsItsBoxTickedToGoOn()
     {
-        var folder = Path.Combine(Path.GetTempPath(), "lansaria-" + Guid.NewGuid());
-        CrossInAppBilling.Current = new InAppBillingStandIn();
-        var device = new Device(folder, TextWriter.Null);
-        device.Start();
-        device.Until(() => AndroidHost.Top is PrivacyActivity);
+        var device = Start();
         Assert.Equal(Constants.REQUIRED_VERSION, SettingsService.CurrentVersion);
         Assert.Equal(3, (await Mvx.IoCProvider.Resolve<ICategoryRepository>().GetAll()).Count);
         Assert.Equal(49, (await Mvx.IoCProvider.Resolve<ISetRepository>().GetAll(Models.Enums.SetType.All)).Sum(x => x.WordsCount));

@@ -32,14 +32,13 @@ public class BrowseTests
 
         categories.Search("Zwierz");
         Assert.Equal(new[] { "Zwierzęta" }, categories.Categories.Select(x => x.Name));
-        categories.Categories[0].UpdateStarredCommand.Execute();
-        await TestApp.Until(() => (repository.GetAll().Result).Count(x => x.IsStarred) == 2);
-        // Once the star is saved, a cleared search shows the starred category among the first.
-        await TestApp.Until(() =>
-        {
-            categories.Search("");
-            return categories.Categories.Select(x => x.Name).SequenceEqual(new[] { "Jedzenie", "Zwierzęta", "Dom" });
-        });
+        categories.Search("");
+        categories.Categories.Single(x => x.Name == "Zwierzęta").UpdateStarredCommand.Execute();
+        await TestApp.Until(() => categories.Categories[1].Name == "Zwierzęta");
+        Assert.Equal(2, (await repository.GetAll()).Count(x => x.IsStarred));
+        categories.Search("Jedz");
+        categories.Search("");
+        Assert.Equal(new[] { "Jedzenie", "Zwierzęta", "Dom" }, categories.Categories.Select(x => x.Name));
 
         await categories.SelectCategoryCommand.ExecuteAsync(categories.Categories[0]);
         Assert.Equal("Jedzenie", (await app.Shown<SetViewModel>()).CategoryModel.Name);
@@ -64,14 +63,13 @@ public class BrowseTests
         await TestApp.Until(() => sets.Sets != null);
         Assert.Equal(new[] { "Ptaki", "Domowe", "Dzikie" }, sets.Sets.Select(x => x.Name));
 
+        sets.Sets.Single(x => x.Name == "Dzikie").UpdateStarredCommand.Execute();
+        await TestApp.Until(() => sets.Sets[0].Name == "Dzikie");
+        Assert.Equal(2, (await app.Resolve<ISetRepository>().GetAll(category.Id)).Count(x => x.IsStarred));
         sets.Search("Dzi");
-        sets.Sets[0].UpdateStarredCommand.Execute();
-        await TestApp.Until(() => app.Resolve<ISetRepository>().GetAll(category.Id).Result.Count(x => x.IsStarred) == 2);
-        await TestApp.Until(() =>
-        {
-            sets.Search("");
-            return sets.Sets.Select(x => x.Name).SequenceEqual(new[] { "Dzikie", "Ptaki", "Domowe" });
-        });
+        Assert.Equal(new[] { "Dzikie" }, sets.Sets.Select(x => x.Name));
+        sets.Search("");
+        Assert.Equal(new[] { "Dzikie", "Ptaki", "Domowe" }, sets.Sets.Select(x => x.Name));
 
         await sets.SelectSetCommand.ExecuteAsync(sets.Sets[0]);
         Assert.Equal("Dzikie", (await app.Shown<LearnTypeViewModel>()).Model.Name);

@@ -175,6 +175,13 @@ namespace Lansaria.Droid.Views
             // touched on the UI thread.
             this.RunOnUiThread(() =>
             {
+                // Until the view model's data is loaded there is nothing to show; its refresh
+                // event comes when it is.
+                if (this.ViewModel.Words == null)
+                {
+                    return;
+                }
+
                 // The folder list and the starting folder name are read only once, when the
                 // adapter is first created.
                 if (this.autoCompleteAdapter == null)
