@@ -11,6 +11,7 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
+using ME.Tankery.Lib.Circularseekbar;
 using MvvmCross;
 using MvvmCross.IoC;
 using Plugin.Settings;
@@ -19,6 +20,7 @@ namespace Lansaria.Example;
 
 public class Device
 {
+    private static readonly System.Text.RegularExpressions.Regex Clock = new(@"\b\d\d:\d\d\b");
     private readonly TextWriter output;
     private string shownScreen = "";
     private int shownToasts, shownIntents, shownSpoken;
@@ -67,7 +69,8 @@ public class Device
     /// One line of the device's input: click ID [N] (the N-th view of that id, as in a list's
     /// rows), text ID WORDS (a text field or a menu item's search view), item LIST_ID N (a list's
     /// N-th row, or a drop-down's N-th entry), swipe LIST_ID N, menu ITEM_ID (of the shown popup
-    /// menu or the options menu), button N (of the shown dialog, or the snackbar's action), back.
+    /// menu or the options menu), button N (of the shown dialog, or the snackbar's action), say WORDS
+    /// (what the waiting speech recogniser hears), back.
     /// </summary>
     public void Run(string command)
     {
@@ -108,6 +111,8 @@ public class Device
                     AndroidHost.Snackbars.Clear();
                     action();
                     return true;
+                case "say" when words.Length > 1:
+                    return AndroidHost.Say(command.Substring(4));
                 case "back":
                     AndroidHost.Back();
                     return true;
@@ -190,7 +195,8 @@ public class Device
             return (Screen(), lines);
         });
         news.ForEach(output.WriteLine);
-        if (screen == shownScreen)
+        // A ticking clock alone is no change.
+        if (Clock.Replace(screen, "mm:ss") == Clock.Replace(shownScreen, "mm:ss"))
             return news.Count > 0;
         shownScreen = screen;
         output.WriteLine(screen);
@@ -215,6 +221,8 @@ public class Device
             if (dialog.Buttons.Any())
                 text.Add("  " + string.Join("  ", dialog.Buttons.Select((x, i) => $"[{i + 1}: {x}]")));
         }
+        if (AndroidHost.Listening != null)
+            text.Add("[listening] (say WORDS)");
         if (AndroidHost.Top is FragmentActivity { Menu: { } menu } && menu.Size() > 0)
             text.Add("[menu] " + MenuText(menu));
         if (AndroidHost.PopupMenu != null)
@@ -235,6 +243,7 @@ public class Device
             + (view is TextView { Text.Length: > 0 } textView ? $" \"{textView.Text}\"" : "")
             + (view is Toolbar { Title: not null } toolbar ? $" \"{toolbar.Title}\"" : "")
             + (view is ImageView { Drawable: not null } image ? $" <{image.Drawable}>" : "")
+            + (view is CircularSeekBar ring ? $" {ring.Progress}/{ring.Max}" : "")
             + (view is EditText { Text.Length: 0, Hint: not null } edit ? $" ({edit.Hint})" : "")
             + (view is CompoundButton button ? (button.Checked ? " [x]" : " [ ]") : "")
             + (view is WebView { Url: not null } web ? " " + web.Url : "")

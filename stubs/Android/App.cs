@@ -29,6 +29,25 @@ namespace Android.App
         public static readonly List<System.Exception> Crashes = new();
 
         public static PopupMenu PopupMenu { get; set; }
+        public static readonly HashSet<string> GrantedPermissions = new();
+
+        /// <summary>
+        /// The activity waiting for the speech recogniser, and its request code.
+        /// </summary>
+        public static (Activity Caller, int RequestCode)? Listening { get; private set; }
+
+        /// <summary>
+        /// What the user says to the waiting speech recogniser: its result goes to the activity.
+        /// </summary>
+        public static bool Say(string words)
+        {
+            if (Listening is not { } listening)
+                return false;
+            Listening = null;
+            var data = new Intent().PutStringArrayListExtra(Speech.RecognizerIntent.ExtraResults, new List<string> { words });
+            listening.Caller.ActivityResult(listening.RequestCode, Result.Ok, data);
+            return true;
+        }
 
         public static string FilesDir { get; private set; }
         public static Application Application { get; private set; }
@@ -48,6 +67,8 @@ namespace Android.App
             Toasts.Clear();
             Snackbars.Clear();
             PopupMenu = null;
+            Listening = null;
+            GrantedPermissions.Clear();
             OtherApps.Clear();
             Crashes.Clear();
             AndroidX.Lifecycle.ProcessLifecycleOwner.Get().Lifecycle.Observers.Clear();
@@ -102,6 +123,12 @@ namespace Android.App
         /// </summary>
         internal static void StartActivity(Intent intent, int requestCode, Activity caller)
         {
+            if (intent.Action == Speech.RecognizerIntent.ActionRecognizeSpeech)
+            {
+                Listening = (caller, requestCode);
+                return;
+            }
+
             if (intent.Component == null)
             {
                 OtherApps.Add(intent);
@@ -198,6 +225,7 @@ namespace Android.App
         public string Theme { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
         public LaunchMode LaunchMode { get; set; }
+        public SoftInput WindowSoftInputMode { get; set; }
     }
 
     public enum Result
@@ -364,6 +392,19 @@ namespace Android.App
 
         public void Recreate() => RunOnUiThread(() => AndroidHost.Recreate(this));
 
+        public IWindowManager WindowManager { get; } = new Window();
+
+        public virtual void InvalidateOptionsMenu()
+        {
+        }
+
+        public bool ShouldShowRequestPermissionRationale(string permission) => false;
+
+        private class Window : IWindowManager
+        {
+            public Display DefaultDisplay { get; } = new();
+        }
+
         public void RegisterForContextMenu(View view)
         {
         }
@@ -373,10 +414,14 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Permissions are granted at once.
+        /// Permissions are granted when asked for.
         /// </summary>
         public void RequestPermissions(string[] permissions, int requestCode) =>
-            RunOnUiThread(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(x => Permission.Granted).ToArray()));
+            RunOnUiThread(() =>
+            {
+                AndroidHost.GrantedPermissions.UnionWith(permissions);
+                OnRequestPermissionsResult(requestCode, permissions, permissions.Select(x => Permission.Granted).ToArray());
+            });
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {

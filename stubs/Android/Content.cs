@@ -8,6 +8,7 @@ using Android.Content.PM;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.OS;
+using Android.Util;
 using Android.Views;
 
 namespace Android.Content
@@ -108,10 +109,23 @@ namespace Android.Content
 
         public string GetStringExtra(string name) => Extras.TryGetValue(name, out var value) ? value as string : null;
 
+        public Intent PutStringArrayListExtra(string name, IList<string> value) => Put(name, value);
+
+        public IList<string> GetStringArrayListExtra(string name) => Extras.TryGetValue(name, out var value) ? value as IList<string> : null;
+
+        /// <summary>
+        /// Every intent has an app that handles it here.
+        /// </summary>
+        public ComponentName ResolveActivity(PackageManager pm) => new();
+
         public static Intent CreateChooser(Intent target, string title) => new Intent(ActionChooser).Put(ExtraIntent, target);
 
         public override string ToString() =>
             string.Join(" ", new[] { Action, Data?.ToString(), Type }.Concat(Extras.Select(x => $"{x.Key}={(x.Value is string[] a ? string.Join(",", a) : x.Value)}")).Where(x => x != null));
+    }
+
+    public class ComponentName : Java.Lang.Object
+    {
     }
 
     public interface IDialogInterface
@@ -202,13 +216,6 @@ namespace Android.Content.Res
             value != null && value.StartsWith("@string/") ? GetValue("string", value.Substring(8)) : value;
 
         public string LayoutFile(int id, string folder = "layout") => System.IO.Path.Combine(Folder, folder, GetName(id).Name + ".xml");
-    }
-
-    public class DisplayMetrics
-    {
-        public int WidthPixels { get; set; }
-        public int HeightPixels { get; set; }
-        public float Density { get; set; }
     }
 
     public class ColorStateList : Java.Lang.Object
@@ -350,6 +357,13 @@ namespace Android.Util
             Console.Error.WriteLine($"{level}/{tag}: {message}");
             return 0;
         }
+    }
+
+    public class DisplayMetrics : Java.Lang.Object
+    {
+        public int WidthPixels { get; set; }
+        public int HeightPixels { get; set; }
+        public float Density { get; set; }
     }
 
     public interface IAttributeSet

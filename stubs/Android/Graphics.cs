@@ -23,6 +23,11 @@ namespace Android.Graphics
         public static Color White => new(unchecked((int)0xFFFFFFFF));
         public static Color Black => new(unchecked((int)0xFF000000));
         public static Color Transparent => new(0);
+        public static Color Red => new(unchecked((int)0xFFFF0000));
+        public static Color Gray => new(unchecked((int)0xFF808080));
+        public static Color BlueViolet => new(unchecked((int)0xFF8A2BE2));
+        public static Color Violet => new(unchecked((int)0xFFEE82EE));
+        public static Color DarkViolet => new(unchecked((int)0xFF9400D3));
 
         public byte A => (byte)(argb >> 24);
         public byte R => (byte)(argb >> 16);
@@ -31,7 +36,7 @@ namespace Android.Graphics
 
         public int ToArgb() => argb;
 
-        public static explicit operator int(Color color) => color.argb;
+        public static implicit operator int(Color color) => color.argb;
 
         /// <summary>
         /// "#RRGGBB" or "#AARRGGBB"; anything else throws, as on a device.

@@ -20,7 +20,22 @@ namespace Java.Lang
         {
         }
 
-        public IntPtr Handle { get; }
+        public IntPtr Handle { get; private set; }
+
+        public virtual Java.Interop.JniPeerMembers JniPeerMembers => null;
+
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+
+        protected virtual Type ThresholdType => GetType();
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            if (value == IntPtr.Zero)
+                return;
+            Peers.TryRemove(Handle, out _);
+            Handle = value;
+            Peers[Handle] = this;
+        }
 
         public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class =>
             Peers.TryGetValue(handle, out var peer) ? peer as T : null;
@@ -45,6 +60,32 @@ namespace Java.Lang
         }
     }
 
+    public interface ICharSequence
+    {
+    }
+
+    public abstract class Number : Object
+    {
+    }
+
+    [Register("java/lang/Float")]
+    public class Float(float value) : Number
+    {
+        public float FloatValue() => value;
+    }
+
+    [Register("java/lang/Double")]
+    public class Double(double value) : Number
+    {
+        public double DoubleValue() => value;
+    }
+
+    [Register("java/lang/Integer")]
+    public class Integer(int value) : Number
+    {
+        public int IntValue() => value;
+    }
+
     public class Class : Object
     {
         public Type Type { get; private init; }
@@ -55,6 +96,14 @@ namespace Java.Lang
 
 namespace Java.Util
 {
+    [Register("java/util/Random")]
+    public class Random : Java.Lang.Object
+    {
+        internal Random(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+    }
+
     public class Locale : Java.Lang.Object
     {
         public static Locale English { get; } = new("en");
@@ -67,6 +116,8 @@ namespace Java.Util
         public string Language { get; }
 
         public string DisplayName => new System.Globalization.CultureInfo(Language).DisplayName;
+
+        public override string ToString() => Language;
     }
 }
 
@@ -96,6 +147,7 @@ namespace Android.Runtime
     public class RegisterAttribute(string name, string signature = null, string connector = null) : Attribute
     {
         public string Name { get; } = name;
+        public bool DoNotGenerateAcw { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]

@@ -70,11 +70,12 @@ namespace AndroidX.AppCompat.App
         }
 
         /// <summary>
-        /// Presses a button (from 1 in the order shown): its action runs and the dialog closes.
+        /// Presses a button (from 1, in the order they were added): its action runs and the dialog
+        /// closes.
         /// </summary>
         public void Press(int number)
         {
-            var button = buttons.OrderBy(x => x.Which).ElementAt(number - 1);
+            var button = buttons[number - 1];
             Dismiss();
             button.Action?.Invoke();
         }
@@ -102,7 +103,8 @@ namespace AndroidX.Core.Content
     {
         public static int GetColor(Context context, int id) => context.Resources.GetColor(id);
 
-        public static Permission CheckSelfPermission(Context context, string permission) => Permission.Granted;
+        public static Permission CheckSelfPermission(Context context, string permission) =>
+            AndroidHost.GrantedPermissions.Contains(permission) ? Permission.Granted : Permission.Denied;
     }
 }
 
@@ -110,7 +112,7 @@ namespace AndroidX.Core.App
 {
     public static class ActivityCompat
     {
-        public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
+        public static void RequestPermissions(global::Android.App.Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
     }
 }
 
@@ -201,6 +203,10 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
+        public void SmoothScrollToPosition(int position)
+        {
+        }
+
         public Adapter GetAdapter() => adapter;
 
         public void SetAdapter(Adapter adapter)
@@ -251,8 +257,10 @@ namespace AndroidX.RecyclerView.Widget
         }
     }
 
-    public class LinearLayoutManager(Context context) : RecyclerView.LayoutManager
+    public class LinearLayoutManager(Context context, int orientation = LinearLayoutManager.Vertical, bool reverseLayout = false) : RecyclerView.LayoutManager
     {
+        public const int Horizontal = 0;
+        public const int Vertical = 1;
     }
 
     /// <summary>
@@ -296,17 +304,16 @@ namespace AndroidX.Core.View
     }
 }
 
-namespace AndroidX.Fragment.App
+namespace AndroidX.Activity
 {
     using AndroidX.Core.View;
 
     /// <summary>
-    /// An activity with fragments and an options menu made by its menu providers.
+    /// An activity with an options menu made by its menu providers.
     /// </summary>
-    public class FragmentActivity : Activity
+    public class ComponentActivity : Android.App.Activity
     {
         private readonly List<IMenuProvider> menuProviders = new();
-        internal readonly List<Fragment> Fragments = new();
 
         public Menu Menu { get; private set; } = new();
 
@@ -333,6 +340,19 @@ namespace AndroidX.Fragment.App
         /// A chosen options menu item goes to the menu providers, then to OnOptionsItemSelected.
         /// </summary>
         public bool SelectMenuItem(IMenuItem item) => menuProviders.ToList().Any(x => x.OnMenuItemSelected(item)) || OnOptionsItemSelected(item);
+
+        public override void InvalidateOptionsMenu() => InvalidateMenu();
+    }
+}
+
+namespace AndroidX.Fragment.App
+{
+    /// <summary>
+    /// An activity with fragments.
+    /// </summary>
+    public class FragmentActivity : AndroidX.Activity.ComponentActivity
+    {
+        internal readonly List<Fragment> Fragments = new();
 
         protected override void OnDestroy()
         {
@@ -531,6 +551,49 @@ namespace Google.Android.Material.BottomNavigation
 {
     public class BottomNavigationView(Context context, IAttributeSet attrs) : Navigation.NavigationBarView(context, attrs)
     {
+    }
+}
+
+namespace Google.Android.Material.Button
+{
+    public class MaterialButton(Context context) : global::Android.Widget.Button(context)
+    {
+    }
+}
+
+namespace Google.Android.Material.Switch
+{
+    public class MaterialSwitch(Context context) : CompoundButton(context)
+    {
+    }
+}
+
+namespace Google.Android.Material.ProgressIndicator
+{
+    public class LinearProgressIndicator(Context context) : ProgressBar(context)
+    {
+    }
+}
+
+namespace Android.Media.Session
+{
+    public class MediaSession : Java.Lang.Object
+    {
+    }
+}
+
+namespace Android.Speech
+{
+    /// <summary>
+    /// The speech recogniser answers with what the host says the user said (AndroidHost.Say).
+    /// </summary>
+    public static class RecognizerIntent
+    {
+        public const string ActionRecognizeSpeech = "android.speech.action.RECOGNIZE_SPEECH";
+        public const string ExtraLanguageModel = "android.speech.extra.LANGUAGE_MODEL";
+        public const string LanguageModelFreeForm = "free_form";
+        public const string ExtraLanguage = "android.speech.extra.LANGUAGE";
+        public const string ExtraResults = "android.speech.extra.RESULTS";
     }
 }
 

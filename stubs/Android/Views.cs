@@ -26,6 +26,28 @@ namespace Android.Views
         Center = 17,
     }
 
+    [Flags]
+    public enum SoftInput
+    {
+        StateHidden = 2,
+        AdjustNothing = 48,
+    }
+
+    public interface IWindowManager
+    {
+        Display DefaultDisplay { get; }
+    }
+
+    public class Display : Java.Lang.Object
+    {
+        public void GetMetrics(DisplayMetrics outMetrics)
+        {
+            outMetrics.WidthPixels = Resources.Instance.DisplayMetrics.WidthPixels;
+            outMetrics.HeightPixels = Resources.Instance.DisplayMetrics.HeightPixels;
+            outMetrics.Density = Resources.Instance.DisplayMetrics.Density;
+        }
+    }
+
     public interface IMenuItem
     {
         int ItemId { get; }
@@ -131,6 +153,10 @@ namespace Android.Views
 
         public bool HasOnClickListeners => Click != null;
 
+        public void SetOnTouchListener(IOnTouchListener l)
+        {
+        }
+
         public void SetOnCreateContextMenuListener(IOnCreateContextMenuListener l)
         {
         }
@@ -198,6 +224,11 @@ namespace Android.Views
         public class LongClickEventArgs(bool handled) : EventArgs
         {
             public bool Handled { get; set; } = handled;
+        }
+
+        public interface IOnTouchListener
+        {
+            bool OnTouch(View v, MotionEvent e);
         }
 
         public interface IOnCreateContextMenuListener
@@ -269,8 +300,11 @@ namespace Android.Views
             return view;
         }
 
+        /// <summary>
+        /// A view type of that simple name in the app or the libraries it references.
+        /// </summary>
         internal static Type ViewType(string name) => Types.GetOrAdd(name, x =>
-            AppDomain.CurrentDomain.GetAssemblies().SelectMany(x => x.GetTypes())
+            App.AndroidHost.Application.GetType().Assembly.GetReferencedAssemblies().Select(System.Reflection.Assembly.Load).Append(App.AndroidHost.Application.GetType().Assembly).SelectMany(x => x.GetTypes())
                 .FirstOrDefault(type => type.Name == x && typeof(View).IsAssignableFrom(type))
             ?? throw new InvalidOperationException($"Error inflating class {x}"));
 
@@ -287,6 +321,11 @@ namespace Android.Views.InputMethods
     {
         Implicit = 1,
         Forced = 2,
+    }
+
+    public enum ImeAction
+    {
+        Done = 6,
     }
 
     public enum HideSoftInputFlags

@@ -40,6 +40,12 @@ namespace Android.Widget
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+        public event EventHandler<EditorActionEventArgs> EditorAction;
+
+        public class EditorActionEventArgs(Views.InputMethods.ImeAction actionId) : EventArgs
+        {
+            public Views.InputMethods.ImeAction ActionId { get; } = actionId;
+        }
 
         public void SetTextColor(Color color) => TextColor = color;
 
@@ -359,13 +365,6 @@ namespace Android.Text
     }
 
     public class AfterTextChangedEventArgs : EventArgs
-    {
-    }
-}
-
-namespace Java.Lang
-{
-    public interface ICharSequence
     {
     }
 }

@@ -55,7 +55,7 @@ namespace Lansaria.Droid.Views
             BaseLevelViewModel.SpeakCorrectAnswer += SpeakCorrectAnswer_Handler;
 
             // Paying users get no banner.
-            if(!Services.SettingsService.IsPro)
+            if(!Lansaria.Services.SettingsService.IsPro)
             {
                 SetBannerAd(FindViewById<Android.Widget.FrameLayout>(Resource.Id.bannerContainer), ref adView);
             }

@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using CheeseBind;
 using Lansaria.Core.ViewModel;
-using Lansaria.Ui.Controls;
 using MvvmCross.DroidX.RecyclerView;
 using System;
 using ToolbarControl = AndroidX.AppCompat.Widget.Toolbar;

@@ -5,7 +5,6 @@ using AndroidX.AppCompat.Widget;
 using CheeseBind;
 using Lansaria.Core.ViewModel;
 using Lansaria.Droid.Views;
-using Lansaria.Ui.Controls;
 using System;
 using ToolbarControl = AndroidX.AppCompat.Widget.Toolbar;
 

@@ -108,7 +108,7 @@ namespace Lansaria.Droid.Views.Learn.Level
         {
             // Once the tick count passes loadProgressTime, the timer stops and the label shows the
             // exact rounded percentage instead of the animated value.
-            if (currentProgresstime++ > loadProgressTime)
+            if (++currentProgresstime > loadProgressTime)
             {
                 if (progressTimer!.Enabled)
                     progressTimer!.Stop();
