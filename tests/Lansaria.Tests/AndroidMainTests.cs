@@ -55,7 +55,9 @@ public class AndroidMainTests
     public async Task OwnFolderAndSetAreMadeListedEditedAndDeletedWithUndo()
     {
         var device = StartOnMain();
-        Run(device, "click menu_menager", "click fab", "click tvCreateFolder", "click actionButton");
+        device.Run("click menu_menager");
+        device.Until(() => Device.All("noItemsText").Single().Visibility == Android.Views.ViewStates.Visible);
+        Run(device, "click fab", "click tvCreateFolder", "click actionButton");
         device.Until(() => AndroidHost.Toasts.Contains("Nazwa nie może być pusta."));
         Run(device, "click fab", "click tvCreateFolder", "text textInputEditText Rośliny", "click actionButton");
         device.Until(() => Texts("textViewName").SequenceEqual(["Rośliny"]));
