@@ -25,15 +25,15 @@ namespace Lansaria.Core.ViewModel
         }
 
         /// <summary>
-        /// Returns results from the first day of the given month up to now, not only that month.
-        /// For example, year 2023 and month 5 covers 1 May 2023 to the present moment.
+        /// Returns the results of the given month. For example, year 2023 and month 5 covers 1 May
+        /// 2023 up to, not including, 1 June 2023.
         /// </summary>
         public async Task<List<LevelResultEntity>> GetLevelResultsByYearAndMonth(int year, int month)
         {
             var allLevelResults = await _levelResultRepository.GetAll();
 
             var startDate = new DateTime(year, month, 1);
-            var endDate = DateTime.Now;
+            var endDate = startDate.AddMonths(1);
 
             // Sets the oldest result date as a side effect; with no results it falls back to
             // today.

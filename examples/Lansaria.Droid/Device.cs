@@ -81,6 +81,9 @@ public class Device
             switch (words[0])
             {
                 case "click" when Find(words[1], number) is { } view:
+                    // A tap on a view that takes no clicks goes to the first view around it that does.
+                    while (!view.HasOnClickListeners && view is not CompoundButton && view.Parent != null)
+                        view = view.Parent;
                     view.PerformClick();
                     return true;
                 case "text" when MenuItem(words[1])?.ActionView is SearchView search:
@@ -232,6 +235,8 @@ public class Device
         return string.Join(Environment.NewLine, text);
     }
 
+    private static bool Rows(View view) => view.Parent != null && (view.Parent is RecyclerView || Rows(view.Parent));
+
     private static string MenuText(Menu menu) =>
         string.Join("  ", menu.All.Select(x => $"{Resources.Instance.GetName(x.ItemId).Name} ({x.Title})" + (x.ActionView is SearchView { Query.Length: > 0 } search ? $" \"{search.Query}\"" : "")));
 
@@ -244,11 +249,15 @@ public class Device
             + (view is Toolbar { Title: not null } toolbar ? $" \"{toolbar.Title}\"" : "")
             + (view is ImageView { Drawable: not null } image ? $" <{image.Drawable}>" : "")
             + (view is CircularSeekBar ring ? $" {ring.Progress}/{ring.Max}" : "")
+            + (view.Background?.Name is { } background ? $" [{background}]" : "")
             + (view is EditText { Text.Length: 0, Hint: not null } edit ? $" ({edit.Hint})" : "")
             + (view is CompoundButton button ? (button.Checked ? " [x]" : " [ ]") : "")
             + (view is WebView { Url: not null } web ? " " + web.Url : "")
             + (view.Visibility == ViewStates.Gone ? " (gone)" : view.Visibility == ViewStates.Invisible ? " (hidden)" : "")
             + (view.Enabled ? "" : " (disabled)");
+        // In a list's rows, what is gone is left out.
+        if (view.Visibility == ViewStates.Gone && Rows(view))
+            return;
         if (id != null || view is TextView { Text.Length: > 0 } || view.Parent is RecyclerView)
             text.Add(new string(' ', depth * 2) + line);
         if (view is AutoCompleteTextView { Adapter: { } adapter } dropDown)

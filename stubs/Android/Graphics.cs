@@ -53,6 +53,10 @@ namespace Android.Graphics
         public override string ToString() => $"#{argb:X8}";
     }
 
+    public class Rect : Java.Lang.Object
+    {
+    }
+
     public class ColorFilter : Java.Lang.Object
     {
     }
@@ -101,6 +105,11 @@ namespace Android.Graphics.Drawables
 
     public class Drawable : Java.Lang.Object
     {
+        /// <summary>
+        /// The drawable resource it was made from, if any.
+        /// </summary>
+        public string Name { get; init; }
+
         public ColorFilter ColorFilter { get; private set; }
 
         public void SetColorFilter(ColorFilter colorFilter) => ColorFilter = colorFilter;

@@ -5,19 +5,31 @@ using Android.Runtime;
 
 namespace Java.Lang
 {
-    public class Object : IDisposable
+    public class Object : IDisposable, IJavaObject, Java.Interop.IJavaPeerable
     {
         private static readonly ConcurrentDictionary<IntPtr, Object> Peers = new();
         private static long lastHandle;
 
         public Object()
         {
-            Handle = new IntPtr(Interlocked.Increment(ref lastHandle));
-            Peers[Handle] = this;
+            Attach();
         }
 
-        public Object(IntPtr handle, JniHandleOwnership transfer) : this()
+        /// <summary>
+        /// A generated constructor passes no handle and then creates the Java object, whose
+        /// handle it is given.
+        /// </summary>
+        public Object(IntPtr handle, JniHandleOwnership transfer)
         {
+            SetHandle(handle, transfer);
+        }
+
+        internal static IntPtr NewHandle() => new(Interlocked.Increment(ref lastHandle));
+
+        internal void Attach()
+        {
+            if (Handle == IntPtr.Zero)
+                SetHandle(NewHandle(), JniHandleOwnership.DoNotTransfer);
         }
 
         public IntPtr Handle { get; private set; }
@@ -43,7 +55,9 @@ namespace Java.Lang
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class =>
             GetObject<T>(handle, transfer);
 
-        public void Dispose() => Peers.TryRemove(Handle, out _);
+        public void Dispose() => Dispose(true);
+
+        protected virtual void Dispose(bool disposing) => Peers.TryRemove(Handle, out _);
     }
 
     public class Throwable : System.Exception
@@ -68,6 +82,13 @@ namespace Java.Lang
     {
     }
 
+    public abstract class Enum : Object
+    {
+        protected Enum(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+    }
+
     [Register("java/lang/Float")]
     public class Float(float value) : Number
     {
@@ -78,6 +99,12 @@ namespace Java.Lang
     public class Double(double value) : Number
     {
         public double DoubleValue() => value;
+    }
+
+    [Register("java/lang/Boolean")]
+    public class Boolean(bool value) : Object
+    {
+        public bool BooleanValue() => value;
     }
 
     [Register("java/lang/Integer")]
@@ -127,10 +154,24 @@ namespace Java.Interop
     public class ExportAttribute : Attribute
     {
     }
+
+    public interface IJavaPeerable
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public class JavaTypeParametersAttribute(string[] typeParameters) : Attribute
+    {
+    }
 }
 
 namespace Android.Runtime
 {
+    public interface IJavaObject
+    {
+        IntPtr Handle { get; }
+    }
+
     public enum JniHandleOwnership
     {
         DoNotTransfer,

@@ -1,7 +1,8 @@
 // Plain stand-in of the Java VM behind the generated bindings (no Java here): each Java object
-// is its managed peer, found by its handle. A call through JniPeerMembers or JNIEnv does nothing;
-// one that returns an object gives a new peer of the declared Java type (so chained builder calls
-// go on), the others give default values.
+// is its managed peer, found by its handle. A call through JniPeerMembers or JNIEnv goes to the
+// replacement of that Java class where stubs/ hold one ([JavaClass]); otherwise it does nothing,
+// and one that returns an object gives a new peer of the declared Java type (so chained builder
+// calls go on), the others default values. A static field holds one object.
 using System.Collections.Concurrent;
 using System.Reflection;
 using Android.Runtime;
@@ -31,83 +32,178 @@ namespace Java.Interop
         public JniArgumentValue(Java.Lang.Object value) => Handle = value?.Handle ?? IntPtr.Zero;
     }
 
+    /// <summary>
+    /// Marks the replacement of a Java class: the calls of that class come to it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class JavaClassAttribute(string name) : Attribute
+    {
+        public string Name { get; } = name;
+    }
+
+    /// <summary>
+    /// The replacement of a Java class. Members come as "name.(signature)", arguments decoded
+    /// (numbers, and peers for objects); self is null for static members.
+    /// </summary>
+    public abstract class JavaClass
+    {
+        private static readonly ConcurrentDictionary<string, JavaClass> Classes = new();
+
+        public virtual void Construct(Java.Lang.Object self, string signature, object[] args)
+        {
+        }
+
+        public abstract object Invoke(Java.Lang.Object self, string member, object[] args);
+
+        /// <summary>
+        /// The replacements ship beside the app as *.Java.dll, as a library's Java classes ship in
+        /// the app's package.
+        /// </summary>
+        internal static JavaClass Find(string name) => Classes.GetOrAdd(name, x =>
+        {
+            var type = Directory.GetFiles(AppContext.BaseDirectory, "*.Java.dll").Select(Assembly.LoadFrom)
+                .SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.GetCustomAttribute<JavaClassAttribute>()?.Name == x);
+            return type == null ? null : (JavaClass)Activator.CreateInstance(type);
+        });
+
+        internal static unsafe object[] Decode(string signature, JniArgumentValue* args)
+        {
+            var values = new List<object>();
+            var parameters = signature.Substring(signature.IndexOf('(') + 1, signature.IndexOf(')') - signature.IndexOf('(') - 1);
+            for (var i = 0; i < parameters.Length; i++)
+            {
+                var arg = args[values.Count];
+                switch (parameters[i])
+                {
+                    case 'Z': values.Add(arg.Integral != 0); break;
+                    case 'I': values.Add((int)arg.Integral); break;
+                    case 'J': values.Add(arg.Integral); break;
+                    case 'F': values.Add((float)arg.Real); break;
+                    case 'D': values.Add(arg.Real); break;
+                    default:
+                        while (parameters[i] == '[')
+                            i++;
+                        if (parameters[i] == 'L')
+                            i = parameters.IndexOf(';', i);
+                        values.Add(Java.Lang.Object.GetObject<Java.Lang.Object>(arg.Handle, JniHandleOwnership.DoNotTransfer));
+                        break;
+                }
+            }
+            return values.ToArray();
+        }
+    }
+
     public class JniType(string name)
     {
         public string Name { get; } = name;
         public JniObjectReference PeerReference { get; } = new(Java.Lang.Class.FromType(typeof(object)).Handle);
     }
 
-    public class JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
+    public class JniPeerMembers
     {
         private static readonly ConcurrentDictionary<string, Type> Types = new();
 
-        public JniType JniPeerType { get; } = new(jniPeerTypeName);
-        public Type ManagedPeerType { get; } = managedPeerType;
-        public JniInstanceMethods InstanceMethods { get; } = new();
+        public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
+        {
+            JniPeerType = new(jniPeerTypeName);
+            ManagedPeerType = managedPeerType;
+            InstanceMethods = new(this);
+            StaticMethods = new(this);
+            StaticFields = new(this);
+        }
+
+        public JniType JniPeerType { get; }
+        public Type ManagedPeerType { get; }
+        public JniInstanceMethods InstanceMethods { get; }
         public JniInstanceFields InstanceFields { get; } = new();
-        public JniStaticFields StaticFields { get; } = new();
+        public JniStaticMethods StaticMethods { get; }
+        public JniStaticFields StaticFields { get; }
+
+        internal JavaClass Replacement => JavaClass.Find(JniPeerType.Name);
+
+        /// <summary>
+        /// A call: to the class's replacement if there is one, else nothing happens and an
+        /// object result is a new peer of the declared type.
+        /// </summary>
+        internal unsafe object Call(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) =>
+            Replacement is { } replacement
+                ? replacement.Invoke(self, encodedMember, JavaClass.Decode(encodedMember, parameters))
+                : NewPeer(encodedMember);
+
+        internal static JniObjectReference Reference(object value) => new((value as Java.Lang.Object)?.Handle ?? IntPtr.Zero);
+
+        internal static T Value<T>(object value) => value is T result ? result : default;
 
         /// <summary>
         /// A new peer of the Java type a member's signature ends in, or none.
         /// </summary>
-        internal static JniObjectReference NewPeer(string encodedMember)
+        internal static Java.Lang.Object NewPeer(string encodedMember)
         {
-            var signature = encodedMember.Substring(encodedMember.IndexOf(')') + 1);
-            if (signature.IndexOf(')') < 0 && encodedMember.IndexOf('(') < 0)
-                signature = encodedMember.Substring(encodedMember.IndexOf('.') + 1);
+            var signature = encodedMember.Contains('(') ? encodedMember.Substring(encodedMember.IndexOf(')') + 1) : encodedMember.Substring(encodedMember.IndexOf('.') + 1);
             if (!signature.StartsWith('L'))
-                return default;
+                return null;
             var type = Types.GetOrAdd(signature.Substring(1).TrimEnd(';'), name => AppDomain.CurrentDomain.GetAssemblies().SelectMany(x => x.GetTypes())
                 .FirstOrDefault(x => !x.IsAbstract && x.GetCustomAttribute<RegisterAttribute>(false)?.Name == name));
-            var peer = type?.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, [typeof(IntPtr), typeof(JniHandleOwnership)]) is { } constructor
-                ? (Java.Lang.Object)constructor.Invoke([IntPtr.Zero, JniHandleOwnership.DoNotTransfer])
-                : null;
-            return new JniObjectReference(peer?.Handle ?? IntPtr.Zero);
+            if (type?.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, [typeof(IntPtr), typeof(JniHandleOwnership)]) is not { } constructor)
+                return null;
+            var peer = (Java.Lang.Object)constructor.Invoke([IntPtr.Zero, JniHandleOwnership.DoNotTransfer]);
+            peer.Attach();
+            return peer;
         }
     }
 
-    public unsafe class JniInstanceMethods
+    public unsafe class JniInstanceMethods(JniPeerMembers members)
     {
-        public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => default;
+        public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => new(Java.Lang.Object.NewHandle());
 
-        public void FinishCreateInstance(string constructorSignature, Java.Lang.Object self, JniArgumentValue* parameters)
-        {
-        }
+        public void FinishCreateInstance(string constructorSignature, Java.Lang.Object self, JniArgumentValue* parameters) =>
+            members.Replacement?.Construct(self, constructorSignature, JavaClass.Decode(constructorSignature, parameters));
 
-        public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.NewPeer(encodedMember);
+        public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Reference(members.Call(encodedMember, self, parameters));
 
-        public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.NewPeer(encodedMember);
+        public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Reference(members.Call(encodedMember, self, parameters));
 
-        public void InvokeNonvirtualVoidMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters)
-        {
-        }
+        public void InvokeNonvirtualVoidMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => members.Call(encodedMember, self, parameters);
 
-        public bool InvokeNonvirtualBooleanMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => false;
+        public void InvokeVirtualVoidMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => members.Call(encodedMember, self, parameters);
 
-        public int InvokeNonvirtualInt32Method(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => 0;
+        public bool InvokeNonvirtualBooleanMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Value<bool>(members.Call(encodedMember, self, parameters));
 
-        public long InvokeNonvirtualInt64Method(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => 0;
+        public int InvokeNonvirtualInt32Method(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Value<int>(members.Call(encodedMember, self, parameters));
 
-        public float InvokeNonvirtualSingleMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => 0;
+        public int InvokeVirtualInt32Method(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Value<int>(members.Call(encodedMember, self, parameters));
 
-        public double InvokeNonvirtualDoubleMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => 0;
+        public long InvokeNonvirtualInt64Method(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Value<long>(members.Call(encodedMember, self, parameters));
+
+        public float InvokeNonvirtualSingleMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Value<float>(members.Call(encodedMember, self, parameters));
+
+        public double InvokeNonvirtualDoubleMethod(string encodedMember, Java.Lang.Object self, JniArgumentValue* parameters) => JniPeerMembers.Value<double>(members.Call(encodedMember, self, parameters));
+    }
+
+    public unsafe class JniStaticMethods(JniPeerMembers members)
+    {
+        public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => JniPeerMembers.Reference(members.Call(encodedMember, null, parameters));
+
+        public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => JniPeerMembers.Value<int>(members.Call(encodedMember, null, parameters));
+
+        public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => JniPeerMembers.Value<bool>(members.Call(encodedMember, null, parameters));
     }
 
     public class JniInstanceFields
     {
-        public JniObjectReference GetObjectValue(string encodedMember, Java.Lang.Object self) => JniPeerMembers.NewPeer(encodedMember);
+        public JniObjectReference GetObjectValue(string encodedMember, Java.Lang.Object self) => JniPeerMembers.Reference(JniPeerMembers.NewPeer(encodedMember));
 
         public void SetValue(string encodedMember, Java.Lang.Object self, JniObjectReference value)
         {
         }
     }
-}
 
-namespace Java.Interop
-{
-    public class JniStaticFields
+    public class JniStaticFields(JniPeerMembers members)
     {
-        public JniObjectReference GetObjectValue(string encodedMember) => JniPeerMembers.NewPeer(encodedMember);
+        private static readonly ConcurrentDictionary<string, JniObjectReference> Values = new();
+
+        public JniObjectReference GetObjectValue(string encodedMember) =>
+            Values.GetOrAdd(members.JniPeerType.Name + "." + encodedMember, x => JniPeerMembers.Reference(JniPeerMembers.NewPeer(encodedMember)));
     }
 }
 
@@ -117,8 +213,15 @@ namespace Android.Runtime
     {
     }
 
+    public struct JValue
+    {
+        public IntPtr Handle;
+
+        public JValue(IntPtr value) => Handle = value;
+    }
+
     /// <summary>
-    /// Arrays and lists handed to Java are peers of their own.
+    /// Arrays and lists handed to Java are peers of their own; calls through JNIEnv do nothing.
     /// </summary>
     public static class JNIEnv
     {
@@ -134,9 +237,38 @@ namespace Android.Runtime
         {
         }
 
+        public static void DeleteGlobalRef(IntPtr handle)
+        {
+        }
+
+        public static IntPtr NewGlobalRef(IntPtr handle) => handle;
+
+        public static IntPtr GetObjectClass(IntPtr handle) => handle;
+
+        public static bool IsInstanceOf(IntPtr handle, IntPtr klass) => true;
+
+        public static string GetClassNameFromInstance(IntPtr handle) => Java.Lang.Object.GetObject<Java.Lang.Object>(handle, JniHandleOwnership.DoNotTransfer)?.GetType().Name;
+
+        public static IntPtr GetMethodID(IntPtr klass, string name, string signature) => new(1);
+
+        public static unsafe void CallVoidMethod(IntPtr handle, IntPtr methodId, JValue* args)
+        {
+        }
+
+        public static unsafe IntPtr CallObjectMethod(IntPtr handle, IntPtr methodId, JValue* args) => IntPtr.Zero;
+
+        public static string GetString(IntPtr handle, JniHandleOwnership transfer) => Java.Lang.Object.GetObject<Java.Lang.Object>(handle, transfer)?.ToString();
+
+        public static IntPtr NewString(string text) => text == null ? IntPtr.Zero : new JavaString(text).Handle;
+
         private class JavaArray(Array array) : Java.Lang.Object
         {
             public Array Array { get; } = array;
+        }
+
+        private class JavaString(string text) : Java.Lang.Object
+        {
+            public override string ToString() => text;
         }
     }
 

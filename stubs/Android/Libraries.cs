@@ -89,6 +89,10 @@ namespace AndroidX.AppCompat.App
 
 namespace AndroidX.AppCompat.Widget
 {
+    public class AppCompatTextView(Context context) : TextView(context)
+    {
+    }
+
     public class Toolbar(Context context) : ViewGroup(context)
     {
         public string Title { get; set; }
@@ -188,6 +192,10 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 
@@ -629,6 +637,10 @@ namespace Google.Android.Material.FloatingActionButton
 
 namespace Google.Android.Material.AppBar
 {
+    public class AppBarLayout(Context context) : LinearLayout(context)
+    {
+    }
+
     public class MaterialToolbar(Context context) : AndroidX.AppCompat.Widget.Toolbar(context)
     {
     }
@@ -768,6 +780,27 @@ namespace Microsoft.Maui.Networking
     {
         public static NetworkAccess NetworkAccess =>
             System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkAccess.Internet : NetworkAccess.None;
+    }
+}
+
+namespace Kotlin
+{
+    [Register("kotlin/Unit")]
+    public sealed class Unit : Java.Lang.Object
+    {
+        public static Unit Instance { get; } = new();
+    }
+}
+
+namespace Kotlin.Jvm.Functions
+{
+    public interface IFunction
+    {
+    }
+
+    public interface IFunction1 : IFunction
+    {
+        Java.Lang.Object Invoke(Java.Lang.Object p0);
     }
 }
 

@@ -138,7 +138,13 @@ namespace Android.Views
             Attributes = attrs;
         }
 
-        public Context Context { get; }
+        protected View(IntPtr javaReference, Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public Context Context { get; internal set; }
+        public Graphics.Drawables.Drawable Background { get; set; }
+        private IOnClickListener onClickListener;
         public IAttributeSet Attributes { get; internal set; }
         public int Id { get; set; }
         public ViewGroup Parent { get; internal set; }
@@ -151,7 +157,11 @@ namespace Android.Views
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;
 
-        public bool HasOnClickListeners => Click != null;
+        public bool HasOnClickListeners => Click != null || onClickListener != null;
+
+        public void SetOnClickListener(IOnClickListener l) => onClickListener = l;
+
+        public void SetBackgroundResource(int resid) => Background = new Graphics.Drawables.Drawable { Name = Resources.Instance.GetName(resid).Name };
 
         public void SetOnTouchListener(IOnTouchListener l)
         {
@@ -170,7 +180,8 @@ namespace Android.Views
             if (!Enabled)
                 return false;
             Click?.Invoke(this, EventArgs.Empty);
-            return Click != null;
+            onClickListener?.OnClick(this);
+            return HasOnClickListeners;
         }
 
         public bool PerformLongClick()
@@ -226,6 +237,11 @@ namespace Android.Views
             public bool Handled { get; set; } = handled;
         }
 
+        public interface IOnClickListener
+        {
+            void OnClick(View v);
+        }
+
         public interface IOnTouchListener
         {
             bool OnTouch(View v, MotionEvent e);
@@ -246,6 +262,10 @@ namespace Android.Views
         }
 
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        protected ViewGroup(IntPtr javaReference, Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 
@@ -294,6 +314,7 @@ namespace Android.Views
             var view = (View)(type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) != null
                 ? Activator.CreateInstance(type, context, attrs)
                 : Activator.CreateInstance(type, context));
+            view.Context ??= context;
             view.Inflated(attrs);
             foreach (var child in element.Elements())
                 ((ViewGroup)view).AddView(Build(child));
@@ -308,7 +329,7 @@ namespace Android.Views
                 .FirstOrDefault(type => type.Name == x && typeof(View).IsAssignableFrom(type))
             ?? throw new InvalidOperationException($"Error inflating class {x}"));
 
-        private class XmlAttributes(XElement element) : IAttributeSet
+        private class XmlAttributes(XElement element) : Java.Lang.Object, IAttributeSet
         {
             public string GetAttributeValue(string namespaceUri, string name) => element.Attributes().FirstOrDefault(x => x.Name.LocalName == name)?.Value;
         }

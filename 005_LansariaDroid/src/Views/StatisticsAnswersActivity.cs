@@ -1,7 +1,6 @@
 using Android.App;
 using Android.Content.PM;
 using CheeseBind;
-using Lansaria.Core.Resources;
 using Lansaria.Core.ViewModel;
 using MvvmCross.DroidX.RecyclerView;
 

@@ -9,7 +9,7 @@ using Org.Threeten.BP;
 using Org.Threeten.BP.Format;
 using Org.Threeten.BP.Temporal;
 using Lansaria.Models;
-using Lansaria.Models.Enums;
+using static Lansaria.Models.Enums;
 using Com.Solvovia.Calendarview.UI;
 using Com.Solvovia.Calendarview.Model;
 using Kotlin.Jvm.Functions;
@@ -120,7 +120,7 @@ namespace Lansaria.Droid.Views
             {
                 // Days that pad in from the previous or next month, and the day already selected,
                 // are ignored.
-                if (day!.Owner == DayOwner.ThisMonth && selectedDate != day.Date)
+                if (day!.Owner == DayOwner.ThisMonth && !selectedDate.Equals(day.Date))
                 {
                     LocalDate oldDate = selectedDate;
                     selectedDate = day.Date;
@@ -158,7 +158,7 @@ namespace Lansaria.Droid.Views
                         // Order matters: the selected background wins over today's red background,
                         // and plain days reset both colour and background so a reused container
                         // keeps no stale look.
-                        if (selectedDate == day.Date)
+                        if (selectedDate.Equals(day.Date))
                         {
                             textView.SetTextColor(Android.Content.Res.ColorStateList.ValueOf(new Android.Graphics.Color(AndroidX.Core.Content.ContextCompat.GetColor(Platform.CurrentActivity, PrimaryTextColor))));
                             textView.SetBackgroundResource(Resource.Drawable.exone_blue_bg);
@@ -192,10 +192,10 @@ namespace Lansaria.Droid.Views
 
                     // Each exercise type turns on its own coloured dot, so a day can show any mix
                     // of the four.
-                    dayViewContainer.blueDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.Learnings)) ? ViewStates.Visible : ViewStates.Gone;
-                    dayViewContainer.redDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.Tests)) ? ViewStates.Visible : ViewStates.Gone;
-                    dayViewContainer.greenDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.TypeTest)) ? ViewStates.Visible : ViewStates.Gone;
-                    dayViewContainer.orangeDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.MultipleChoice)) ? ViewStates.Visible : ViewStates.Gone;
+                    dayViewContainer.blueDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.Listen)) ? ViewStates.Visible : ViewStates.Gone;
+                    dayViewContainer.redDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.Speech)) ? ViewStates.Visible : ViewStates.Gone;
+                    dayViewContainer.greenDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.Write)) ? ViewStates.Visible : ViewStates.Gone;
+                    dayViewContainer.orangeDotView!.Visibility = results.Any(x => x.LearnType.Equals(LearnType.Quiz)) ? ViewStates.Visible : ViewStates.Gone;
                 }
                 else
                 {
