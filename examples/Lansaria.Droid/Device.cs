@@ -68,7 +68,7 @@ public class Device
     /// <summary>
     /// One line of the device's input: click ID [N] (the N-th view of that id, as in a list's
     /// rows), text ID WORDS (a text field or a menu item's search view), item LIST_ID N (a list's
-    /// N-th row, or a drop-down's N-th entry), swipe LIST_ID N, menu ITEM_ID (of the shown popup
+    /// N-th row, a drop-down's N-th entry, or with LIST_ID dialog the shown dialog's N-th choice), swipe LIST_ID N, menu ITEM_ID (of the shown popup
     /// menu or the options menu), button N (of the shown dialog, or the snackbar's action), say WORDS
     /// (what the waiting speech recogniser hears), back.
     /// </summary>
@@ -91,6 +91,9 @@ public class Device
                     return true;
                 case "text" when Find(words[1]) is TextView text:
                     text.Text = words.Length > 2 ? words[2] : "";
+                    return true;
+                case "item" when words[1] == "dialog" && AndroidHost.Dialogs.LastOrDefault() is AndroidX.AppCompat.App.AlertDialog { Items: not null } choice && number <= choice.Items.Length:
+                    choice.ItemAction(number - 1);
                     return true;
                 case "item" when Find(words[1]) is RecyclerView list && number <= list.Holders.Count:
                     list.Holders[number - 1].ItemView.PerformClick();
