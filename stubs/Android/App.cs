@@ -437,7 +437,6 @@ namespace Android.App
 
         public Context Context { get; }
         public bool Cancelable { get; set; } = true;
-        public bool IsShowing => AndroidHost.Dialogs.Contains(this);
 
         public virtual void Show()
         {

@@ -99,7 +99,6 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
-        public Intent PutExtra(string name, int value) => Put(name, value);
 
         private Intent Put(string name, object value)
         {
@@ -325,7 +324,6 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
-        N = 24,
         Q = 29,
         UpsideDownCake = 34,
     }

@@ -21,8 +21,6 @@ namespace Android.Graphics
         }
 
         public static Color White => new(unchecked((int)0xFFFFFFFF));
-        public static Color Black => new(unchecked((int)0xFF000000));
-        public static Color Transparent => new(0);
         public static Color Red => new(unchecked((int)0xFFFF0000));
         public static Color Gray => new(unchecked((int)0xFF808080));
         public static Color BlueViolet => new(unchecked((int)0xFF8A2BE2));

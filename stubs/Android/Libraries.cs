@@ -719,8 +719,6 @@ namespace Google.Android.Material.Snackbar
     public class Snackbar : Java.Lang.Object
     {
         public const int LengthIndefinite = -2;
-        public const int LengthShort = -1;
-        public const int LengthLong = 0;
 
         public string Text { get; private set; }
         public string ActionText { get; private set; }

@@ -342,7 +342,6 @@ namespace MvvmCross.DroidX.RecyclerView
         public int ItemTemplateId { get; set; }
         public IMvxTemplateSelector ItemTemplateSelector { get; set; }
         public object ItemClick { get; set; }
-        public object ItemLongClick { get; set; }
 
         public IEnumerable ItemsSource
         {
@@ -379,7 +378,6 @@ namespace MvvmCross.DroidX.RecyclerView
                 var layout = recyclerView.ItemTemplateSelector?.GetItemLayoutId(viewType) ?? recyclerView.ItemTemplateId;
                 var holder = new MvxRecyclerViewHolder(Android.Views.LayoutInflater.From(parent.Context).Inflate(layout, parent, false));
                 holder.ItemView.Click += (s, e) => MvxBindingContext.Execute(recyclerView.ItemClick, holder.DataContext);
-                holder.ItemView.LongClick += (s, e) => MvxBindingContext.Execute(recyclerView.ItemLongClick, holder.DataContext);
                 return holder;
             }
 

@@ -108,14 +108,6 @@ namespace Org.Threeten.BP
 
         public LocalDate AtDay(int dayOfMonth) => LocalDate.Of(Year, MonthValue, dayOfMonth);
 
-        public int LengthOfMonth() => DateTime.DaysInMonth(Year, MonthValue);
-
-        public YearMonth PlusMonths(long monthsToAdd)
-        {
-            var date = new DateTime(Year, MonthValue, 1).AddMonths((int)monthsToAdd);
-            return new(date.Year, date.Month);
-        }
-
         public override bool Equals(object obj) => obj is YearMonth other && other.Year == Year && other.MonthValue == MonthValue;
 
         public override int GetHashCode() => Year * 12 + MonthValue;
