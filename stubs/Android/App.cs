@@ -93,6 +93,17 @@ namespace Android.App
             Queue.Add(action);
         }
 
+        /// <summary>
+        /// Runs at once on the UI thread, or is queued to it from any other.
+        /// </summary>
+        public static void RunOnUiThread(Action action)
+        {
+            if (IsUiThread)
+                action();
+            else
+                Post(action);
+        }
+
         private static void Loop()
         {
             SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
@@ -353,10 +364,7 @@ namespace Android.App
 
         public virtual void Finish()
         {
-            if (AndroidHost.IsUiThread)
-                AndroidHost.Finish(this);
-            else
-                AndroidHost.Post(() => AndroidHost.Finish(this));
+            AndroidHost.RunOnUiThread(() => AndroidHost.Finish(this));
         }
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -367,13 +375,7 @@ namespace Android.App
             ResultData = data;
         }
 
-        public void RunOnUiThread(Action action)
-        {
-            if (AndroidHost.IsUiThread)
-                action();
-            else
-                AndroidHost.Post(action);
-        }
+        public void RunOnUiThread(Action action) => AndroidHost.RunOnUiThread(action);
 
         public virtual void SetContentView(int layoutResId) => SetContentView(LayoutInflater.Inflate(layoutResId, null));
 

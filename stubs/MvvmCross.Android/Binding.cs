@@ -131,7 +131,7 @@ namespace MvvmCross.Binding.BindingContext
                     property.SetValue(view, ToTarget(value, property.PropertyType));
             }
 
-            Watch(path, () => AndroidHostRun(Update));
+            Watch(path, () => AndroidHost.RunOnUiThread(Update));
             Update();
 
             if (view is TextView text and not Button && target == "Text")
@@ -146,14 +146,6 @@ namespace MvvmCross.Binding.BindingContext
                 button.CheckedChange += changed;
                 unbind.Add(() => button.CheckedChange -= changed);
             }
-        }
-
-        private static void AndroidHostRun(Action action)
-        {
-            if (AndroidHost.IsUiThread)
-                action();
-            else
-                AndroidHost.Post(action);
         }
 
         private static object ToTarget(object value, Type type)
@@ -359,10 +351,7 @@ namespace MvvmCross.DroidX.RecyclerView
 
         private void ItemsSource_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (AndroidHost.IsUiThread)
-                SetAdapter(new MvxRecyclerAdapter(this));
-            else
-                AndroidHost.Post(() => SetAdapter(new MvxRecyclerAdapter(this)));
+            AndroidHost.RunOnUiThread(() => SetAdapter(new MvxRecyclerAdapter(this)));
         }
 
         private class MvxRecyclerAdapter(MvxRecyclerView recyclerView) : Adapter
