@@ -189,8 +189,8 @@ namespace Lansaria.Core.ViewModel
                 return;
             }
 
-            // The word being edited is not its own duplicate.
-            if (Words.Any(x => x != selectedWord && x.PolishValue.RemoveSpecialChars() == PolishValue.RemoveSpecialChars() && x.EnglishValue.RemoveSpecialChars() == EnglishValue.RemoveSpecialChars()))
+            // The word being edited is not its own duplicate; the input is compared trimmed, as it is stored.
+            if (Words.Any(x => x != selectedWord && x.PolishValue.RemoveSpecialChars() == PolishValue.Trim().RemoveSpecialChars() && x.EnglishValue.RemoveSpecialChars() == EnglishValue.Trim().RemoveSpecialChars()))
             {
                 ShowToast("Wprowadzone tłumaczenie zostało już dodane.", false);
                 return;

@@ -3,6 +3,8 @@
 using System.Reflection;
 using Android.App;
 using Android.Content.Res;
+using Android.Graphics;
+using Android.Media;
 using Android.Speech.Tts;
 using Android.Views;
 using Android.Webkit;
@@ -12,8 +14,6 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
 using ME.Tankery.Lib.Circularseekbar;
-using MvvmCross;
-using MvvmCross.IoC;
 using Plugin.Settings;
 
 namespace Lansaria.Example;
@@ -23,7 +23,7 @@ public class Device
     private static readonly System.Text.RegularExpressions.Regex Clock = new(@"\b\d\d:\d\d\b");
     private readonly TextWriter output;
     private string shownScreen = "";
-    private int shownToasts, shownIntents, shownSpoken;
+    private int shownToasts, shownIntents, shownSpoken, shownSounds;
 
     public Device(string dataFolder, TextWriter output)
     {
@@ -40,7 +40,6 @@ public class Device
     {
         Directory.CreateDirectory(DataFolder);
         CrossSettings.FilePath = Path.Combine(DataFolder, "settings.json");
-        Mvx.IoCProvider = new MvxIoCProvider();
         output.WriteLine($"Lansaria, data in {DataFolder}");
         AndroidHost.Start(typeof(Lansaria.Droid.MainApplication).Assembly, DataFolder);
     }
@@ -68,7 +67,8 @@ public class Device
     /// <summary>
     /// One line of the device's input: click ID [N] (the N-th view of that id, as in a list's
     /// rows), text ID WORDS (a text field or a menu item's search view), item LIST_ID N (a list's
-    /// N-th row, a drop-down's N-th entry, or with LIST_ID dialog the shown dialog's N-th choice), swipe LIST_ID N, menu ITEM_ID (of the shown popup
+    /// N-th row, a drop-down's N-th entry, or with LIST_ID dialog the shown dialog's N-th choice), swipe LIST_ID N
+    /// (a list's N-th row, or a paged list such as the calendar N pages on), menu ITEM_ID (of the shown popup
     /// menu or the options menu), button N (of the shown dialog, or the snackbar's action), say WORDS
     /// (what the waiting speech recogniser hears), back.
     /// </summary>
@@ -101,6 +101,8 @@ public class Device
                 case "item" when Find(words[1]) is AutoCompleteTextView dropDown && number <= dropDown.Adapter?.Count:
                     dropDown.PerformItemClick(number - 1);
                     return true;
+                case "swipe" when Find(words[1]) is RecyclerView { TouchHelper: null } pager:
+                    return pager.Swipe(number);
                 case "swipe" when Find(words[1]) is RecyclerView { TouchHelper: { } touchHelper } list && number <= list.Holders.Count:
                     touchHelper.Swipe(list.Holders[number - 1], ItemTouchHelper.Left);
                     return true;
@@ -113,8 +115,8 @@ public class Device
                         return false;
                     dialog.Press(button);
                     return true;
-                case "button" when words[1] == "1" && AndroidHost.Snackbars.LastOrDefault()?.Action is { } action:
-                    AndroidHost.Snackbars.Clear();
+                case "button" when words[1] == "1" && Snackbars().LastOrDefault() is { Action: { } action } snackbar:
+                    AndroidHost.Snackbars.Remove(snackbar);
                     action();
                     return true;
                 case "say" when words.Length > 1:
@@ -139,6 +141,11 @@ public class Device
         return new[] { dialogView, AndroidHost.Top?.Content }.Where(x => x != null)
             .SelectMany(x => x.Tree()).Where(x => x.Id != 0 && x.Id == Id(id));
     }
+
+    /// <summary>
+    /// The snackbars of the shown screen.
+    /// </summary>
+    private static IEnumerable<Google.Android.Material.Snackbar.Snackbar> Snackbars() => AndroidHost.Snackbars.Where(x => x.View.Context == AndroidHost.Top);
 
     private static View Find(string id, int number = 1) => All(id).Skip(number - 1).FirstOrDefault();
 
@@ -186,7 +193,7 @@ public class Device
     }
 
     /// <summary>
-    /// Prints what is new: the screen when it changed, toasts, intents for other apps and speech.
+    /// Prints what is new: the screen when it changed, toasts, intents for other apps, speech and sounds.
     /// </summary>
     private bool Print()
     {
@@ -197,7 +204,8 @@ public class Device
             lines.AddRange(AndroidHost.OtherApps.Skip(shownIntents).Select(x => "[intent] " + x));
             lock (TextToSpeech.Spoken)
                 lines.AddRange(TextToSpeech.Spoken.Skip(shownSpoken).Select(x => "[speak] " + x));
-            (shownToasts, shownIntents, shownSpoken) = (AndroidHost.Toasts.Count, AndroidHost.OtherApps.Count, TextToSpeech.Spoken.Count);
+            lines.AddRange(MediaPlayer.Played.Skip(shownSounds).Select(x => "[sound] " + x));
+            (shownToasts, shownIntents, shownSpoken, shownSounds) = (AndroidHost.Toasts.Count, AndroidHost.OtherApps.Count, TextToSpeech.Spoken.Count, MediaPlayer.Played.Count);
             return (Screen(), lines);
         });
         news.ForEach(output.WriteLine);
@@ -233,7 +241,7 @@ public class Device
             text.Add("[menu] " + MenuText(menu));
         if (AndroidHost.PopupMenu != null)
             text.Add("[popup menu] " + MenuText(AndroidHost.PopupMenu.Menu));
-        foreach (var snackbar in AndroidHost.Snackbars)
+        foreach (var snackbar in Snackbars())
             text.Add($"[snackbar] {snackbar.Text}" + (snackbar.ActionText == null ? "" : $"  [1: {snackbar.ActionText}]"));
         return string.Join(Environment.NewLine, text);
     }
@@ -242,6 +250,11 @@ public class Device
 
     private static string MenuText(Menu menu) =>
         string.Join("  ", menu.All.Select(x => $"{Resources.Instance.GetName(x.ItemId).Name} ({x.Title})" + (x.ActionView is SearchView { Query.Length: > 0 } search ? $" \"{search.Query}\"" : "")));
+
+    /// <summary>
+    /// A colour that the app set on a view, as #RRGGBB.
+    /// </summary>
+    private static string Colour(string name, Android.Graphics.Color? colour) => colour is { } c ? $" {name}=#{c.R:X2}{c.G:X2}{c.B:X2}" : "";
 
     private static void Views(View view, int depth, List<string> text)
     {
@@ -253,6 +266,8 @@ public class Device
             + (view is ImageView { Drawable: not null } image ? $" <{image.Drawable}>" : "")
             + (view is CircularSeekBar ring ? $" {ring.Progress}/{ring.Max}" : "")
             + (view.Background?.Name is { } background ? $" [{background}]" : "")
+            + Colour("color", (view as TextView)?.TextColor) + Colour("tint", ((view as ImageView)?.ColorFilter as PorterDuffColorFilter)?.Color)
+            + Colour("background", (view as AndroidX.CardView.Widget.CardView)?.CardBackgroundColor ?? view.BackgroundColor)
             + (view is EditText { Text.Length: 0, Hint: not null } edit ? $" ({edit.Hint})" : "")
             + (view is CompoundButton button ? (button.Checked ? " [x]" : " [ ]") : "")
             + (view is WebView { Url: not null } web ? " " + web.Url : "")

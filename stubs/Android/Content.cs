@@ -1,6 +1,6 @@
 // Plain stand-in of Android's contexts, intents, resources, packages and small OS types (no
 // Android here). Resources are read at run time from the app's Resources folder beside it, with
-// the ids of the app's generated Resource class.
+// the ids of the app's generated Resource class; the package's name and version from its manifest.
 using System.Reflection;
 using System.Xml.Linq;
 using Android.App;
@@ -159,7 +159,12 @@ namespace Android.Content.Res
         private Dictionary<(string, string), string> values;
 
         public DisplayMetrics DisplayMetrics { get; } = new() { WidthPixels = 1080, HeightPixels = 2340, Density = 2.75f };
-        public string PackageName => "lansaria.droid";
+        public string PackageName => Manifest.Attribute("package").Value;
+
+        /// <summary>
+        /// The app's manifest, shipped beside it.
+        /// </summary>
+        internal static XElement Manifest => XDocument.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root;
 
         /// <summary>
         /// The app's resources: the folder copied beside it, and the ids of its Resource class.
@@ -249,7 +254,11 @@ namespace Android.Content.PM
 
     public class PackageManager
     {
-        public PackageInfo GetPackageInfo(string packageName, int flags) => new() { VersionName = "1.0" };
+        /// <summary>
+        /// The app's version, as its manifest gives it.
+        /// </summary>
+        public PackageInfo GetPackageInfo(string packageName, int flags) =>
+            new() { VersionName = Resources.Manifest.Attribute(XName.Get("versionName", "http://schemas.android.com/apk/res/android")).Value };
     }
 
     public class PackageInfo

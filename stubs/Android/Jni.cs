@@ -56,6 +56,12 @@ namespace Java.Interop
         public abstract object Invoke(Java.Lang.Object self, string member, object[] args);
 
         /// <summary>
+        /// The user's swipe over a view of this class, pages on (negative: back), as the Java
+        /// view's own touch handling takes it; false where the class doesn't scroll.
+        /// </summary>
+        public virtual bool Swipe(Java.Lang.Object self, int pages) => false;
+
+        /// <summary>
         /// The replacements ship beside the app as *.Java.dll, as a library's Java classes ship in
         /// the app's package.
         /// </summary>

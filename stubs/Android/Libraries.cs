@@ -131,7 +131,7 @@ namespace AndroidX.CardView.Widget
 {
     public class CardView(Context context) : FrameLayout(context)
     {
-        public Color CardBackgroundColor { get; private set; }
+        public Color? CardBackgroundColor { get; private set; }
 
         public void SetCardBackgroundColor(int color) => CardBackgroundColor = new Color(color);
     }
@@ -214,6 +214,12 @@ namespace AndroidX.RecyclerView.Widget
         public void SmoothScrollToPosition(int position)
         {
         }
+
+        /// <summary>
+        /// The user's swipe across a paged list, pages on (negative: back): a Java list class
+        /// scrolls in its own touch handling.
+        /// </summary>
+        public bool Swipe(int pages) => JniPeerMembers?.Replacement?.Swipe(this, pages) == true;
 
         public Adapter GetAdapter() => adapter;
 
@@ -361,6 +367,38 @@ namespace AndroidX.Fragment.App
     public class FragmentActivity : AndroidX.Activity.ComponentActivity
     {
         internal readonly List<Fragment> Fragments = new();
+        internal bool IsStarted, IsResumed;
+
+        /// <summary>
+        /// The fragments follow their activity's start, resume, pause and stop.
+        /// </summary>
+        protected override void OnStart()
+        {
+            base.OnStart();
+            IsStarted = true;
+            Fragments.ToList().ForEach(x => x.OnStart());
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            IsResumed = true;
+            Fragments.ToList().ForEach(x => x.OnResume());
+        }
+
+        protected override void OnPause()
+        {
+            IsResumed = false;
+            Fragments.ToList().ForEach(x => x.OnPause());
+            base.OnPause();
+        }
+
+        protected override void OnStop()
+        {
+            IsStarted = false;
+            Fragments.ToList().ForEach(x => x.OnStop());
+            base.OnStop();
+        }
 
         protected override void OnDestroy()
         {
@@ -396,6 +434,14 @@ namespace AndroidX.Fragment.App
         {
         }
 
+        public virtual void OnPause()
+        {
+        }
+
+        public virtual void OnStop()
+        {
+        }
+
         public virtual void OnDestroyView()
         {
         }
@@ -413,8 +459,10 @@ namespace AndroidX.Fragment.App
             activity.Fragments.Add(this);
             OnCreate(null);
             View = OnCreateView(LayoutInflater.From(activity), container, null);
-            OnStart();
-            OnResume();
+            if (activity.IsStarted)
+                OnStart();
+            if (activity.IsResumed)
+                OnResume();
             return View;
         }
 

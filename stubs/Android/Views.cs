@@ -152,7 +152,7 @@ namespace Android.Views
         public bool Enabled { get; set; } = true;
         public string ContentDescription { get; set; }
         public object WindowToken => this;
-        public Color BackgroundColor { get; private set; }
+        public Color? BackgroundColor { get; private set; }
 
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;

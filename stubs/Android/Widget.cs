@@ -36,7 +36,7 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
-        public Color TextColor { get; private set; }
+        public Color? TextColor { get; private set; }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;

@@ -3,7 +3,8 @@
 // after scrolling to a month) shows the month: it inflates the day cell layout it names for each
 // day of the month's six weeks, padding days of the months beside included, creates each cell's
 // container through the day binder and binds it with its day; then the month scroll listener is
-// told. The notify calls bind the days again at the next layout.
+// told. A swipe scrolls months within the range. The notify calls bind the days again at the
+// next layout.
 using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Content.Res;
@@ -76,6 +77,22 @@ public class CalendarViewClass : JavaClass
                 return null;
         }
     }
+
+    /// <summary>
+    /// A swipe scrolls the shown month by pages, within the range given at setup.
+    /// </summary>
+    public override bool Swipe(global::Java.Lang.Object self, int pages)
+    {
+        var calendar = calendars.GetOrCreateValue(self);
+        if (calendar.Month == null)
+            return false;
+        var month = Math.Clamp(Index(calendar.Month) + pages, Index(calendar.StartMonth), Index(calendar.EndMonth));
+        if (month != Index(calendar.Month))
+            RequestLayout((ViewGroup)self, calendar, YearMonth.Of(month / 12, month % 12 + 1));
+        return true;
+    }
+
+    private static int Index(YearMonth month) => month.Year * 12 + month.MonthValue - 1;
 
     private static int DayViewResource(View view)
     {

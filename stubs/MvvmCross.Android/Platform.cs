@@ -102,6 +102,12 @@ namespace MvvmCross.Platforms.Android.Views
             base.OnPause();
         }
 
+        protected override void OnStop()
+        {
+            base.OnStop();
+            ViewModel?.ViewDisappeared();
+        }
+
         protected override void OnDestroy()
         {
             BindingContext.Dispose();
@@ -131,7 +137,7 @@ namespace MvvmCross.Platforms.Android.Core
 
         internal void Initialize()
         {
-            var iocProvider = Mvx.IoCProvider;
+            var iocProvider = Mvx.IoCProvider = new MvxIoCProvider();
             var logFactory = CreateLogFactory();
             logFactory.AddProvider(CreateLogProvider());
             iocProvider.RegisterSingleton(logFactory);
@@ -284,7 +290,8 @@ namespace MvvmCross.Platforms.Android.Presenters.Attributes
 namespace MvvmCross.Platforms.Android.Views.Fragments
 {
     /// <summary>
-    /// A fragment showing a view model: it drives the view model's lifecycle from its own.
+    /// A fragment showing a view model: it drives the view model's lifecycle from its own, which
+    /// follows its activity's.
     /// </summary>
     public abstract class MvxFragment : global::AndroidX.Fragment.App.Fragment
     {
@@ -308,6 +315,18 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
         {
             base.OnResume();
             ViewModel.ViewAppeared();
+        }
+
+        public override void OnPause()
+        {
+            ViewModel.ViewDisappearing();
+            base.OnPause();
+        }
+
+        public override void OnStop()
+        {
+            base.OnStop();
+            ViewModel.ViewDisappeared();
         }
 
         public override void OnDestroy()

@@ -13,6 +13,7 @@ namespace MvvmCross.ViewModels
         void ViewAppearing();
         void ViewAppeared();
         void ViewDisappearing();
+        void ViewDisappeared();
         void ViewDestroy(bool viewFinishing = true);
         void Prepare();
         Task Initialize();
@@ -43,6 +44,7 @@ namespace MvvmCross.ViewModels
         public virtual void ViewAppearing() { }
         public virtual void ViewAppeared() { }
         public virtual void ViewDisappearing() { }
+        public virtual void ViewDisappeared() { }
         public virtual void ViewDestroy(bool viewFinishing = true) { }
         public virtual void Prepare() { }
         public virtual Task Initialize() => Task.CompletedTask;

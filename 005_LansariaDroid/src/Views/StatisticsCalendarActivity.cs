@@ -239,6 +239,10 @@ namespace Lansaria.Droid.Views
                     {
                         await _activity.SetLevelResults(calendarMonth);
 
+                        // The month's cells are redrawn once its results are loaded.
+                        if (!isCurrentMonth)
+                            calendarView.NotifyMonthChanged(calendarMonth.YearMonth);
+
                         if (isCurrentMonth)
                             _activity.SetStatistics(selectedDate.DayOfMonth);
                         else
@@ -249,9 +253,6 @@ namespace Lansaria.Droid.Views
                             _activity.ViewModel.IsNoAddedItemsVisible = false;
                         }
                     });
-
-                    if (!isCurrentMonth)
-                        calendarView.NotifyMonthChanged(calendarMonth.YearMonth);
                 }
 
                 return Kotlin.Unit.Instance;
