@@ -1,14 +1,12 @@
 using Android.App;
 using Android.Views;
-using Android.Widget;
-using Com.Solvovia.Calendarview;
 using Lansaria.DataAccess.Repository;
 using Lansaria.Droid.Views;
 using Lansaria.Example;
 using Lansaria.Models;
-using Lansaria.Services;
 using MvvmCross;
 using static Lansaria.Models.Enums;
+using static Lansaria.Tests.AndroidStartTests;
 
 namespace Lansaria.Tests;
 
@@ -17,78 +15,65 @@ namespace Lansaria.Tests;
 /// </summary>
 public class AndroidCalendarTests
 {
+    private static readonly DateTime Today = DateTime.Now, LastMonth = Today.AddMonths(-1);
+
     /// <summary>
-    /// The calendar, opened from the statistics tab after two rounds today.
+    /// The calendar, opened from the statistics tab after two rounds today and one a month ago.
     /// </summary>
-    private static async Task<Device> OpenCalendar()
+    private static async Task<Device> OpenCalendar(bool ownsPro = false)
     {
-        var device = AndroidStartTests.Start();
-        device.Run("click privacyCheckBox");
-        device.Run("click continueButton");
-        device.Until(() => AndroidHost.Top is MainActivity);
+        var device = StartOnMain(ownsPro);
         var results = Mvx.IoCProvider.Resolve<ILevelResultRepository>();
-        foreach (var (learnType, correct) in new[] { (LearnType.Quiz, 3), (LearnType.Write, 1) })
+        foreach (var (learnType, correct, date) in new[] { (LearnType.Quiz, 3, Today), (LearnType.Write, 1, Today), (LearnType.Speech, 2, LastMonth) })
             await results.Add(new LevelResultEntity(new LevelResultModel
             {
-                SetId = Guid.NewGuid(), SetName = "Warzywa", LearnType = learnType, CorrectAnswers = correct, IncorrectAnswers = 4 - correct, Date = DateTime.UtcNow,
+                SetId = Guid.NewGuid(), SetName = "Warzywa", LearnType = learnType, CorrectAnswers = correct, IncorrectAnswers = 4 - correct,
                 SerializedProgress = "[{\"IsCorrect\":true,\"Question\":\"Pytanie: pomidor\",\"Answer\":\"Odpowiedź: tomato\"}]",
-            }));
+            }) { Date = date });
         device.Run("click menu_statistics");
         device.Run("menu menu_calendar");
         device.Until(() => AndroidHost.Top is StatisticsCalendarActivity && Texts("resultText").Length == 2);
         return device;
     }
 
-    private static string[] Texts(string id) => Device.All(id).OfType<TextView>().Select(x => x.Text).ToArray();
-
     /// <summary>
-    /// The day cells of the shown month, as (day text, cell) in calendar order.
+    /// The day cell of a date of the shown month (weeks start on Monday).
     /// </summary>
-    private static List<View> Cells() => ((ViewGroup)Device.All("calendarView").Single()).Children.ToList();
+    private static int Cell(DateTime date) => ((int)new DateTime(date.Year, date.Month, 1).DayOfWeek + 6) % 7 + date.Day;
 
-    private static string[] Dots(View cell) =>
-        new[] { "orangeDotView", "blueDotView", "greenDotView", "redDotView" }.Where(x => cell.Tree().Single(v => v.Id == Android.Content.Res.Resources.Instance.GetId("Id", x)).Visibility == ViewStates.Visible).ToArray();
+    private static string[] Dots(int cell) =>
+        new[] { "orangeDotView", "blueDotView", "greenDotView", "redDotView" }.Where(x => Device.All(x).ElementAt(cell - 1).Visibility == ViewStates.Visible).ToArray();
 
     [Fact]
-    public async Task CalendarShowsTodaysResultsAndDotsNoneOnAnotherDayAndNoneOfThisMonthInAPastMonth()
+    public async Task CalendarShowsTheResultsOfADayWithTheirDotsInThisMonthAndASwipedToPastOneAndOpensNoAnswersForFreeUsers()
     {
         var device = await OpenCalendar();
-        var today = DateTime.Now;
-        var todayCell = device.Ui(() => Cells().First(x => ((TextView)x.Tree().ElementAt(1)).Background?.Name == "exone_blue_bg"));
-        Assert.Equal(today.Day.ToString(), device.Ui(() => ((TextView)todayCell.Tree().ElementAt(1)).Text));
-        Assert.Equal(["orangeDotView", "greenDotView"], device.Ui(() => Dots(todayCell)));
+        Assert.Equal(["orangeDotView", "greenDotView"], device.Ui(() => Dots(Cell(Today))));
         Assert.Equal(["75%", "25%"], device.Ui(() => Texts("resultText").Order().Reverse().ToArray()));
-
-        var otherDay = device.Ui(() => Cells().IndexOf(todayCell)) + (today.Day > 1 ? 0 : 2);
+        var otherDay = Today.Day > 1 ? Cell(Today) - 1 : Cell(Today) + 1;
         device.Run($"click exOneDayText {otherDay}");
         device.Until(() => Texts("resultText").Length == 0 && Device.All("noItemsText").Single().Visibility == ViewStates.Visible);
 
-        var pastMonth = today.AddMonths(-1);
-        device.Ui(() =>
-        {
-            ((CalendarView)Device.All("calendarView").Single()).ScrollToMonth(Org.Threeten.BP.YearMonth.Of(pastMonth.Year, pastMonth.Month));
-            return true;
-        });
-        var first = new DateTime(pastMonth.Year, pastMonth.Month, 1);
-        // The past month's results are in once its list is emptied and the message hidden.
-        device.Until(() => Texts("exOneYearText").Single() == pastMonth.Year.ToString() && Texts("exOneDayText")[((int)first.DayOfWeek + 6) % 7] == "1"
-            && Device.All("noItemsText").Single().Visibility == ViewStates.Gone);
-        var day = Math.Min(today.Day, DateTime.DaysInMonth(first.Year, first.Month));
-        device.Run($"click exOneDayText {((int)first.DayOfWeek + 6) % 7 + day}");
-        device.Until(() => Texts("exOneMonthText").Single().StartsWith(day + " "));
-        Assert.Equal((ViewStates.Visible, 0), device.Ui(() => (Device.All("noItemsText").Single().Visibility, Texts("resultText").Length)));
-    }
+        // The swiped-to month shows its own round's dot as soon as its results are in.
+        device.Run("swipe calendarView -1");
+        device.Until(() => Texts("exOneDayText")[Cell(LastMonth) - 1] == LastMonth.Day.ToString() && Device.All("noItemsText").Single().Visibility == ViewStates.Gone);
+        device.Until(() => Dots(Cell(LastMonth)).Length > 0);
+        Assert.Equal(["redDotView"], device.Ui(() => Dots(Cell(LastMonth))));
+        Assert.Empty(device.Ui(() => Enumerable.Range(1, 42).Where(x => x != Cell(LastMonth)).SelectMany(Dots)));
+        device.Run($"click exOneDayText {Cell(LastMonth)}");
+        device.Until(() => Texts("resultText").SequenceEqual(["50%"]));
 
-    [Fact]
-    public async Task ResultsAnswersOpenForProUsersOnlyWhileOthersGetAToast()
-    {
-        var device = await OpenCalendar();
         device.Run("item recyclerView 1");
         device.Until(() => AndroidHost.Toasts.Contains("Aby wyświetlić szczegóły, aktywuj wersję PRO."));
         Assert.IsType<StatisticsCalendarActivity>(AndroidHost.Top);
+    }
 
-        SettingsService.IsPro = true;
+    [Fact]
+    public async Task ResultsAnswersOpenForProUsers()
+    {
+        var device = await OpenCalendar(ownsPro: true);
         device.Run("item recyclerView 1");
-        device.Until(() => AndroidHost.Top is StatisticsAnswersActivity && Texts("answerQuestion").SequenceEqual(["pomidor"]) && Texts("answerGiven").SequenceEqual(["tomato"]));
+        device.Until(() => AndroidHost.Top is StatisticsAnswersActivity);
+        Assert.Equal("pomidor tomato", device.Ui(() => string.Join(" ", Texts("answerQuestion").Concat(Texts("answerGiven")))));
     }
 }

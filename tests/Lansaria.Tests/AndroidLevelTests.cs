@@ -3,12 +3,15 @@ using Android.Media;
 using Android.Speech.Tts;
 using Android.Views;
 using Android.Widget;
+using AndroidX.CardView.Widget;
 using Lansaria.DataAccess.Repository;
 using Lansaria.Droid.Views;
 using Lansaria.Droid.Views.Learn.Level;
 using Lansaria.Example;
 using ME.Tankery.Lib.Circularseekbar;
 using MvvmCross;
+using System.Drawing;
+using static Lansaria.Models.Enums;
 
 namespace Lansaria.Tests;
 
@@ -22,14 +25,8 @@ public class AndroidLevelTests
     /// </summary>
     private static Device OpenLearnScreen()
     {
-        var device = AndroidStartTests.Start();
-        foreach (var command in new[] { "click privacyCheckBox", "click continueButton" })
-            device.Run(command);
-        device.Until(() => AndroidHost.Top is MainActivity && Text("categoryName", 2) == "Jedzenie");
-        device.Run("item recyclerView 2");
-        device.Until(() => AndroidHost.Top is SetActivity && Text("setName", 3) == "Warzywa");
-        device.Run("item recyclerView 3");
-        device.Until(() => AndroidHost.Top is LearnTypeActivity);
+        var device = AndroidStartTests.StartOnMain();
+        AndroidMainTests.OpenSet(device, 2, 3);
         return device;
     }
 
@@ -38,29 +35,37 @@ public class AndroidLevelTests
     private static bool Shown(string id) => Device.All(id).Single().Visibility == ViewStates.Visible;
 
     [Fact]
-    public async Task QuizRoundEndsOnTheSummaryWithItsPercentageAndSavesTheCounters()
+    public async Task QuizRoundColoursAndSoundsEachAnswerAndEndsOnTheSummaryWithTheResultAndCountersSaved()
     {
         var device = OpenLearnScreen();
         device.Run("click quizLearnCard");
         device.Until(() => AndroidHost.Top is QuizLevelActivity { ViewModel.Answers: not null });
         var quiz = ((QuizLevelActivity)AndroidHost.Top).ViewModel;
+        var played = MediaPlayer.Played.Count;
         object answered = null;
         for (var question = 0; question < 6; question++)
         {
             device.Until(() => quiz.QuestionIndex == question && quiz.Answers != answered && Device.All("answerText").Count() == 5);
             answered = quiz.Answers;
             var right = quiz.Answers.ToList().FindIndex(x => x.IsCorrect);
-            device.Run($"item answersRecyclerView {(question < 3 ? right : (right + 1) % 5) + 1}");
+            var chosen = question < 3 ? right : (right + 1) % 5;
+            device.Run($"item answersRecyclerView {chosen + 1}");
+            Assert.Equal((question < 3 ? Color.GreenYellow : Color.Red).ToArgb(), device.Ui(() => ((CardView)Device.All("answerText").ElementAt(chosen).Parent).CardBackgroundColor?.ToArgb()));
         }
 
         device.Until(() => AndroidHost.Top is LevelSummaryActivity && Text("progressText") == "50 %");
+        Assert.Equal(["pop", "pop", "pop", "remove", "remove", "remove"], MediaPlayer.Played.Skip(played));
         Assert.Equal(("Poprawne odpowiedzi: 3", "Niepoprawne odpowiedzi: 3"), device.Ui(() => (Text("correctAnswersText"), Text("incorrectAnswersText"))));
         Assert.Equal(5000, device.Ui(() => Device.All("circularSeekBar").OfType<CircularSeekBar>().Single().Progress));
+        Assert.DoesNotContain(AndroidHost.Activities, x => x is QuizLevelActivity);
+        var result = Assert.Single(await Mvx.IoCProvider.Resolve<ILevelResultRepository>().GetAll());
+        Assert.Equal((LearnType.Quiz, 3, 3), (result.LearnType, result.CorrectAnswers, result.IncorrectAnswers));
         var words = await Mvx.IoCProvider.Resolve<IWordRepository>().Get(quiz.LevelResult.SetId);
         Assert.Equal((3, 3), (words.Sum(x => x.QuizCorrectAnswers), words.Sum(x => x.QuizIncorrectAnswers)));
 
         device.Run("click continueButton");
         device.Until(() => AndroidHost.Top is LearnTypeActivity && Text("quizLearnProgress") == "50 %");
+        Assert.Equal(Lansaria.Core.Helpers.GetColor(50).ToArgb(), device.Ui(() => ((TextView)Device.All("quizLearnProgress").Single()).TextColor?.ToArgb()));
     }
 
     [Fact]
@@ -80,6 +85,7 @@ public class AndroidLevelTests
         device.Run("text responseEditText " + write.QuestionModel.EnglishValue);
         device.Run("click checkButton");
         device.Until(() => write.QuestionIndex == 2 && !Shown("correctAnswerText"));
+        Assert.Equal(["ic_cancel", "ic_check", "ic_circle"], device.Ui(() => Device.All("progressIcon").OfType<ImageView>().Take(3).Select(x => x.Drawable).ToArray()));
     }
 
     [Fact]
@@ -109,6 +115,7 @@ public class AndroidLevelTests
         device.Run("click listenLearnCard");
         device.Until(() => AndroidHost.Top is ListenLevelActivity { ViewModel.Question: not null });
         var question = ((ListenLevelActivity)AndroidHost.Top).ViewModel.Question;
-        device.Until(() => TextToSpeech.Spoken.LastOrDefault() == "en: " + question);
+        device.Until(() => TextToSpeech.Spoken.LastOrDefault()?.StartsWith("en: ") == true);
+        Assert.Equal("en: " + question, TextToSpeech.Spoken.Last());
     }
 }

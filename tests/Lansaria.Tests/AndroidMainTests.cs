@@ -1,12 +1,16 @@
 using Android.App;
-using Android.Widget;
+using Android.Views;
 using AndroidX.AppCompat.App;
 using Lansaria.DataAccess.Repository;
 using Lansaria.Droid.Views;
 using Lansaria.Example;
+using Lansaria.Models;
 using Lansaria.Services;
 using MvvmCross;
+using MvvmCross.Plugin.Messenger;
+using Plugin.InAppBilling;
 using static Lansaria.Models.Enums;
+using static Lansaria.Tests.AndroidStartTests;
 
 namespace Lansaria.Tests;
 
@@ -15,24 +19,15 @@ namespace Lansaria.Tests;
 /// </summary>
 public class AndroidMainTests
 {
-    private static Device StartOnMain()
-    {
-        var device = AndroidStartTests.Start();
-        device.Run("click privacyCheckBox");
-        device.Run("click continueButton");
-        device.Until(() => AndroidHost.Top is MainActivity && Texts("categoryName").Length == 3);
-        return device;
-    }
-
     /// <summary>
-    /// The texts of the shown views of an id; read on the UI thread.
+    /// Opens the N-th category's N-th set on its learn screen.
     /// </summary>
-    private static string[] Texts(string id) => Device.All(id).OfType<TextView>().Select(x => x.Text).ToArray();
-
-    private static void Run(Device device, params string[] commands)
+    internal static void OpenSet(Device device, int category, int set)
     {
-        foreach (var command in commands)
-            device.Run(command);
+        device.Run($"item recyclerView {category}");
+        device.Until(() => AndroidHost.Top is SetActivity && Texts("setName").Length >= set);
+        device.Run($"item recyclerView {set}");
+        device.Until(() => AndroidHost.Top is LearnTypeActivity);
     }
 
     [Fact]
@@ -46,9 +41,13 @@ public class AndroidMainTests
         Assert.Equal(["Zwierzęta"], (await Mvx.IoCProvider.Resolve<ICategoryRepository>().GetAll()).Where(x => x.IsStarred).Select(x => x.Name));
         device.Run("text menu_search Jedz");
         device.Until(() => Texts("categoryName").SequenceEqual(["Jedzenie"]));
+        device.Run("text menu_search");
+        device.Until(() => Texts("categoryName").Length == 3);
+        Assert.Equal(["Zwierzęta", "Dom", "Jedzenie"], device.Ui(() => Texts("categoryName")));
 
-        device.Run("item recyclerView 1");
-        device.Until(() => AndroidHost.Top is SetActivity && Texts("setName").SequenceEqual(["Napoje", "Owoce", "Warzywa"]));
+        device.Run("item recyclerView 3");
+        device.Until(() => AndroidHost.Top is SetActivity && Texts("setName").Length == 3);
+        Assert.Equal(["Napoje", "Owoce", "Warzywa"], device.Ui(() => Texts("setName")));
     }
 
     [Fact]
@@ -56,26 +55,26 @@ public class AndroidMainTests
     {
         var device = StartOnMain();
         device.Run("click menu_menager");
-        device.Until(() => Device.All("noItemsText").Single().Visibility == Android.Views.ViewStates.Visible);
+        device.Until(() => Device.All("noItemsText").Single().Visibility == ViewStates.Visible);
+        // The add menu closes when the tab's screen leaves for the set editor.
+        Run(device, "click fab", "click tvCreateSet");
+        device.Until(() => AndroidHost.Top is ManageSetActivity);
+        device.Run("back");
+        device.Until(() => AndroidHost.Top is MainActivity);
+        Assert.Equal(ViewStates.Gone, device.Ui(() => Device.All("fabSheet").Single().Visibility));
         Run(device, "click fab", "click tvCreateFolder", "click actionButton");
         device.Until(() => AndroidHost.Toasts.Contains("Nazwa nie może być pusta."));
         Run(device, "click fab", "click tvCreateFolder", "text textInputEditText Rośliny", "click actionButton");
         device.Until(() => Texts("textViewName").SequenceEqual(["Rośliny"]));
 
         Run(device, "item recyclerView 1", "click addSetButton");
-        device.Until(() => AndroidHost.Top is ManageSetActivity && Device.All("autoCompleteTextView").OfType<TextView>().Single().Text == "Rośliny");
+        device.Until(() => AndroidHost.Top is ManageSetActivity && Device.All("autoCompleteTextView").OfType<Android.Widget.TextView>().Single().Text == "Rośliny");
         device.Run("text nameEditText Drzewa");
-        foreach (var (polish, english) in new[] { ("dąb", "oak"), ("buk", "beech"), ("sosna", "pine"), ("brzoza", "birch"), ("klon", "maple") })
-        {
-            Run(device, "click newWordButton", "text polishWordEditText " + polish, "text englishWordEditText " + english, "click addWordButton");
-            if (polish == "brzoza")
-            {
-                device.Run("click saveButton");
-                device.Until(() => AndroidHost.Toasts.Contains("Dodaj przynajmniej 5 tłumaczeń."));
-            }
-        }
+        foreach (var (polish, english) in new[] { ("dąb", "oak"), ("buk", "beech"), ("sosna", "pine"), ("brzoza", "birch"), ("  ", "  "), ("dąb", " oak"), ("klon", "maple") })
+            Run(device, "click newWordButton", "text polishWordEditText " + polish, "text englishWordEditText " + english, "click addWordButton", "click cancelWordButton");
         device.Run("click saveButton");
         device.Until(() => AndroidHost.Top is ManageSetsActivity && Texts("textViewWordsCount").SequenceEqual(["Liczba słówek: 5"]));
+        Assert.Equal(["Nazwa nie może być pusta.", "Wypełnij wszystkie pola.", "Wprowadzone tłumaczenie zostało już dodane.", "Zestaw został dodany"], AndroidHost.Toasts);
 
         Run(device, "click imageViewMenu 1", "menu buttonEdit");
         device.Until(() => AndroidHost.Top is ManageSetActivity && Texts("textViewEnglishValue").Length == 5);
@@ -88,40 +87,74 @@ public class AndroidMainTests
     }
 
     [Fact]
-    public async Task FavouriteSetIsListedOnTheFavouritesTab()
+    public void FavouriteSetFromItsLearnScreenIsListedRemovedWithUndoOnItsOwnScreenAndOpened()
     {
         var device = StartOnMain();
-        var sets = Mvx.IoCProvider.Resolve<ISetRepository>();
-        var set = (await sets.GetAll(SetType.Application)).Single(x => x.Name == "Owoce");
-        set.IsFavorite = true;
-        await sets.Update(set, false);
-
-        device.Run("click menu_favorite");
+        OpenSet(device, 2, 2);
+        Run(device, "menu menu_favorite", "back", "back", "click menu_favorite");
         device.Until(() => Texts("setName").SequenceEqual(["Owoce"]));
+
+        device.Run("swipe recyclerView 1");
+        device.Until(() => Texts("setName").Length == 0 && Device.Screen().Contains("[snackbar] Usunięto: Owoce"));
+        device.Run("click menu_menu");
+        OpenSet(device, 1, 1);
+        Assert.DoesNotContain("[snackbar]", device.Ui(Device.Screen));
+        Run(device, "back", "back", "button 1", "click menu_favorite");
+        device.Until(() => Texts("setName").SequenceEqual(["Owoce"]));
+        device.Run("item recyclerView 1");
+        device.Until(() => AndroidHost.Top is LearnTypeActivity);
+        Assert.Equal("Owoce", device.Ui(() => ((LearnTypeActivity)AndroidHost.Top).ViewModel.Model.Name));
     }
 
     [Fact]
-    public void StatisticsPeriodIsChosenFromTheMenu()
+    public async Task StatisticsOfThePeriodChosenFromTheMenuAreShownAndRefreshedAfterARound()
     {
         var device = StartOnMain();
+        var results = Mvx.IoCProvider.Resolve<ILevelResultRepository>();
+        foreach (var (days, correct) in new[] { (0, 3), (-3, 5) })
+            await results.Add(new LevelResultEntity(new LevelResultModel { SetId = Guid.NewGuid(), LearnType = LearnType.Quiz, CorrectAnswers = correct, IncorrectAnswers = 1, LevelTime = TimeSpan.FromSeconds(30) }) { Date = DateTime.Now.AddDays(days) });
         device.Run("click menu_statistics");
-        device.Until(() => Texts("statisticsText").SequenceEqual(["Statystyki: dziś"]) && Texts("statisticName").Length == 5);
+        device.Until(() => Texts("statisticName").Length == 5);
+        Assert.Equal(("Statystyki: dziś", "3", "1", "1", "30 s"), device.Ui(() => (Texts("statisticsText")[0], Texts("correctAnswers")[0], Texts("incorrectAnswers")[0], Texts("completedStudies")[0], Texts("studyTime")[0])));
 
         device.Run("menu menu_mistakes");
         device.Until(() => Texts("statisticsText").SequenceEqual(["Statystyki: w tym tygodniu"]));
+        Assert.Equal("8", device.Ui(() => Texts("correctAnswers")[0]));
+        await results.Add(new LevelResultEntity(new LevelResultModel { SetId = Guid.NewGuid(), LearnType = LearnType.Write, CorrectAnswers = 2 }));
+        Mvx.IoCProvider.Resolve<IMvxMessenger>().Publish(new RefreshStatisticsMessage(this));
+        device.Until(() => Texts("statisticsText").SequenceEqual(["Statystyki: dziś"]));
+        Assert.Equal("5", device.Ui(() => Texts("correctAnswers")[0]));
     }
 
     [Fact]
-    public void SettingsShowAboutSwitchSoundsAndOpenProWhichTheBillingStandInLeavesUnpaid()
+    public void SettingsOpenTheirScreensAndAppsSwitchSoundsAndNightModeAndLeavePROUnpaidUntilARestoreFindsIt()
     {
         var device = StartOnMain();
         Run(device, "click menu_settings", "item recyclerView 5");
-        device.Until(() => AndroidHost.Dialogs.OfType<AlertDialog>().Any(x => x.Title == "Lansaria" && x.Message.Contains("Wersja aplikacji: 1.0")));
-        Run(device, "button 1", "click settingSwitch 2");
-        device.Until(() => !SettingsService.IsSoundsEnabled);
+        device.Until(() => AndroidHost.Dialogs.Any());
+        Assert.Equal(("Lansaria", "Wersja aplikacji: 1.0"), device.Ui(() => AndroidHost.Dialogs.OfType<AlertDialog>().Select(x => (x.Title, x.Message.Trim())).Single()));
+        Run(device, "button 1", "click settingSwitch 2", "item recyclerView 12", "item recyclerView 13");
+        foreach (var (row, screen, button) in new[] { (4, typeof(TtsInfoActivity), "click ttsSettingsButton"), (10, typeof(BrowserActivity), ""), (7, typeof(ProActivity), "click buyButton") })
+        {
+            device.Run($"item recyclerView {row}");
+            device.Until(() => AndroidHost.Top.GetType() == screen);
+            Run(device, button, "back");
+        }
+        device.Until(() => AndroidHost.Top is MainActivity && AndroidHost.Toasts.Contains("Zakup nie powiódł się. Spróbuj ponownie później."));
+        var intents = device.Ui(() => string.Join(" ", AndroidHost.OtherApps));
+        Assert.All(["https://www.facebook.com/groups/000000000000000", "contact@mail.example", "TTS_SETTINGS"], x => Assert.Contains(x, intents));
+        Assert.False(SettingsService.IsSoundsEnabled);
 
-        Run(device, "item recyclerView 7", "click buyButton");
-        device.Until(() => AndroidHost.Top is ProActivity && AndroidHost.Toasts.Contains("Zakup nie powiódł się. Spróbuj ponownie później."));
-        Assert.False(SettingsService.IsPro);
+        device.Run("item recyclerView 8");
+        device.Until(() => AndroidHost.Toasts.Contains("Nie znaleziono zakupu wersji PRO."));
+        ((InAppBillingStandIn)CrossInAppBilling.Current).AddOwnedProduct("pro");
+        var main = AndroidHost.Top;
+        device.Run("item recyclerView 8");
+        device.Until(() => AndroidHost.Top is MainActivity && AndroidHost.Top != main);
+        Assert.True(SettingsService.IsPro);
+        main = AndroidHost.Top;
+        Run(device, "click menu_settings", "click settingSwitch 1");
+        device.Until(() => AndroidHost.Top is MainActivity && AndroidHost.Top != main);
+        Assert.True(SettingsService.IsNightMode);
     }
 }

@@ -1,5 +1,6 @@
 using Android.App;
 using Android.Webkit;
+using Android.Widget;
 using Lansaria.Core;
 using Lansaria.DataAccess.Repository;
 using Lansaria.Droid.Views;
@@ -18,15 +19,42 @@ namespace Lansaria.Tests;
 public class AndroidStartTests
 {
     /// <summary>
-    /// Starts the app on a new data folder, with the billing stand-in unpaid.
+    /// Starts the app on a new data folder; the billing stand-in is unpaid unless the store owns
+    /// PRO, which the start's purchase check then finds.
     /// </summary>
-    internal static Device Start()
+    internal static Device Start(bool ownsPro = false)
     {
-        CrossInAppBilling.Current = new InAppBillingStandIn();
+        var billing = new InAppBillingStandIn();
+        if (ownsPro)
+            billing.AddOwnedProduct("pro");
+        CrossInAppBilling.Current = billing;
         var device = new Device(Path.Combine(Path.GetTempPath(), "lansaria-" + Guid.NewGuid()), TextWriter.Null);
         device.Start();
         device.Until(() => AndroidHost.Top is PrivacyActivity);
         return device;
+    }
+
+    /// <summary>
+    /// Starts the app and goes past the privacy screen to the categories.
+    /// </summary>
+    internal static Device StartOnMain(bool ownsPro = false)
+    {
+        var device = Start(ownsPro);
+        device.Run("click privacyCheckBox");
+        device.Run("click continueButton");
+        device.Until(() => AndroidHost.Top is MainActivity && Texts("categoryName").Length == 3);
+        return device;
+    }
+
+    /// <summary>
+    /// The texts of the shown views of an id; read on the UI thread.
+    /// </summary>
+    internal static string[] Texts(string id) => Device.All(id).OfType<TextView>().Select(x => x.Text).ToArray();
+
+    internal static void Run(Device device, params string[] commands)
+    {
+        foreach (var command in commands)
+            device.Run(command);
     }
 
     [Fact]

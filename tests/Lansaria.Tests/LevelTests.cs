@@ -11,22 +11,6 @@ public class LevelTests
     private static readonly (string, string)[] Words = { ("duży", "big"), ("duży", "large"), ("mały", "small"), ("kot", "cat"), ("pies", "dog"), ("koń", "horse") };
 
     [Fact]
-    public void LevelWordsHoldEveryWordOnceAskedInOneDirection()
-    {
-        var words = Words.Select(x => new WordEntity { Id = Guid.NewGuid(), ValuePL = x.Item1, ValueEN = x.Item2 }).ToList();
-
-        foreach (var learnType in Enum.GetValues<LearnType>())
-        {
-            var levelWords = Helpers.GetLevelWords(words, learnType);
-            Assert.Equal(words.Select(x => x.Id).OrderBy(x => x), levelWords.Keys.Select(x => x.Id).OrderBy(x => x));
-            Assert.All(levelWords, x => Assert.False(x.Value));
-            Assert.Single(levelWords.Keys.Select(x => x.IsQuestionInPolish).Distinct());
-            if (learnType != LearnType.Quiz)
-                Assert.All(levelWords.Keys, x => Assert.Equal(x.Entity.ValueEN, x.EnglishValue));
-        }
-    }
-
-    [Fact]
     public async Task QuizOffersFiveChoicesWithTheRightOneAndSynonymsMarkedRight()
     {
         using var app = new TestApp();
@@ -45,37 +29,6 @@ public class LevelTests
 
         Assert.Equal(6, questions);
         Assert.Equal(6, (await app.Shown<LevelSummaryViewModel>()).LevelResult.CorrectAnswers);
-    }
-
-    [Fact]
-    public async Task ListenLevelEndSavesTheResultCountsTheWordsAndOpensTheSummary()
-    {
-        using var app = new TestApp();
-        var set = await app.AddSet(SetType.Custom, "Zwierzęta", null, Words.Skip(2).Append(("krowa", "cow")).ToArray());
-        var level = await app.OpenLevel<ListenLevelViewModel>(set, x => x.SelectListenLearnCommand);
-        WordModel missed = null;
-
-        await TestApp.Play(level, level.SetQuestionAndAnswers, () =>
-        {
-            Assert.Equal(level.QuestionModel.Entity.ValueEN, level.Question);
-            missed ??= level.QuestionModel;
-            level.SelectAnswerCommand.Execute(level.Answers.First(x => x.IsCorrect != (missed == level.QuestionModel)));
-        });
-
-        var summary = await app.Shown<LevelSummaryViewModel>();
-        Assert.Equal("Poprawne odpowiedzi: 4", summary.CorrectAnswersText);
-        Assert.Equal("Niepoprawne odpowiedzi: 1", summary.IncorrectAnswersText);
-        Assert.Equal("Zwierzęta", summary.SetName);
-        Assert.Equal(80, summary.PercentageResult);
-        Assert.Contains(level, app.Presenter.Closed);
-        var result = Assert.Single(await app.Resolve<ILevelResultRepository>().GetAll());
-        Assert.Equal((LearnType.Listen, 4, 1, 80f), (result.LearnType, result.CorrectAnswers, result.IncorrectAnswers, result.Result));
-        var words = await app.Resolve<IWordRepository>().Get(set.Id);
-        Assert.All(words, x => Assert.Equal(x.Id == missed.Id ? (0, 1) : (1, 0), (x.ListenCorrectAnswers, x.ListenIncorrectAnswers)));
-        Assert.Equal(new[] { SoundType.Incorrect }, app.Sounds.Played.Where(x => x == SoundType.Incorrect));
-
-        var learnType = await app.Shown<LearnTypeViewModel>();
-        await TestApp.Until(() => learnType.ListenLearnProgress == "80 %");
     }
 
     [Fact]

@@ -162,7 +162,9 @@ public class ManageTests
         await folderScreen.DeleteCommand.ExecuteAsync(folderScreen.Sets[0]);
         await TestApp.Until(() => manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription == "Liczba zestawów: 0");
         folderScreen.RestoreRemovedItem();
-        await TestApp.Until(() => manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription == "Liczba zestawów: 1");
+        await TestApp.Until(() => folderScreen.Sets.Count == 1);
+        await TestApp.Until(() => manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription != "Liczba zestawów: 0");
+        Assert.Equal("Liczba zestawów: 1", manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription);
     }
 
     [Fact]
@@ -180,7 +182,7 @@ public class ManageTests
         Assert.Equal(2, app.Popups.Popups.Count(x => x.Title == "Informacja"));
         Assert.DoesNotContain(app.Presenter.Shown, x => x.ViewModel is ManageSetViewModel);
 
-        SettingsService.IsPro = true;
+        await app.RestorePro();
         await manage.ShowSetManagerCommand.ExecuteAsync();
         await folderScreen.ShowSetManagerCommand.ExecuteAsync();
         Assert.Equal(2, app.Presenter.Shown.Count(x => x.ViewModel is ManageSetViewModel));

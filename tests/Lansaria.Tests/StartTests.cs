@@ -80,12 +80,12 @@ public class StartTests
         await app.Navigation.Navigate<MainViewModel>();
         Assert.Equal("Błąd połączenia", app.Popups.Popups.Single().Title);
 
-        SettingsService.IsPro = true;
+        await app.RestorePro();
         await app.Navigation.Navigate<MainViewModel>();
         Assert.Single(app.Popups.Popups);
 
         await (await app.Shown<MainViewModel>()).ShowInitialViewModelsCommand.ExecuteAsync();
-        Assert.Equal(new[] { "MainViewModel", "MainViewModel", "CategoryViewModel", "ManageFolderSetsViewModel", "FavoriteViewModel", "StatisticsViewModel", "SettingsViewModel" },
+        Assert.Equal(new[] { "MainViewModel", "SettingsViewModel", "MainViewModel", "CategoryViewModel", "ManageFolderSetsViewModel", "FavoriteViewModel", "StatisticsViewModel", "SettingsViewModel" },
             app.Presenter.Shown.Select(x => x.ViewModel.GetType().Name));
     }
 }

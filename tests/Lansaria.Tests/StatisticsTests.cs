@@ -3,7 +3,6 @@ using Lansaria.DataAccess.Repository;
 using Lansaria.Models;
 using Lansaria.Services;
 using MvvmCross.Plugin.Messenger;
-using Newtonsoft.Json;
 using static Lansaria.Models.Enums;
 
 namespace Lansaria.Tests;
@@ -51,33 +50,5 @@ public class StatisticsTests
         app.Resolve<IMvxMessenger>().Publish(new RefreshStatisticsMessage(this));
         await TestApp.Until(() => statistics.Statistics != null);
         Assert.Equal(6, statistics.Statistics[4].CorrectAnswersValue);
-    }
-
-    [Fact]
-    public async Task CalendarListsTheMonthsResultsAndShowsTheAnswersOfOneToProUsersOnly()
-    {
-        using var app = new TestApp();
-        var word = new WordModel(Guid.NewGuid(), "pies", "dog");
-        var progress = new ProgressItem(word, false);
-        progress.UpdateIcon(false, "pies", "cat");
-        var now = DateTime.Now;
-        await AddResult(app, LearnType.Write, 0, 1, 20, now.AddSeconds(-1), JsonConvert.SerializeObject(new[] { progress }));
-        await AddResult(app, LearnType.Quiz, 4, 1, 20, new DateTime(now.Year, now.Month, 1).AddDays(-1));
-        await app.Navigation.Navigate<StatisticsViewModel>();
-        await (await app.Shown<StatisticsViewModel>()).ShowCalendarCommand.ExecuteAsync();
-        var calendar = await app.Shown<StatisticsCalendarViewModel>();
-
-        var results = await calendar.GetLevelResultsByYearAndMonth(now.Year, now.Month);
-        Assert.Equal(LearnType.Write, Assert.Single(results).LearnType);
-        Assert.Equal(new DateTime(now.Year, now.Month, 1).AddDays(-1), calendar.OldestsDate);
-        var item = new LevelResultStatisticModel(results[0], Lansaria.Core.Helpers.GetCalendarProgressColor(results[0].Result));
-
-        await calendar.SelectLevelResultCommand.ExecuteAsync(item);
-        Assert.Equal("Aby wyświetlić szczegóły, aktywuj wersję PRO.", Assert.Single(app.Popups.Toasts));
-        SettingsService.IsPro = true;
-        await calendar.SelectLevelResultCommand.ExecuteAsync(item);
-
-        var answers = (await app.Shown<StatisticsAnswersViewModel>()).Answers;
-        Assert.Equal(("pies", "cat", "ic_cancel"), (answers[0].Question, answers[0].Answer, answers[0].Icon));
     }
 }

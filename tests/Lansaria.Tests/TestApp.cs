@@ -78,6 +78,18 @@ public class TestApp : IDisposable
         return (T)Presenter.Shown.Last(x => x.ViewModel is T).ViewModel;
     }
 
+    /// <summary>
+    /// The store owns PRO, and the settings tab's restore finds it.
+    /// </summary>
+    public async Task RestorePro()
+    {
+        Billing.AddOwnedProduct("pro");
+        await Navigation.Navigate<SettingsViewModel>();
+        var settings = await Shown<SettingsViewModel>();
+        await settings.SelectMenuItemCommand.ExecuteAsync(settings.MenuItems.OfType<SettingsButtonModel>().Single(x => x.Setting == Setting.RestorePurchase));
+        Assert.True(SettingsService.IsPro);
+    }
+
     public async Task<SetEntity> AddSet(SetType type, string name, Guid? folderId, params (string Polish, string English)[] words)
     {
         var set = new SetEntity { Id = Guid.NewGuid(), CategoryId = Guid.Empty, Name = name, SetType = type, FolderId = folderId, WordsCount = words.Length, CreatedDate = DateTime.UtcNow };
