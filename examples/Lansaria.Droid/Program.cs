@@ -10,10 +10,10 @@ device.WaitIdle();
 device.PrintFiles();
 for (var line = Console.ReadLine(); line != null && line.Trim() != "quit"; line = Console.ReadLine())
 {
+    if (string.IsNullOrWhiteSpace(line))
+        continue;
     // Only the command part is trimmed: typed text keeps its spaces.
     var command = line.TrimStart().StartsWith("text ") ? line.TrimStart() : line.Trim();
-    if (command.Trim().Length == 0)
-        continue;
     Console.WriteLine("> " + command);
     device.Run(command);
     device.WaitIdle();

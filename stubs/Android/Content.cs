@@ -162,9 +162,10 @@ namespace Android.Content.Res
         public string PackageName => Manifest.Attribute("package").Value;
 
         /// <summary>
-        /// The app's manifest, shipped beside it.
+        /// The app's manifest, shipped beside it; read once.
         /// </summary>
-        internal static XElement Manifest => XDocument.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root;
+        internal static XElement Manifest => manifest ??= XDocument.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root;
+        private static XElement manifest;
 
         /// <summary>
         /// The app's resources: the folder copied beside it, and the ids of its Resource class.

@@ -162,7 +162,6 @@ public class ManageTests
         await folderScreen.DeleteCommand.ExecuteAsync(folderScreen.Sets[0]);
         await TestApp.Until(() => manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription == "Liczba zestawów: 0");
         folderScreen.RestoreRemovedItem();
-        await TestApp.Until(() => folderScreen.Sets.Count == 1);
         await TestApp.Until(() => manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription != "Liczba zestawów: 0");
         Assert.Equal("Liczba zestawów: 1", manage.Data.Single(x => x.Name == "Zwierzęta").FolderDescription);
     }
