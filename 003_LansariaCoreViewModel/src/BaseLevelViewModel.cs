@@ -65,7 +65,7 @@ public abstract class BaseLevelViewModel : BaseViewModel<SetModel>
         Task.Run(async () =>
         {
             // Loaded in the background, so SetEntity is null until the load finishes;
-            // UpdateFavoriteState called before then would throw.
+            // UpdateFavoriteState called before then does nothing.
             SetEntity = await _setRepository.GetById(LevelResult.SetId);
         });
     }
@@ -172,6 +172,9 @@ public abstract class BaseLevelViewModel : BaseViewModel<SetModel>
 
     public void UpdateFavoriteState()
     {
+        if (SetEntity is null)
+            return;
+
         SetEntity.IsFavorite = !SetEntity.IsFavorite;
 
         Task.Run(async () =>

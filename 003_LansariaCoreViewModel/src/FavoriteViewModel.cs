@@ -66,6 +66,7 @@ public class FavoriteViewModel : BaseViewModel
                             deletedItem = item.Entity;
                             allSets.Remove(item);
                             Sets.Remove(item);
+                            IsNoAddedItemsVisible = !Sets.Any();
                             // The view gets the set name to offer the undo; the invoke happens on
                             // the background thread.
                             this.DeleteSetEvent?.Invoke(this, item.Name);
@@ -91,7 +92,7 @@ public class FavoriteViewModel : BaseViewModel
 
     /// <summary>
     /// Needs a prior successful delete; with deletedItem still null the task faults without any
-    /// notice. deletedItem is not cleared, so a second call adds the set again.
+    /// notice. A restore clears deletedItem, so a second call doesn't add the set again.
     /// </summary>
     public void RestoreRemovedItem()
     {
@@ -102,6 +103,7 @@ public class FavoriteViewModel : BaseViewModel
             if (result)
             {
                 allSets.Add(new FavoriteSetModel(deletedItem,messenger));
+                deletedItem = null;
                 // allSets is kept sorted by name; any active search filter is dropped.
                 allSets = allSets.OrderBy(x=>x.Name).ToList();
                 Sets = new MvxObservableCollection<FavoriteSetModel>(allSets);

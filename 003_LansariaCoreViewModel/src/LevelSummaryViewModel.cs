@@ -51,7 +51,10 @@ public class LevelSummaryViewModel : BaseViewModel<LevelResultModel>
     public void UpdateFavoriteState()
     {
         // Also notifies the mode screen through UpdateLearnTypeSetMessage so its copy of the flag
-        // matches.
+        // matches. Nothing happens until ViewCreated has loaded the set.
+        if (SetEntity is null)
+            return;
+
         SetEntity.IsFavorite = !SetEntity.IsFavorite;
 
         Task.Run(async () =>

@@ -202,9 +202,8 @@ namespace Lansaria.Core.ViewModel
                                 return;
                             }
 
-                            // The new name is set on the entity before saving, so the entity keeps
-                            // it even if the update fails. The list item is only renamed after a
-                            // successful update.
+                            // The new name is set on the entity before saving and taken back if the
+                            // update fails. The list item is only renamed after a successful update.
                             manageItem.Folder.Name = this.popupService.InputText;
                             bool updatePerformed = await _folderRepository.Update(manageItem.Folder);
                             if (updatePerformed)
@@ -214,6 +213,7 @@ namespace Lansaria.Core.ViewModel
                             }
                             else
                             {
+                                manageItem.Folder.Name = manageItem.Name;
                                 ShowToast("Błąd", false);
                             }
                         }, manageItem.Name);
@@ -255,6 +255,7 @@ namespace Lansaria.Core.ViewModel
                                     this.deletedItem = manageItem;
                                     this.DeleteSetEvent?.Invoke(this, manageItem.Name);
                                     this.RefreshAdapterEvent?.Invoke(this, EventArgs.Empty);
+                                    this.IsNoAddedItemsVisible = !this.Data.Any();
                                 }
                                 else
                                 {
@@ -300,8 +301,8 @@ namespace Lansaria.Core.ViewModel
                         }
                     }
 
-                    // This line runs before the user answers the confirmation popup, so after a
-                    // confirmed folder delete the empty-state flag is not updated here.
+                    // This line runs before the user answers the confirmation popup, so a
+                    // confirmed folder delete updates the empty-state flag in the popup's action.
                     this.IsNoAddedItemsVisible = !this.Data.Any();
                 }));
         private bool isDataInitialized;
@@ -407,8 +408,7 @@ namespace Lansaria.Core.ViewModel
               if (this.deletedItem.IsFolder)
               {
                   // The folder is saved again before its sets, then each set is added back with
-                  // its words that were loaded before the delete. Set adds are not checked for
-                  // failure.
+                  // its words that were loaded before the delete. A failed set add shows an error.
                   var isSaved = await this._folderRepository.Add(this.deletedItem.Folder);
 
                   if (isSaved)
@@ -417,7 +417,8 @@ namespace Lansaria.Core.ViewModel
                       {
                           foreach (var set in this.deletedItem.FolderSets)
                           {
-                              await this._setRepository.Add(((ManageSetItemModel)set).Entity, true);
+                              if (!await this._setRepository.Add(((ManageSetItemModel)set).Entity, true))
+                                  ShowToast("Błąd", false);
                           }
                       }
 
@@ -431,11 +432,16 @@ namespace Lansaria.Core.ViewModel
               }
               else
               {
-                  // The save result for the set is not checked, so the item goes back into the
-                  // list even if the add fails.
-                  await this._setRepository.Add(((ManageSetItemModel)this.deletedItem.Set).Entity, true);
-                  this.allData.Add(new ManageSetItemModel(((ManageSetItemModel)this.deletedItem.Set).Entity));
-                  this.SetData();
+                  // The item goes back into the list only when the set is saved again.
+                  if (await this._setRepository.Add(((ManageSetItemModel)this.deletedItem.Set).Entity, true))
+                  {
+                      this.allData.Add(new ManageSetItemModel(((ManageSetItemModel)this.deletedItem.Set).Entity));
+                      this.SetData();
+                  }
+                  else
+                  {
+                      ShowToast("Błąd", false);
+                  }
               }
           });
         }

@@ -262,14 +262,22 @@ namespace Lansaria.Core.ViewModel
 
             if (IsEdit)
             {
-                // The results of Update and Add are not checked; the success toast and close
-                // happen whatever the outcome.
-                await _setRepository.Update(_set, updateWords: true);
+                // A failed Update or Add shows an error and keeps the screen open with the
+                // user's changes.
+                if (!await _setRepository.Update(_set, updateWords: true))
+                {
+                    ShowToast("Błąd", false);
+                    return;
+                }
                 ShowToast("Zestaw został zapisany", false);
             }
             else
             {
-                await _setRepository.Add(_set, includeWords: true);
+                if (!await _setRepository.Add(_set, includeWords: true))
+                {
+                    ShowToast("Błąd", false);
+                    return;
+                }
                 ShowToast("Zestaw został dodany", false);
             }
 

@@ -163,12 +163,11 @@ namespace Lansaria.Core.ViewModel
             {
                 var sets = await _setRepository.GetAllByFolderId(folderId);
 
-                // The async lambdas are not awaited, so SetData may run before the words are
-                // filled in.
-                sets.ForEach(async x =>
+                // Each set's words are loaded, one after another, before SetData shows the sets.
+                foreach (var x in sets)
                 {
                     x.Words = await _wordRepository.Get(x.Id);
-                });
+                }
 
                 allSets = sets.Select(x => new CustomSetModel(x)).ToList();
 

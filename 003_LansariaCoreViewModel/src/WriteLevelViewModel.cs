@@ -129,6 +129,8 @@ public class WriteLevelViewModel : BaseLevelViewModel
             _soundService.PlaySound(isCorrect ? SoundType.Correct : SoundType.Incorrect);
             if (isCorrect)
             {
+                // Hidden until the next question, so the answer is checked only once.
+                IsCheckButtonVisible = false;
                 Task.Run(async () =>
                 {
                     await Task.Delay(300);

@@ -10,8 +10,8 @@ public class AnswerButtonModel : MvxViewModel
     public bool IsCorrect { get; set; }
     
     /// <summary>
-    /// In dark mode the text is white, otherwise it uses the same colour as the background until an
-    /// answer is revealed.
+    /// In dark mode the text is white, otherwise it uses the same colour as the background, which
+    /// frames the answer, until an answer is revealed.
     /// </summary>
     public AnswerButtonModel(string answerText, bool isCorrect, bool isDarkMode)
     {
@@ -24,8 +24,8 @@ public class AnswerButtonModel : MvxViewModel
     }
     
     /// <summary>
-    /// Text and background take the same colour, so the answer text blends into the button once
-    /// results are shown.
+    /// Text and background take the same colour once results are shown: green for a right answer,
+    /// red for a wrong one.
     /// </summary>
     public void SetColors()
     {

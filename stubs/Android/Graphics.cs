@@ -198,6 +198,10 @@ namespace Android.Speech.Tts
 
         public OperationResult Stop() => OperationResult.Success;
 
+        public void Shutdown()
+        {
+        }
+
         public interface IOnInitListener
         {
             void OnInit([GeneratedEnum] OperationResult status);

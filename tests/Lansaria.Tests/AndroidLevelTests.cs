@@ -50,7 +50,9 @@ public class AndroidLevelTests
             var right = quiz.Answers.ToList().FindIndex(x => x.IsCorrect);
             var chosen = question < 3 ? right : (right + 1) % 5;
             device.Run($"item answersRecyclerView {chosen + 1}");
-            Assert.Equal((question < 3 ? Color.GreenYellow : Color.Red).ToArgb(), device.Ui(() => ((CardView)Device.All("answerText").ElementAt(chosen).Parent).CardBackgroundColor?.ToArgb()));
+            int? colour = (question < 3 ? Color.GreenYellow : Color.Red).ToArgb();
+            var text = device.Ui(() => Device.All("answerText").OfType<TextView>().ElementAt(chosen));
+            Assert.Equal((colour, colour, (int?)null), device.Ui(() => (text.TextColor?.ToArgb(), ((CardView)text.Parent.Parent).CardBackgroundColor?.ToArgb(), ((CardView)text.Parent).CardBackgroundColor?.ToArgb())));
         }
 
         device.Until(() => AndroidHost.Top is LevelSummaryActivity && Text("progressText") == "50 %");

@@ -136,8 +136,11 @@ public class ManageTests
         await screen.DeleteCommand.ExecuteAsync(screen.Sets[0]);
         await TestApp.Until(() => screen.Sets.Count == 1);
         Assert.Single(await app.Resolve<ISetRepository>().GetAllByFolderId(folder.Id));
+        var wordsLoaded = new System.Collections.Concurrent.ConcurrentQueue<bool>();
+        screen.RefreshAdapterEvent += (sender, e) => wordsLoaded.Enqueue(screen.Sets.All(x => x.Entity.Words?.Count == 5));
         screen.RestoreRemovedItem();
-        await TestApp.Until(() => screen.Sets.Count == 2);
+        await TestApp.Until(() => screen.Sets.Count == 2 && wordsLoaded.Count >= 2);
+        Assert.DoesNotContain(false, wordsLoaded);
         Assert.Equal(2, (await app.Resolve<ISetRepository>().GetAllByFolderId(folder.Id)).Count);
 
         await screen.ItemClickCommand.ExecuteAsync(screen.Sets[0]);
@@ -256,5 +259,7 @@ public class ManageTests
         app.Popups.Popups.Single().First();
         await TestApp.Until(() => app.Popups.Toasts.Contains("Zestaw został usunięty"));
         Assert.Null(await app.Resolve<ISetRepository>().GetById(set.Id));
+        await editor.SaveCommand.ExecuteAsync();
+        Assert.Equal("Błąd", app.Popups.Toasts.Last());
     }
 }

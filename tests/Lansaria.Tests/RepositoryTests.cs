@@ -74,6 +74,21 @@ public class RepositoryTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task DeleteAllRemovesTheListedWordsAndSetsBeforeItReturns()
+    {
+        var sets = new SetRepository(_connection);
+        var removed = Set(SetType.Application);
+        var kept = Set(SetType.Application);
+        await sets.Add(removed, includeWords: true);
+        await sets.Add(kept, includeWords: true);
+
+        Assert.True(await new WordRepository(_connection).DeleteAll(removed.Words));
+        Assert.Equal(5, await _connection.Table<WordEntity>().CountAsync());
+        Assert.True(await sets.DeleteAll(new List<SetEntity> { removed }));
+        Assert.Equal(new[] { kept.Id }, (await _connection.Table<SetEntity>().ToListAsync()).Select(x => x.Id));
+    }
+
+    [Fact]
     public async Task SetsAreFoundByTypeAndFolder()
     {
         var repository = new SetRepository(_connection);

@@ -44,12 +44,13 @@ namespace Lansaria.Droid.Common
         {
         }
         /// <summary>
-        /// Clears the reference on any destroy, so Show may be given null until another activity
-        /// starts or resumes.
+        /// Clears the reference when the tracked activity is destroyed, so Show may be given null
+        /// until another activity starts or resumes.
         /// </summary>
         public void OnActivityDestroyed(Activity activity)
         {
-            currentActivity = null;
+            if (currentActivity == activity)
+                currentActivity = null;
         }
         public void OnActivityResumed(Activity activity)
         {

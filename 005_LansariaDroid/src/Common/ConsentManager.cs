@@ -80,10 +80,10 @@ namespace Lansaria.Droid.Common
                 _logger.LogError(exception, "");
                 return;
             }
-            // "Required" or "obtained" maps to personalised ads (npa "0"); any other status maps
-            // to non-personalised ("1").
+            // "Not required" or "obtained" maps to personalised ads (npa "0"); any other status,
+            // such as "required" still, maps to non-personalised ("1").
             int consentStatus = UserMessagingPlatform.GetConsentInformation(_context).ConsentStatus;
-            if (consentStatus == ConsentInformation.ConsentStatusRequired || consentStatus == ConsentInformation.ConsentStatusObtained)
+            if (consentStatus == ConsentInformation.ConsentStatusNotRequired || consentStatus == ConsentInformation.ConsentStatusObtained)
             {
                 SettingsService.Npa = "0";
             }

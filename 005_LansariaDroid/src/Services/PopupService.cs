@@ -113,9 +113,8 @@ namespace Lansaria.Droid.Services
                     {
                         InputText = textInputEditText.Text;
                         buttonAction();
-                        // Hide keeps the dialog object alive rather than dismissing it; cancel
-                        // uses Cancel.
-                        inputDialog.Hide();
+                        // Dismissed, so no window stays attached; cancel uses Cancel.
+                        inputDialog.Dismiss();
                     });
                     var cancelButton = v.FindViewById<TextView>(Resource.Id.cancelButton);
                     cancelButton.Visibility = ViewStates.Visible;
@@ -128,7 +127,10 @@ namespace Lansaria.Droid.Services
                     }
                 });
             }
-            catch { }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, "");
+            }
         }
 
         public void ShowToast(string message, bool isLongDuration = false)

@@ -28,6 +28,9 @@ namespace Lansaria.Droid.Services
 
         public void Init()
         {
+            // Engines of an earlier Init are shut down, so they release their service and context.
+            ttsPl?.Shutdown();
+            ttsEn?.Shutdown();
             ttsPl = new TextToSpeech(Platform.CurrentActivity, new TextToSpeechInitListener(_polishLocale));
             ttsEn = new TextToSpeech(Platform.CurrentActivity, new TextToSpeechInitListener(_englishLocale));
         }

@@ -265,9 +265,8 @@ namespace Lansaria.Droid.Views
         /// </summary>
         private async Task SetLevelResults(CalendarMonth? calendarMonth = null)
         {
-            // The dictionary is cleared first, so results from the previously loaded month never
-            // mix into the new one.
-            resultsPerDay.Clear();
+            // The dictionary is cleared once the month's results have arrived, so results from
+            // another month, or from a load that overlapped this one, never mix into it.
             var year = selectedDate.Year;
             var month = selectedDate.MonthValue;
 
@@ -278,6 +277,7 @@ namespace Lansaria.Droid.Views
             }
 
             var result = await ViewModel.GetLevelResultsByYearAndMonth(year, month);
+            resultsPerDay.Clear();
             foreach(var levelResult in result)
             {
                 var model = new LevelResultStatisticModel(levelResult, Lansaria.Core.Helpers.GetCalendarProgressColor(levelResult.Result));

@@ -52,7 +52,9 @@ namespace Lansaria.Droid.Views
             }
             catch (Exception ex)
             {
+                // As when the check fails, the launch goes on.
                 Log.Error(TAG, ex.Message);
+                Conitinue();
             }
         }
 

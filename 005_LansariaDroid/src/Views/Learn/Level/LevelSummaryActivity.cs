@@ -72,6 +72,7 @@ namespace Lansaria.Droid.Views.Learn.Level
         protected override void OnDestroy()
         {
             this.RemoveMenuProvider(this);
+            progressTimer?.Dispose();
 
             ViewModel.ShowAdEvent -= ShowAdEvent_Handler;
             base.OnDestroy();
@@ -93,7 +94,7 @@ namespace Lansaria.Droid.Views.Learn.Level
             if(item.ItemId == Resource.Id.ic_favorite)
             {
                     ViewModel.UpdateFavoriteState();
-                    AndroidHelper.SetColorFilter(item.Icon!, ViewModel.SetEntity.IsFavorite ? Color.Red : Color.Gray);
+                    AndroidHelper.SetColorFilter(item.Icon!, ViewModel.SetEntity?.IsFavorite == true ? Color.Red : Color.Gray);
 
                     return true;
             }
