@@ -16,15 +16,8 @@ public class AnswerModel : MvxViewModel
     /// </summary>
     public AnswerModel(ProgressItem progressItem)
     {
-        this
-            .Question = progressItem
-                .Question
-                .Replace("Pytanie: ", string.Empty);
-
-        this
-            .Answer = progressItem
-                .Answer
-                .Replace("Odpowiedź: ", string.Empty);
+        this.Question = progressItem.Question.Replace("Pytanie: ", string.Empty);
+        this.Answer = progressItem.Answer.Replace("Odpowiedź: ", string.Empty);
 
         if (progressItem.IsCorrect)
         {

@@ -19,7 +19,7 @@ public class LevelResultEntity
         this.IncorrectAnswers = levelResult.IncorrectAnswers;
         // Percentage of correct answers, for example 3 correct and 1 incorrect gives 75. With no
         // answers at all, 0/0 gives NaN in float.
-        this.Result = ((float)this.CorrectAnswers / ((float)this.CorrectAnswers + (float)this.IncorrectAnswers)) * 100;
+        this.Result = (float)this.CorrectAnswers / (this.CorrectAnswers + this.IncorrectAnswers) * 100;
         // Local time, which the statistics view formats as hours and minutes.
         this.Date = DateTime.Now;
         this.SerializedProgress = levelResult.SerializedProgress;
