@@ -11,7 +11,7 @@ namespace Lansaria.Services
             bool isCancelable = true);
         void ShowInputPopup(string title, string hint, string buttonText, Action buttonAction, string inputText = "");
         void ShowToast(string message, bool isLongToastLength = false);
-        void ShowSnackBar(object view, string message, int lengthIndefinite, string actionText = "", Action action = null);
+        void ShowSnackBar(object view, string message, int length, string actionText = "", Action action = null);
         void ShowCheckBoxPopup(string title, List<CheckBoxModel> items, Action actionSave, Action actionCancel);
         void ShowRadioGroupPopup(string title, List<RadioModel> items, Action actionSave, Action actionCancel);
     }

@@ -185,7 +185,7 @@ public class TestPopupService : IPopupService
 
     public void ShowToast(string message, bool isLongToastLength = false) => Toasts.Enqueue(message);
 
-    public void ShowSnackBar(object view, string message, int lengthIndefinite, string actionText = "", Action action = null) => Toasts.Enqueue(message);
+    public void ShowSnackBar(object view, string message, int length, string actionText = "", Action action = null) => Toasts.Enqueue(message);
 
     public void ShowCheckBoxPopup(string title, List<CheckBoxModel> items, Action actionSave, Action actionCancel) => throw new NotSupportedException();
 

@@ -157,17 +157,17 @@ namespace Lansaria.Droid.Services
         }
 
         /// <summary>
-        /// The view argument must be an Android View, or the cast throws; lengthIndefinite is
+        /// The view argument must be an Android View, or the cast throws; length is
         /// passed straight through as the Snackbar duration.
         /// </summary>
-        public void ShowSnackBar(object view, string message, int lengthIndefinite, string actionText = "", Action action = null)
+        public void ShowSnackBar(object view, string message, int length, string actionText = "", Action action = null)
         {
             try
             {
                 var context = Platform.CurrentActivity;
                 context.RunOnUiThread(() =>
                 {
-                    var snackbar = Snackbar.Make((View)view, message, lengthIndefinite);
+                    var snackbar = Snackbar.Make((View)view, message, length);
                     // Without an action no action button is added, and actionText is ignored.
                     if (action != null)
                     {
