@@ -1,5 +1,3 @@
-using System.Reflection;
-
 namespace Lansaria.DataAccess;
 
 /// <summary>
@@ -12,14 +10,12 @@ public class DataLoader
     {
         try
         {
-            string result = string.Empty;
             string resourceName = "Lansaria.DataAccess.Json." + filename;
 
-            var assembly = typeof(DataLoader).GetTypeInfo().Assembly;
+            var assembly = typeof(DataLoader).Assembly;
             using System.IO.Stream stream = assembly.GetManifestResourceStream(resourceName);
             using System.IO.StreamReader reader = new System.IO.StreamReader(stream);
-            result = reader.ReadToEnd();
-            return result;
+            return reader.ReadToEnd();
         }
         catch
         {

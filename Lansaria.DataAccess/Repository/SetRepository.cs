@@ -131,7 +131,7 @@ public class SetRepository : BaseRepository, ISetRepository
         await Connection.RunInTransactionAsync(x =>
         {
             string ids = string.Join(",", sets.Select(w => "?"));
-            var data = x.Execute($"DELETE FROM Sets WHERE Id IN ({ids})", sets.Select(w => (object)w.Id).ToArray());
+            x.Execute($"DELETE FROM Sets WHERE Id IN ({ids})", sets.Select(w => (object)w.Id).ToArray());
         });
 
         return true;

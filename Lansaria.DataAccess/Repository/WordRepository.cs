@@ -34,7 +34,7 @@ public class WordRepository : BaseRepository, IWordRepository
         await Connection.RunInTransactionAsync(x =>
         {
             string ids = string.Join(",", words.Select(w => "?"));
-            var data = x.Execute($"DELETE FROM Words WHERE Id IN ({ids})", words.Select(w => (object)w.Id).ToArray());
+            x.Execute($"DELETE FROM Words WHERE Id IN ({ids})", words.Select(w => (object)w.Id).ToArray());
         });
 
         return true;
