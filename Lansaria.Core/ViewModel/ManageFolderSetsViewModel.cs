@@ -233,7 +233,7 @@ namespace Lansaria.Core.ViewModel
                         // The words of each set in the folder are loaded before the delete, so the
                         // entity held for undo still has its words once the database rows are
                         // gone.
-                        foreach (var item in manageItem .Folder.Sets)
+                        foreach (var item in manageItem.Folder.Sets)
                         {
                             item.Words = await _wordRepository.Get(item.Id);
                         }
@@ -417,7 +417,7 @@ namespace Lansaria.Core.ViewModel
                       {
                           foreach (var set in this.deletedItem.FolderSets)
                           {
-                              if (!await this._setRepository.Add(((ManageSetItemModel)set).Entity, true))
+                              if (!await this._setRepository.Add(set.Entity, true))
                                   ShowToast("Błąd", false);
                           }
                       }
@@ -433,9 +433,9 @@ namespace Lansaria.Core.ViewModel
               else
               {
                   // The item goes back into the list only when the set is saved again.
-                  if (await this._setRepository.Add(((ManageSetItemModel)this.deletedItem.Set).Entity, true))
+                  if (await this._setRepository.Add(this.deletedItem.Set.Entity, true))
                   {
-                      this.allData.Add(new ManageSetItemModel(((ManageSetItemModel)this.deletedItem.Set).Entity));
+                      this.allData.Add(new ManageSetItemModel(this.deletedItem.Set.Entity));
                       this.SetData();
                   }
                   else
