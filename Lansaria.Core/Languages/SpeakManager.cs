@@ -25,7 +25,7 @@ public class SpeakManager
         _speakService.Init();
     }
 
-    public void SetSpeachRate(float speechRate) => _speechRate = speechRate;
+    public void SetSpeechRate(float speechRate) => _speechRate = speechRate;
 
     public void SpeakEN(string text) => _speakService.SpeakOutEN(text, _speechRate);
 

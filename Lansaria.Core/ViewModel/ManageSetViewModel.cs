@@ -27,7 +27,7 @@ namespace Lansaria.Core.ViewModel
         public FolderModel SelectedFolder { get; set; }
         public List<FolderModel> Folders { get; set; }
         private Guid? folderId;
-        public EventHandler UpdateCoursorPositionEvent { get; set; }
+        public EventHandler UpdateCursorPositionEvent { get; set; }
 
         public bool HasChanges { get; set; }
 
@@ -125,7 +125,7 @@ namespace Lansaria.Core.ViewModel
             selectedWord = word;
             PolishValue = word.PolishValue;
             EnglishValue = word.EnglishValue;
-            UpdateCoursorPositionEvent?.Invoke(this, EventArgs.Empty);
+            UpdateCursorPositionEvent?.Invoke(this, EventArgs.Empty);
 
             IsWordViewVisible = true;
             // Marks the form as changed as soon as editing starts, even if the values are left as
@@ -158,14 +158,14 @@ namespace Lansaria.Core.ViewModel
             }, "ANULUJ", () => { }, isCancellable: true);
         }
 
-        #region #Commands
+        #region Commands
 
         private IMvxCommand _showWordViewCommand;
 
         public IMvxCommand ShowWordViewCommand => _showWordViewCommand ?? (_showWordViewCommand = new MvxCommand(() =>
         {
             IsWordViewVisible = true;
-            UpdateCoursorPositionEvent?.Invoke(this, EventArgs.Empty);
+            UpdateCursorPositionEvent?.Invoke(this, EventArgs.Empty);
         }));
 
         private IMvxCommand _hideWordViewCommand;

@@ -15,7 +15,7 @@ namespace Lansaria.Core.ViewModel
         private IMvxAsyncCommand<LevelResultStatisticModel> _selectLevelResultCommand;
         private MvxObservableCollection<LevelResultStatisticModel> _levelResults;
 
-        public DateTime OldestsDate { get; set; }
+        public DateTime OldestDate { get; set; }
 
         public StatisticsCalendarViewModel(ILoggerFactory logProvider, IMvxNavigationService navigationService, ISetRepository setRepository, ILevelResultRepository levelResultRepository)
             : base(logProvider, navigationService)
@@ -37,7 +37,7 @@ namespace Lansaria.Core.ViewModel
 
             // Sets the oldest result date as a side effect; with no results it falls back to
             // today.
-            OldestsDate = allLevelResults.Any() ? allLevelResults.Min(x => x.Date) : DateTime.Today;
+            OldestDate = allLevelResults.Any() ? allLevelResults.Min(x => x.Date) : DateTime.Today;
             return allLevelResults.Where(x => x.Date >= startDate && x.Date < endDate).ToList();
         }
 

@@ -152,7 +152,7 @@ namespace Lansaria.Droid.Views
             progressRecyclerView.SmoothScrollToPosition(BaseLevelViewModel.QuestionIndex + 2);
             // The rate is reset to normal for each question; subclasses lower it after calling
             // this if they need slower speech.
-            speakManager.SetSpeachRate(1f);
+            speakManager.SetSpeechRate(1f);
         }
         #endregion
 

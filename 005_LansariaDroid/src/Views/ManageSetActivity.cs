@@ -64,7 +64,7 @@ namespace Lansaria.Droid.Views
 
             this.ViewModel.RefreshAdapterEvent += RefreshAdapterEvent_Handler;
             this.ViewModel.HideKeyboardEvent += HideKeyboardEvent_Handler;
-            this.ViewModel.UpdateCoursorPositionEvent += UpdateCoursorPositionEvent_Handler;
+            this.ViewModel.UpdateCursorPositionEvent += UpdateCursorPositionEvent_Handler;
             this.ItemClickEvent += ItemClickEvent_Handler;
             this.autoCompleteTextView.ItemClick += AutoCompleteTextView_ItemClick;
 
@@ -112,7 +112,7 @@ namespace Lansaria.Droid.Views
             this.ItemClickEvent -= ItemClickEvent_Handler;
             this.ViewModel.RefreshAdapterEvent -= RefreshAdapterEvent_Handler;
             this.ViewModel.HideKeyboardEvent -= HideKeyboardEvent_Handler;
-            this.ViewModel.UpdateCoursorPositionEvent -= UpdateCoursorPositionEvent_Handler;
+            this.ViewModel.UpdateCursorPositionEvent -= UpdateCursorPositionEvent_Handler;
             this.autoCompleteTextView.ItemClick -= AutoCompleteTextView_ItemClick;
         }
 
@@ -234,7 +234,7 @@ namespace Lansaria.Droid.Views
             }
         }
 
-        private void UpdateCoursorPositionEvent_Handler(object sender, EventArgs e)
+        private void UpdateCursorPositionEvent_Handler(object sender, EventArgs e)
         {
             this.RunOnUiThread(() =>
             {

@@ -65,7 +65,7 @@ namespace Lansaria.Droid.Views
             speakManager.SpeakPL(ViewModel.Question);
             // Set after the base call, which resets the rate to 1, so the slow rate applies to
             // later speech.
-            speakManager.SetSpeachRate(0.3f);
+            speakManager.SetSpeechRate(0.3f);
         }
 
         #region Event Handlers

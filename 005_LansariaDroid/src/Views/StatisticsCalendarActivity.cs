@@ -75,7 +75,7 @@ namespace Lansaria.Droid.Views
                 calendarView = FindViewById<Com.Solvovia.Calendarview.CalendarView>(Resource.Id.calendarView)!;
 
                 YearMonth currentMonth = YearMonth.Now();
-                DateTime minDate = ViewModel.OldestsDate;
+                DateTime minDate = ViewModel.OldestDate;
                 // The calendar starts at the month of the oldest result. For example, an oldest
                 // result on 14 March 2023 makes March 2023 the first month you can scroll to.
                 YearMonth startMonth = YearMonth.Of(minDate.Year, minDate.Month);

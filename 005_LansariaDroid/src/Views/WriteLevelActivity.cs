@@ -55,7 +55,7 @@ namespace Lansaria.Droid.Views
             base.SetNextQuestion();
             speakManager.SpeakPL(ViewModel.Question);
             // Overrides the rate of 1 set in the base call, so later speech is slower.
-            speakManager.SetSpeachRate(0.3f);
+            speakManager.SetSpeechRate(0.3f);
         }
 
         #region Event Handlers       
