@@ -68,7 +68,7 @@ public class MainApplication
     }
 
     public void OnInitializationComplete(
-        IInitializationStatus? p0)
+        IInitializationStatus? initializationStatus)
     {
     }
 

@@ -50,8 +50,8 @@ namespace Lansaria.Droid.Views
         private MvxRecyclerView? recyclerView;
         [BindView(Resource.Id.appBarLayout)]
         private AppBarLayout? appBarLayout;
-        public static TextView? exOneYearText;
-        public static TextView? exOneMonthText;
+        public static TextView? yearText;
+        public static TextView? monthText;
         protected override void OnCreate(Bundle? bundle)
         {
             base.OnCreate(bundle);
@@ -60,8 +60,8 @@ namespace Lansaria.Droid.Views
 
             SetToolbar("Kalendarz", true);
 
-            exOneYearText = appBarLayout!.FindViewById<AppCompatTextView>(Resource.Id.exOneYearText);
-            exOneMonthText = appBarLayout.FindViewById<AppCompatTextView>(Resource.Id.exOneMonthText);
+            yearText = appBarLayout!.FindViewById<AppCompatTextView>(Resource.Id.exOneYearText);
+            monthText = appBarLayout.FindViewById<AppCompatTextView>(Resource.Id.exOneMonthText);
 
             // Each new screen starts with today selected, whatever was selected on an earlier
             // visit.
@@ -131,7 +131,7 @@ namespace Lansaria.Droid.Views
                     // keeps its selected background.
                     calendarView.NotifyDayChanged(day);
                     calendarView.NotifyDateChanged(oldDate);
-                    exOneMonthText!.Text = dayMonthTitleFormatter.Format(selectedDate);
+                    monthText!.Text = dayMonthTitleFormatter.Format(selectedDate);
                 }
             }
         }
@@ -222,9 +222,9 @@ namespace Lansaria.Droid.Views
             {
                 _activity = activity;
             }
-            public Java.Lang.Object? Invoke(Java.Lang.Object? p0)
+            public Java.Lang.Object? Invoke(Java.Lang.Object? month)
             {
-                var calendarMonth = (CalendarMonth)p0!;
+                var calendarMonth = (CalendarMonth)month!;
                 // This is true when the scrolled-to month contains the selected date. Only then is
                 // the day shown in the header and the list filled.
                 bool isCurrentMonth = selectedDate.Year == calendarMonth.Year && selectedDate.MonthValue == calendarMonth.Month;
@@ -232,8 +232,8 @@ namespace Lansaria.Droid.Views
                 // The headers and data are updated only when the calendar shows six rows.
                 if (calendarView.MaxRowCount == 6)
                 {
-                    exOneYearText!.Text = calendarMonth.Year.ToString();
-                    exOneMonthText!.Text = isCurrentMonth ? dayMonthTitleFormatter.Format(selectedDate) : monthTitleFormatter.Format(calendarMonth.YearMonth).ToMonthName();
+                    yearText!.Text = calendarMonth.Year.ToString();
+                    monthText!.Text = isCurrentMonth ? dayMonthTitleFormatter.Format(selectedDate) : monthTitleFormatter.Format(calendarMonth.YearMonth).ToMonthName();
 
                     _activity.RunOnUiThread(async () =>
                     {

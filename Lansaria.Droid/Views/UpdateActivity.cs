@@ -30,7 +30,7 @@ namespace Lansaria.Droid.Views
             // on, even if the update was cancelled.
             if (requestCode == 1155)
             {
-                Conitinue();
+                Continue();
             }
         }
 
@@ -54,7 +54,7 @@ namespace Lansaria.Droid.Views
             {
                 // As when the check fails, the launch goes on.
                 Log.Error(TAG, ex.Message);
-                Conitinue();
+                Continue();
             }
         }
 
@@ -85,7 +85,7 @@ namespace Lansaria.Droid.Views
         /// Tries to load an ad. If none is being loaded, it waits two seconds, tries to show a
         /// cached ad, and starts the view model's update step if nothing is shown.
         /// </summary>
-        private void Conitinue()
+        private void Continue()
         {
             var isAvailable = MainApplication.AppOpenAdManager.FetchAdUpdateView(this.OnAdLoadedEvent, OnAdFailedToLoadEvent);
 
@@ -123,7 +123,7 @@ namespace Lansaria.Droid.Views
                 }
                 else
                 {
-                    Conitinue();
+                    Continue();
                 }
             }
         }
@@ -131,10 +131,10 @@ namespace Lansaria.Droid.Views
         /// <summary>
         /// If the update check fails, the launch still goes on instead of stopping here.
         /// </summary>
-        public void OnFailure(Java.Lang.Exception p0)
+        public void OnFailure(Java.Lang.Exception e)
         {
-            Log.Error(nameof(UpdateActivity), p0.Message);
-            Conitinue();
+            Log.Error(nameof(UpdateActivity), e.Message);
+            Continue();
         }
     }
 }
