@@ -255,7 +255,7 @@ namespace Lansaria.Droid.Services
         private ISpanned GetHtmlText(string text)
         {
             // API 24 added the flags overload; older versions only have the single-argument form.
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 return Html.FromHtml("<font color='#ffffff'>" + text + "</font>", FromHtmlOptions.ModeLegacy);
             else
                 return Html.FromHtml("<font color='#ffffff'>" + text + "</font>");

@@ -124,7 +124,7 @@ namespace Lansaria.Droid.Views
             if (item.ItemId == Resource.Id.menu_favorite)
             {
                 BaseLevelViewModel.UpdateFavoriteState();
-                AndroidHelper.SetColorFilter(item.Icon, new Android.Graphics.Color(BaseLevelViewModel.SetEntity?.IsFavorite == true ? Android.Graphics.Color.Red : Android.Graphics.Color.Gray));
+                AndroidHelper.SetColorFilter(item.Icon, BaseLevelViewModel.SetEntity?.IsFavorite == true ? Android.Graphics.Color.Red : Android.Graphics.Color.Gray);
                 return true;
             }
 

@@ -194,7 +194,7 @@ public class ManageFolderSetsFragment : BaseFragment<ManageFolderSetsViewModel>,
         {
             if (adapter == null)
             {
-                recyclerView.SetLayoutManager(new LinearLayoutManager(Activity as Context));
+                recyclerView.SetLayoutManager(new LinearLayoutManager(Activity));
                 // The position callback stores the row whose popup was opened, for use in
                 // OnMenuItemClick.
                 adapter = new PopupMenuRecyclerViewAdapter<ManageSetItemModel>(AndroidAdapterType.ManageFolderSets, ViewModel.Data.ToList(), Resource.Layout.ListManageSetItem, ItemClickEvent, (int pos) => { _contextMenuItemPosition = pos; }, Resource.Menu.popupMenuSets, this);

@@ -39,16 +39,16 @@ namespace Lansaria.Droid.Views
             // is a retry, as set by ProcessSpeech.
             if (resultCode == Result.Ok && data != null)
             {
-                IList<String> textInSpeechInList = data.GetStringArrayListExtra(RecognizerIntent.ExtraResults);
+                IList<String> recognizedTexts = data.GetStringArrayListExtra(RecognizerIntent.ExtraResults);
 
                 switch (requestCode)
                 {
                     case 1:
                         // Only the top recognition result is checked.
-                        ViewModel.CheckAnswer(textInSpeechInList[0]);
+                        ViewModel.CheckAnswer(recognizedTexts[0]);
                         break;
                     case 2:
-                        ViewModel.CheckSecondAnswer(textInSpeechInList[0]);
+                        ViewModel.CheckSecondAnswer(recognizedTexts[0]);
                         break;
                 }
             }

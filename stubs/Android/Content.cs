@@ -334,6 +334,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
+        N = 24,
         Q = 29,
         UpsideDownCake = 34,
     }

@@ -25,7 +25,7 @@ namespace Lansaria.Droid.Views.Learn.Level
         WindowSoftInputMode = SoftInput.AdjustNothing)]
 	public class LevelSummaryActivity : BaseActivity<LevelSummaryViewModel>, IMenuProvider
     {
-        private int currentProgresstime = 0;
+        private int currentProgressTime = 0;
         private System.Timers.Timer? progressTimer;
         private int progressValue = 0;
         private double progress = 0;
@@ -109,7 +109,7 @@ namespace Lansaria.Droid.Views.Learn.Level
         {
             // Once the tick count passes loadProgressTime, the timer stops and the label shows the
             // exact rounded percentage instead of the animated value.
-            if (++currentProgresstime > loadProgressTime)
+            if (++currentProgressTime > loadProgressTime)
             {
                 if (progressTimer!.Enabled)
                     progressTimer!.Stop();
@@ -156,7 +156,7 @@ namespace Lansaria.Droid.Views.Learn.Level
                     .SetTimeToLive(2000L)
                     .AddShapes(Shape.Rect, Shape.Circle)
                     .AddSizes(new Size(12, 5f))
-                    .SetPosition((float)(displayWidthPixels / 2), (float)(displayHeightPixels / 3))
+                    .SetPosition(displayWidthPixels / 2, displayHeightPixels / 3)
                     .SetPosition(-50f, new Java.Lang.Float(displayWidthPixels + 50f), -50f, new Java.Lang.Float(-50f))
                     .StreamFor(300, 3000L);
             }
