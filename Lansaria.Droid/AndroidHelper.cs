@@ -77,10 +77,9 @@ public class AndroidHelper
         // Adaptive banners take their width in dp. For example, 1080 px at density 2.75 gives 392
         // dp, with the fraction truncated.
         var adWidth = (int)(width / density);
-        var adSize = AdSize.GetCurrentOrientationAnchoredAdaptiveBannerAdSize(
+        return AdSize.GetCurrentOrientationAnchoredAdaptiveBannerAdSize(
             context: context,
             width: adWidth);
-        return adSize;
     }
 
     public static void SetColorFilter(Drawable? drawable, Color color)

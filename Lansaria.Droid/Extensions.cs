@@ -18,8 +18,8 @@ public static class Extensions
         this int px,
         Context context) => (int)(px / context.Resources.DisplayMetrics.Density);
 
-    public static YearMonth YearMonth(this LocalDate yearMonth) =>
-        Org.Threeten.BP.YearMonth.Of(yearMonth.Year, yearMonth.Month);
+    public static YearMonth YearMonth(this LocalDate date) =>
+        Org.Threeten.BP.YearMonth.Of(date.Year, date.Month);
 
     /// <summary>
     /// Expects the month number as text from "1" to "12" with no leading zero. Any other input,

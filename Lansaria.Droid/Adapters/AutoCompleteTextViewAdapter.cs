@@ -15,11 +15,11 @@ namespace Lansaria.Droid.Adapters;
 /// </summary>
 public class AutoCompleteTextViewAdapter<T> : BaseAdapter, IFilterable
 {
-    private class KNoFilter : Filter
+    private class NoFilter : Filter
     {
         private readonly AutoCompleteTextViewAdapter<T> _customAdapter;
 
-        public KNoFilter(AutoCompleteTextViewAdapter<T> customAdapter)
+        public NoFilter(AutoCompleteTextViewAdapter<T> customAdapter)
         {
             _customAdapter = customAdapter;
         }
@@ -47,7 +47,7 @@ public class AutoCompleteTextViewAdapter<T> : BaseAdapter, IFilterable
 
     public readonly T[] _items;
 
-    private readonly LayoutInflater inflter;
+    private readonly LayoutInflater inflater;
 
     public readonly StringToIntValueConverter _stringToIntValueConverter = new StringToIntValueConverter();
 
@@ -58,8 +58,8 @@ public class AutoCompleteTextViewAdapter<T> : BaseAdapter, IFilterable
     public AutoCompleteTextViewAdapter(Context? context, T[] items)
     {
         _items = items;
-        inflter = LayoutInflater.From(context);
-        Filter = new KNoFilter(this);
+        inflater = LayoutInflater.From(context);
+        Filter = new NoFilter(this);
     }
 
     public override Java.Lang.Object GetItem(int position)
@@ -78,7 +78,7 @@ public class AutoCompleteTextViewAdapter<T> : BaseAdapter, IFilterable
         // Only FolderModel items get a row view.
         if (_items[position] is FolderModel folderModel)
         {
-            View view = inflter.Inflate(Resource.Layout.GenericItemList_Spinner_Dropdown, null);
+            View view = inflater.Inflate(Resource.Layout.GenericItemList_Spinner_Dropdown, null);
             if (folderModel.Id == Guid.Empty)
             {
                 view.FindViewById<ImageView>(Resource.Id.ImgDefaltInfo).Visibility = ViewStates.Gone;

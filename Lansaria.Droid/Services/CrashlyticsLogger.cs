@@ -22,35 +22,35 @@ namespace Lansaria.Droid.Services
         {
             var message = logEvent.RenderMessage(_formatProvider);
 
-            var fcInstance = FirebaseCrashlytics.Instance;
+            var crashlytics = FirebaseCrashlytics.Instance;
 
             // Levels without a case here, such as Verbose, are dropped.
             switch (logEvent.Level)
             {
                 case LogEventLevel.Information:
-                    fcInstance.Log("INFO: " + message);
+                    crashlytics.Log("INFO: " + message);
                     break;
 
                 case LogEventLevel.Debug:
-                    fcInstance.Log("DEBUG: " + message);
+                    crashlytics.Log("DEBUG: " + message);
                     break;
 
                 case LogEventLevel.Warning:
-                    fcInstance.Log("WARNING: " + message);
+                    crashlytics.Log("WARNING: " + message);
                     break;
 
                 case LogEventLevel.Error:
-                    fcInstance.Log("ERROR: " + message);
+                    crashlytics.Log("ERROR: " + message);
                     // Only Error and Fatal events with an exception are recorded as non-fatal
                     // reports.
                     if(logEvent.Exception != null)
-                        fcInstance.RecordException(GetThrowable(logEvent.Exception));
+                        crashlytics.RecordException(GetThrowable(logEvent.Exception));
                     break;
 
                 case LogEventLevel.Fatal:
-                    fcInstance.Log("FATAL: " + message);
+                    crashlytics.Log("FATAL: " + message);
                     if (logEvent.Exception != null)
-                        fcInstance.RecordException(GetThrowable(logEvent.Exception));
+                        crashlytics.RecordException(GetThrowable(logEvent.Exception));
                     break;
             }
         }

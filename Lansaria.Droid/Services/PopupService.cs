@@ -98,14 +98,14 @@ namespace Lansaria.Droid.Services
                 context.RunOnUiThread(() =>
                 {
                     var inputDialog = new AndroidX.AppCompat.App.AlertDialog.Builder(context).Create();
-                    var v = LayoutInflater.From(context).Inflate(Resource.Layout.dialog_edit_text, null);
-                    var textHeader = v.FindViewById<TextView>(Resource.Id.textViewHeader);
+                    var view = LayoutInflater.From(context).Inflate(Resource.Layout.dialog_edit_text, null);
+                    var textHeader = view.FindViewById<TextView>(Resource.Id.textViewHeader);
                     textHeader.Text = title;
-                    var textInputLayout = v.FindViewById<TextInputLayout>(Resource.Id.textInputLayout);
+                    var textInputLayout = view.FindViewById<TextInputLayout>(Resource.Id.textInputLayout);
                     textInputLayout.Hint = hint;
-                    var textInputEditText = v.FindViewById<TextInputEditText>(Resource.Id.textInputEditText);
+                    var textInputEditText = view.FindViewById<TextInputEditText>(Resource.Id.textInputEditText);
                     textInputEditText.Text = inputText;
-                    var actionButton = v.FindViewById<TextView>(Resource.Id.actionButton);
+                    var actionButton = view.FindViewById<TextView>(Resource.Id.actionButton);
                     actionButton.Text = buttonText;
                     // InputText is assigned before buttonAction runs so the action sees the
                     // entered value.
@@ -116,11 +116,11 @@ namespace Lansaria.Droid.Services
                         // Dismissed, so no window stays attached; cancel uses Cancel.
                         inputDialog.Dismiss();
                     });
-                    var cancelButton = v.FindViewById<TextView>(Resource.Id.cancelButton);
+                    var cancelButton = view.FindViewById<TextView>(Resource.Id.cancelButton);
                     cancelButton.Visibility = ViewStates.Visible;
                     cancelButton.Text = "ANULUJ";
                     cancelButton.Click += new EventHandler((s, a) => { inputDialog.Cancel(); });
-                    inputDialog.SetView(v);
+                    inputDialog.SetView(view);
                     if (!context.IsFinishing)
                     {
                         inputDialog.Show();
@@ -283,16 +283,16 @@ namespace Lansaria.Droid.Services
                 try
                 {
                     var activity = Platform.CurrentActivity;
-                    Button button1 = _alertDialog.GetButton((int)DialogButtonType.Positive);
-                    Button button2 = _alertDialog.GetButton((int)DialogButtonType.Negative);
+                    Button positiveButton = _alertDialog.GetButton((int)DialogButtonType.Positive);
+                    Button negativeButton = _alertDialog.GetButton((int)DialogButtonType.Negative);
                     InputMethodManager keyboard = (InputMethodManager)activity.GetSystemService(Context.InputMethodService);
-                    if (button1 != null)
+                    if (positiveButton != null)
                     {
-                        button1.SetTextColor(ColorStateList.ValueOf(new Color(ContextCompat.GetColor(activity, Resource.Color.lansaria_purple))));
+                        positiveButton.SetTextColor(ColorStateList.ValueOf(new Color(ContextCompat.GetColor(activity, Resource.Color.lansaria_purple))));
                     }
-                    if (button2 != null)
+                    if (negativeButton != null)
                     {
-                        button2.SetTextColor(ColorStateList.ValueOf(new Color(ContextCompat.GetColor(activity, Resource.Color.lansaria_green))));
+                        negativeButton.SetTextColor(ColorStateList.ValueOf(new Color(ContextCompat.GetColor(activity, Resource.Color.lansaria_green))));
                     }
                     if (_editText != null)
                     {
