@@ -46,48 +46,45 @@ namespace Lansaria.Droid.Adapters
         /// </summary>
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            ContextMenuViewHolder myHolder = holder as ContextMenuViewHolder;
-            if (Items[position] is SetModel)
+            var viewHolder = holder as ContextMenuViewHolder;
+            if (Items[position] is SetModel set)
             {
-                SetModel set = Items[position] as SetModel;
                 switch (_adapterType)
                 {
                     case AndroidAdapterType.FavoriteSets:
-                        myHolder.nameTextView.Text = set.Name;
-                        myHolder.wordsCountTextView.Text = set.WordsCountText;
+                        viewHolder.nameTextView.Text = set.Name;
+                        viewHolder.wordsCountTextView.Text = set.WordsCountText;
                         break;
                 }
             }
-            else if (Items[position] is ManageSetItemModel)
+            else if (Items[position] is ManageSetItemModel item)
             {
-                ManageSetItemModel item = Items[position] as ManageSetItemModel;
                 switch (_adapterType)
                 {
                     case AndroidAdapterType.ManageFolderSets:
-                        myHolder.nameTextView.Text = item.Name;
+                        viewHolder.nameTextView.Text = item.Name;
                         // A folder with sets gets its own icon, so an empty folder can be told
                         // apart at a glance.
                         if (item.IsFolder)
                         {
-                            myHolder.wordsCountTextView.Text = item.FolderDescription;
-                            myHolder.iconImageView.SetImageResource(item.FolderSets.Any() ? Resource.Drawable.folderplusicon : Resource.Drawable.foldericon);
+                            viewHolder.wordsCountTextView.Text = item.FolderDescription;
+                            viewHolder.iconImageView.SetImageResource(item.FolderSets.Any() ? Resource.Drawable.folderplusicon : Resource.Drawable.foldericon);
                         }
                         else
                         {
-                            myHolder.wordsCountTextView.Text = item.SetDescription;
-                            myHolder.iconImageView.SetImageResource(Resource.Drawable.setsicon);
+                            viewHolder.wordsCountTextView.Text = item.SetDescription;
+                            viewHolder.iconImageView.SetImageResource(Resource.Drawable.setsicon);
                         }
                         break;
                 }
             }
-            else if (Items[position] is WordModel)
+            else if (Items[position] is WordModel word)
             {
-                WordModel word = Items[position] as WordModel;
                 switch (_adapterType)
                 {
                     case AndroidAdapterType.ManageWords:
-                        myHolder.englishValueTextView.Text = word.EnglishValue;
-                        myHolder.polishValueTextView.Text = word.PolishValue;
+                        viewHolder.englishValueTextView.Text = word.EnglishValue;
+                        viewHolder.polishValueTextView.Text = word.PolishValue;
                         break;
                 }
             }
