@@ -1,4 +1,4 @@
-// Example start: does the device's part for the Android app (005) on the stand-in of Android. The
+// Example start: does the device's part for the Android app (Lansaria.Droid) on the stand-in of Android. The
 // data folder given on the command line is the app's files dir; the app starts from its own
 // Application and launcher activity. Each screen is printed when it changes, and the device's
 // input is read from standard input, one command a line (see Device).

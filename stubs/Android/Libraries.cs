@@ -1,4 +1,4 @@
-// Plain stand-ins of the Android libraries 005 uses (AndroidX, Material, MAUI Essentials' Android
+// Plain stand-ins of the Android libraries Lansaria.Droid uses (AndroidX, Material, MAUI Essentials' Android
 // part, Iconify, CircularSeekBar, Serilog's logcat sink; none is served for this machine): their
 // dialogs and snackbars are kept with their texts and buttons so that the host can press them.
 using Android.App;
