@@ -109,17 +109,17 @@ namespace Lansaria.Droid.Services
                     actionButton.Text = buttonText;
                     // InputText is assigned before buttonAction runs so the action sees the
                     // entered value.
-                    actionButton.Click += new EventHandler((s, a) =>
+                    actionButton.Click += (s, a) =>
                     {
                         InputText = textInputEditText.Text;
                         buttonAction();
                         // Dismissed, so no window stays attached; cancel uses Cancel.
                         inputDialog.Dismiss();
-                    });
+                    };
                     var cancelButton = view.FindViewById<TextView>(Resource.Id.cancelButton);
                     cancelButton.Visibility = ViewStates.Visible;
                     cancelButton.Text = "ANULUJ";
-                    cancelButton.Click += new EventHandler((s, a) => { inputDialog.Cancel(); });
+                    cancelButton.Click += (s, a) => { inputDialog.Cancel(); };
                     inputDialog.SetView(view);
                     if (!context.IsFinishing)
                     {

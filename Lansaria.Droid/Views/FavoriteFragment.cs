@@ -127,7 +127,7 @@ public class FavoriteFragment : BaseFragment<FavoriteViewModel>, IMenuProvider
     private void DeleteSetEvent_Handler(object sender, string name)
     {
         // The event may come off the UI thread, and the snackbar must be built on it.
-        Activity.RunOnUiThread(new Action(() =>
+        Activity.RunOnUiThread(() =>
         {
             // The indefinite snackbar stays until dismissed or undone; it is anchored to the main
             // coordinator layout, so it outlives tab switches.
@@ -135,7 +135,7 @@ public class FavoriteFragment : BaseFragment<FavoriteViewModel>, IMenuProvider
             {
                 ViewModel.RestoreRemovedItem();
             });
-        }));
+        });
     }
     #endregion
 }

@@ -172,13 +172,13 @@ public class ManageFolderSetsFragment : BaseFragment<ManageFolderSetsViewModel>,
     /// </summary>
     private void DeleteSetEvent_Handler(object sender, string name)
     {
-        Activity.RunOnUiThread(new Action(() =>
+        Activity.RunOnUiThread(() =>
         {
             ViewModel.ShowSnackbar(MainActivity.Instance.coordinatorLayout, "Usunięto: " + name, Snackbar.LengthIndefinite, "Cofnij", () =>
             {
                 ViewModel.RestoreRemovedItem();
             });
-        }));
+        });
     }
 
     private void SearchView_QueryTextChange(object sender, SearchView.QueryTextChangeEventArgs e)
@@ -190,7 +190,7 @@ public class ManageFolderSetsFragment : BaseFragment<ManageFolderSetsViewModel>,
     {
         // The adapter is built lazily on the first refresh with a copy of the data; later
         // refreshes hand it a new copy.
-        Activity.RunOnUiThread(new Action(() =>
+        Activity.RunOnUiThread(() =>
         {
             if (adapter == null)
             {
@@ -205,7 +205,7 @@ public class ManageFolderSetsFragment : BaseFragment<ManageFolderSetsViewModel>,
             {
                 adapter.Update(ViewModel.Data.ToList());
             }
-        }));
+        });
     }
 
     private void ItemClickEvent_Handler(object sender, int position)

@@ -85,10 +85,10 @@ public class SettingsFragment : BaseFragment<SettingsViewModel>
     /// </summary>
     private void RestartAppEvent_Handler(object sender, System.EventArgs e)
     {
-        Activity.RunOnUiThread(new Action(() =>
+        Activity.RunOnUiThread(() =>
         {
             MainActivity.Instance.Recreate();
-        }));
+        });
     }
 
     #endregion
