@@ -175,9 +175,9 @@ namespace Lansaria.Droid.Views
             // touched on the UI thread.
             this.RunOnUiThread(() =>
             {
-                // Until the view model's data is loaded there is nothing to show; its refresh
-                // event comes when it is.
-                if (this.ViewModel.Words == null)
+                // Until the view model's words and starting folder are loaded there is nothing to
+                // show; its refresh event comes when they are.
+                if (this.ViewModel.Words == null || this.ViewModel.SelectedFolder == null)
                 {
                     return;
                 }
